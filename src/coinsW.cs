@@ -1,0 +1,77 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class coinsW : MonoBehaviour 
+{
+	public GameObject dollarTar;
+	public bool gotoTar = false;
+	public bool freefall= false;
+	public GameObject points;
+	public GameObject coin2points;
+	Transform myT;
+	public virtual void Start ()
+	{
+		dollarTar = GameObject.Find("dollarsTarget");
+		points = GameObject.Find("pointsNo");
+		myT = transform;
+	}
+	
+	public virtual void Update ()
+	{
+		bool YEY = true;
+		if(gotoTar==YEY)
+		{
+			// Once released by blst, the coin heads for the counter at 9 units/s.
+			myT.LookAt(dollarTar.transform);
+			myT.Translate(Vector3.forward*Time.deltaTime*9);
+		}
+		
+	}
+	public virtual void LateUpdate ()
+	{
+	// Pins the coin to y 0 after movement each frame and zeroes the z component of the rotation
+	// quaternion.
+	int da = 0;
+	Vector3 a = myT.position;
+	int b;
+	Quaternion c;
+	float d;
+	a.y=d=b=da;
+	Vector3 e;
+	myT.position=e=a;
+		b=0;
+		c = myT.localRotation;
+		float g;
+		c.z= g=b;
+		Quaternion h;
+		myT.localRotation=h=c;
+	}
+	public virtual IEnumerator blst ()
+	{
+		yield return new WaitForEndOfFrame();
+		float xx = Random.Range(-1.5f, 1.5f);
+		// The integer Random.Range excludes its upper bound, so zz is only -1 or 0.
+		int zz = Random.Range(-1, 1);
+		GetComponent<Rigidbody>().velocity = new Vector3(xx, 0, zz);
+		yield return new WaitForSeconds(Random.Range(.7f, 1));
+		((SphereCollider)gameObject.GetComponent(typeof(SphereCollider))).enabled = true;
+		Destroy((Rigidbody)GetComponent(typeof(Rigidbody)));
+		gotoTar = true;	
+	}
+	
+	public virtual void OnTriggerEnter ( Collider other)
+	{
+		if(other.gameObject.name=="dollarsTarget")
+		{
+			GameObject cc = (GameObject) Instantiate(coin2points, myT.position, myT.rotation);
+			Destroy(cc, 2);
+			// Each coin adds 10 points when it reaches the target named dollarsTarget.
+			points.SendMessage("plus10");
+			Destroy(gameObject);
+		}
+	}
+	
+
+	public virtual void Main(){}
+}

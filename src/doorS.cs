@@ -1,0 +1,114 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+[Serializable]
+public class doorS : MonoBehaviour
+{
+    public Transform myT;
+    public float dist;
+    public GameObject hero;
+    public Transform myH;
+
+    public bool upp;
+    public bool dwn;
+
+    public virtual void Start()
+    {
+        myT = transform;
+        hero = GameObject.Find("hero");
+        myH = hero.transform;
+        // The door is checked each second; once the hero is more than 9 units away it starts
+        // closing.
+        InvokeRepeating("alm", 1, 1);
+    }
+
+    public virtual void Update()
+    {
+        bool co = true;
+
+        if (upp == co)
+        {
+            myT.Translate(Vector3.up * Time.deltaTime * 8);
+
+            // The door rises at 8 units per second and is clamped at a local height of 0.8; after
+            // it opens, distance checks start again.
+            if (myT.localPosition.y > 0.8f)
+            {
+                float Lp1 = 0.8f;
+                Vector3 Lp2 = myT.localPosition;
+                Lp2.y = Lp1;
+                myT.localPosition = Lp2;
+                upp = false;
+                InvokeRepeating("alm", 0, 1);
+            }
+        }
+
+        if (dwn == co)
+        {
+            myT.Translate(Vector3.up * Time.deltaTime * -8);
+            // Closing clamps at height 0, so the door never sinks below its rest point.
+            if (myT.localPosition.y <= 0 && dwn == co)
+            {
+                int Lp1 = 0;
+                Vector3 Lp2 = myT.localPosition;
+                Lp2.y = Lp1;
+                myT.localPosition = Lp2;
+                dwn = false;
+            }
+        }
+
+        // Key "a" also sets time scale to 1, so it opens the door even while play is paused.
+        if (Input.GetKeyDown("a"))
+        {
+            Time.timeScale = (float)1;
+            upp = true;
+        }
+    }
+
+    public virtual void alm()
+    {
+        dist = Vector3.Distance(myH.position, myT.position);
+        if (dist <= 9)
+        { }
+        else
+        {
+            dwn = true;
+            CancelInvoke("alm");
+        }
+    }
+
+    public virtual IEnumerator almost()
+    {
+        dist = Vector3.Distance(myH.position, myT.position);
+        if (dist <= 7)
+        { }
+        else
+        {
+            // Beyond 7 units the body is kinematic for one frame, then dynamic again.
+            GetComponent<Rigidbody>().isKinematic = true;
+            yield return new WaitForEndOfFrame();
+            GetComponent<Rigidbody>().isKinematic = false;
+        }
+    }
+
+    public virtual void offer()
+    { }
+
+    public virtual void openByhealer()
+    {
+        upp = true;
+    }
+
+    public virtual void OnTriggerEnter(Collider aa)
+    {
+        if (aa.gameObject.name == "hero")
+        { }
+    }
+
+    public virtual void openF()
+    {
+        upp = true;
+    }
+}

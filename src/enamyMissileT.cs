@@ -1,0 +1,59 @@
+using UnityEngine;
+
+public class enamyMissileT : MonoBehaviour {
+	public GameObject markBybullet;
+	public GameObject tar;
+	public GameObject explosionTank;
+	public GameObject explosionGrass;
+	public bool byPlanes;
+	public bool byTanks;
+	public AudioClip explodeSND;
+	public Transform myT;
+	public AudioClip missDrop;
+	void Start () {
+		bool tt = true;
+		tar = GameObject.Find("enemyMissileTar");
+		myT = transform;
+		// Every missile is removed after 2 s whether or not it hit anything.
+		Destroy(gameObject,2.0f);
+		// Tank missiles move kinematically in a straight line toward the target's position at
+		// launch, 55 units per second.
+		if(byTanks == tt)
+		{
+			GetComponent<Rigidbody>().isKinematic = true;
+		myT.LookAt(tar.transform.position);
+		}
+		if(byPlanes == tt)
+		AudioSource.PlayClipAtPoint(missDrop,myT.position);
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+		bool tt = true;
+		if(byTanks == tt)
+		myT.Translate(0,0,55*Time.deltaTime);
+	}
+	public virtual void FixedUpdate () {
+		bool tt = true;
+	// Plane bombs fall under physics and get a steady sideways push along x every physics step.
+	if(byPlanes == tt)GetComponent<Rigidbody>().AddForce (new Vector3 (3, 0,0));
+	}
+	public virtual void OnTriggerEnter (Collider dd) {
+		if(dd.gameObject.name == "hero" || dd.gameObject.name == "land")
+		{
+		Instantiate(explosionTank,myT.position, Quaternion.Euler(0,Random.Range(-100,100),0));
+		AudioSource.PlayClipAtPoint(explodeSND, myT.position);
+		Destroy (gameObject);
+		}
+	}
+	public virtual void OnCollisionEnter (Collision collision) {
+		// Reading contacts[0] relies on a collision always having at least one contact point.
+		ContactPoint contact = collision.contacts[0];
+Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
+		// A scorch mark is left only on land, turned to match the surface normal.
+		if(collision.gameObject.name == "land")
+		{Instantiate(markBybullet,myT.position, rot);
+		}
+	}
+	public virtual void Main () {}
+}

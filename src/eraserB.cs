@@ -1,0 +1,71 @@
+using UnityEngine;
+
+[System.Serializable]
+public class eraserB : MonoBehaviour
+{
+	// ===========================================================
+	// Public Members
+	// ===========================================================
+
+	// Assign in the Scene using the Inspector panel.
+	public int spd ;
+	public Material mat;
+
+	public bool trig;
+    public  GameObject controller;
+    public GameObject eraserSnd;
+    public GameObject loseSnd;
+
+	// ===========================================================
+	// Public Methods
+	// ===========================================================
+
+	 public virtual void Start()
+    {
+        controller = GameObject.Find("controller");
+    }
+
+	// -----------------------------------------------------------
+	// FixedUpdate runs at fixed time intervals.
+	// Any physics calculations should be done here.
+	// -----------------------------------------------------------
+	public virtual void FixedUpdate ()
+	{   
+		bool yeah = true;
+
+		
+		// Force is applied every physics step once era has fired. It is never switched off here.
+		if (trig == yeah)
+		GetComponent<Rigidbody>().AddForce(new Vector3(0, 0, spd)) ;
+	}
+
+	public virtual void era()
+	{
+
+        trig = true;
+        GameObject snd = (GameObject)Instantiate(eraserSnd, transform.position, transform.rotation);
+        Destroy(snd, 3);
+	}
+
+	public virtual  void OnTriggerEnter  (Collider aa ) 
+	{
+		// Every coloured ball the eraser sweeps over gets the eraser material.
+		if (aa.gameObject.tag == "r" || aa.gameObject.tag == "g" || aa.gameObject.tag == "b" || aa.gameObject.tag == "y" || aa.gameObject.tag == "k")
+		aa.gameObject.GetComponent<Renderer>().material = mat;
+
+		if (aa.gameObject.name == "colliderApplier")
+		{
+        	// Reaching "colliderApplier" ends the sweep. It is destroyed so this trigger cannot
+        	// fire a second time.
+        	Destroy(aa.gameObject);
+            GameObject snd = (GameObject)Instantiate(loseSnd, transform.position, transform.rotation);
+            Destroy(snd, 4);
+            
+            // winningF runs even though this sweep follows a lose. It makes the remaining balls
+            // fall.
+            controller.SendMessage("winningF");
+
+
+		}
+	}
+}

@@ -1,0 +1,64 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class fallingLfsB : MonoBehaviour
+{
+	// ===========================================================
+	// Public Members
+	// ===========================================================
+
+	// Assign in the Scene using the Inspector panel.
+	 public GameObject gui;
+    public bool iamtop ;
+    public int t;
+
+	// ===========================================================
+	// Public Methods
+	// ===========================================================
+	
+    public virtual void Start()
+    {
+       
+    }
+
+    public  IEnumerator fallAnim()
+    {
+        // t is set to 1 but never read here.
+        t = 1;
+        if (iamtop == false)
+            GetComponent<Animation>().Play("fall");
+        else
+		{
+			// The top leaves start 0.15 s later, which staggers the two animations.
+			yield return new WaitForSeconds(0.15f);
+        	GetComponent<Animation>().Play("fall");
+
+		}
+    }
+    	public virtual void endFall()
+	{
+		// Only the object with this name starts the game, so BeginGame runs once rather than once
+		// per leaf.
+		if (gameObject.name == "fallingLfsL_Trig")
+		{
+		var yy = GameObject.Find("controller");
+		yy.SendMessage ("BeginGame");
+		}
+	}
+
+	public virtual void halfAnimLfs()
+	{
+	}
+
+
+	/// <summary>
+	/// Main is not a Unity message, so this speed change applies only if something calls Main.
+	/// </summary>
+	public virtual void Main()
+	{
+		 GetComponent<Animation>()["fall"].speed = 0.75f;
+	}
+	
+
+}

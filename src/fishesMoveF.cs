@@ -1,0 +1,340 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class fishesMoveF : MonoBehaviour
+{
+	public bool onScene;
+
+	private Transform myT;
+
+	public int fishNum;
+
+	public bool turnL;
+
+	public bool turnR;
+
+	public GameObject fishnet;
+
+	public GameObject tar;
+
+	public int rdm;
+
+	public float rdmLimit;
+
+	public int incre;
+
+	public bool inDmesh;
+
+	public GameObject sharkNose;
+
+	public bool eatingInterval;
+
+	public GameObject controller;
+
+	public GameObject interScene;
+
+	public int scene;
+
+	public bool canSwim;
+
+	public float explosionRadius;
+
+	public float explosionPower;
+
+	public int savedFishes;
+
+	public bool outOfTank;
+
+	public bool a;
+
+	public bool canBounce;
+
+	public int mySpeed;
+
+	public GameObject coins;
+
+	public bool turn;
+
+	public Quaternion newRot;
+
+	public bool fast;
+
+	public GameObject gui;
+
+	private float xx;
+
+	private float zz;
+
+	public fishesMoveF()
+	{
+		this.explosionRadius = 1f;
+		this.explosionPower = 1f;
+	}
+
+	public virtual void Start()
+	{
+		// Fish placed in the scene are culled here by level; the remaining fish still get speed
+		// and a random spawn point below.
+		bool flag = true;
+		this.myT = base.transform;
+		this.canSwim = true;
+		this.fishnet = GameObject.Find("fishnet");
+		this.sharkNose = GameObject.Find("sharkNose");
+		this.tar = GameObject.Find("jumbling");
+		this.interScene = GameObject.Find("interScene");
+		this.scene = ((interSceneF) this.interScene.GetComponent(typeof(interSceneF))).scene;
+		this.controller = GameObject.Find("controller");
+		this.gui = GameObject.Find("gui");
+		if (this.onScene == flag)
+		{
+			// Level 1 keeps fishNum 0 to 3, level 2 keeps 2 to 4, level 3 keeps 4 to 6, and level
+			// 4 or higher keeps 5 and up.
+			if (this.scene == 1)
+				if (this.fishNum >= 4)
+					base.gameObject.SetActive(false);
+			if (this.scene == 2)
+				if (this.fishNum >= 5 || this.fishNum == 1)
+					base.gameObject.SetActive(false);
+			if (this.scene == 3)
+				if (this.fishNum <= 3 || this.fishNum == 7)
+					base.gameObject.SetActive(false);
+			if (this.scene >= 4)
+				if (this.fishNum <= 4)
+					base.gameObject.SetActive(false);
+		}
+		this.explosionRadius = 3;
+		this.explosionPower = 300;
+		// One fishNum can never equal 4, 5 and 7 together, so fast stays as set elsewhere and
+		// mySpeed is always 6 here.
+		if (this.fishNum == 4 && this.fishNum == 5 && this.fishNum == 7)
+		{
+			this.fast = true;
+			this.mySpeed = 1;
+		}
+		else
+			this.mySpeed = 6;
+		// Spawns on the tank plane x = -4, with integer y in -12..-1 and z in -17..0, since the
+		// int Range excludes its maximum.
+		this.myT.localPosition = new Vector3(-4, UnityEngine.Random.Range(-12, 0), UnityEngine.Random.Range(0, -18));
+	}
+
+	public virtual void FixedUpdate()
+	{
+		bool flag = true;
+		// Velocity is rewritten every physics step, so while bouncing or held in the net the fish
+		// keeps whatever motion physics gives it.
+		if (!this.canBounce && !this.outOfTank && this.canSwim == flag)
+			base.GetComponent<Rigidbody>().velocity = this.myT.forward * this.mySpeed;
+	}
+
+	public virtual IEnumerator bounce()
+	{
+		this.canBounce = true;
+		yield return new WaitForSeconds(1);
+		this.canBounce = false;
+	}
+
+	public virtual void rdmFun()
+	{
+		// The int Range gives 1 or 2, so each call has an even chance of tilting the fish.
+		this.rdm = UnityEngine.Random.Range(1, 3);
+		if (this.rdm == 1)
+		{
+			int num = UnityEngine.Random.Range(-45, 45);
+			Vector3 localEulerAngles = this.myT.localEulerAngles;
+			localEulerAngles.x = (float) num;
+			Vector3 vector2;
+			this.myT.localEulerAngles = vector2 = localEulerAngles;
+
+		}
+		// Resetting the timer means Update tries a new tilt roughly every 3 seconds, and also 3
+		// seconds after a floor or ceiling hit.
+		this.rdmLimit = 0;
+	}
+
+	public virtual void Update()
+	{
+		bool flag = true;
+		// The cast drops the fraction every frame; at 60 fps 150 * 0.0167 is about 2.5, so incre
+		// gains 2 per frame and wraps after 500.
+		this.incre = (int) (incre + (150 * Time.deltaTime));
+		if (this.incre > 500)
+			this.incre = 0;
+		this.rdmLimit += Time.deltaTime;
+		if (!(this.rdmLimit <= 3))
+			this.rdmFun();
+		// A fish held out of the tank follows the net, and its capsule is off so it does not hit
+		// walls or hooks on the way.
+		if (this.outOfTank == flag)
+		{
+			this.myT.position = this.fishnet.transform.position;
+			((CapsuleCollider) (CapsuleCollider) base.gameObject.GetComponent(typeof(CapsuleCollider))).enabled = false;
+		}
+		else
+			((CapsuleCollider) (CapsuleCollider) base.gameObject.GetComponent(typeof(CapsuleCollider))).enabled = true;
+	}
+
+	public virtual void LateUpdate()
+	{
+		bool ht = true;
+		// Keeps the fish upright and on the tank plane; skipped once hooked so it can hang from
+		// the hook.
+		if (this.canSwim == ht)
+		{
+			int num = 0;
+			Vector3 localEulerAngles2 = this.myT.localEulerAngles;
+			localEulerAngles2.z = (float) num;
+			Vector3 vector2;
+			this.myT.localEulerAngles = vector2 = localEulerAngles2;
+
+			num = 0;
+			Quaternion rotation2 = this.myT.rotation;
+			// Zeroing a raw quaternion component leaves it unnormalised; the Euler write just
+			// above has already removed the roll.
+			rotation2.z = (float) num;
+			Quaternion quaternion;
+			this.myT.rotation = quaternion = rotation2;
+
+			int num2 = -4;
+			Vector3 position = this.myT.position;
+			position.x = (float) num2;
+			Vector3 vector5;
+			this.myT.position = vector5 = position;
+		}
+	}
+
+	public virtual IEnumerator OnTriggerEnter(Collider other)
+	{
+		bool te = true;
+		if (((UnityEngine.Object) other.gameObject).name == "betweenerFish" || ((UnityEngine.Object) other.gameObject).name == "wallL" || ((UnityEngine.Object) other.gameObject).name == "wallR" || ((UnityEngine.Object) other.gameObject).name == "backNet")
+			if (!(this.myT.localEulerAngles.y >= 180))
+			{
+				int num2 = 180;
+				Vector3 vector = this.myT.localEulerAngles;
+				vector.y = (float) num2;
+				Vector3 vector2;
+				this.myT.localEulerAngles = vector2 = vector;
+
+			}
+			else
+			{
+				int num2 = 0;
+				Vector3 vector = this.myT.localEulerAngles;
+				vector.y = (float) num2;
+				Vector3 vector2;
+				this.myT.localEulerAngles = vector2 = vector;
+
+			}
+		if (((UnityEngine.Object) other.gameObject).name == "wallD" || ((UnityEngine.Object) other.gameObject).name == "wallU")
+			this.rdmFun();
+		// The target object is moved to the fish before the check, so it marks the spot even when
+		// the shark is not eating.
+		if (((UnityEngine.Object) other.gameObject).name == "sharkNose")
+		{
+			this.tar.transform.position = base.gameObject.transform.position;
+			this.eatingInterval = ((sharkNoseF) this.sharkNose.GetComponent(typeof(sharkNoseF))).eatingInterval;
+			if (this.eatingInterval == te)
+				UnityEngine.Object.Destroy(base.gameObject);
+		}
+		// The speed boost lasts one second, then mySpeed returns to 6, not to any value the fish
+		// had before.
+		if (((UnityEngine.Object) other.gameObject).name == "strive" && this.fast == te)
+		{
+			this.mySpeed += 2;
+			if (!(this.myT.localEulerAngles.y >= 180))
+			{
+				int num2 = 180;
+				Vector3 vector = this.myT.localEulerAngles;
+				vector.y = (float) num2;
+				Vector3 vector3;
+				this.myT.localEulerAngles = vector3 = vector;
+
+			}
+			else
+			{
+				int num2 = 0;
+				Vector3 vector = this.myT.localEulerAngles;
+				vector.y = (float) num2;
+				Vector3 vector3;
+				this.myT.localEulerAngles = vector3 = vector;
+
+			}
+			yield return new WaitForSeconds(1);
+			this.mySpeed = 6;
+		}
+		// Saving turns the fish into a static saved object: physics and colliders go, and this
+		// script removes itself after spraying coins and reporting to the gui.
+		if (other.gameObject.tag == "hhRooms" && this.inDmesh == te)
+		{
+			this.myT.position = other.transform.position;
+			UnityEngine.Object.Destroy((CapsuleCollider) (CapsuleCollider) base.GetComponent(typeof(CapsuleCollider)));
+			UnityEngine.Object.Destroy((SphereCollider) (SphereCollider) base.GetComponent(typeof(SphereCollider)));
+			UnityEngine.Object.Destroy((Rigidbody) (Rigidbody) base.GetComponent(typeof(Rigidbody)));
+			base.gameObject.AddComponent(typeof(fishSavedF));
+			this.spray();
+			this.gui.SendMessage("saved");
+			UnityEngine.Object.Destroy(this);
+		}
+		// The hook collider is removed so the same hook cannot catch a second fish; the fish is
+		// parented to the hook and goes after 2 seconds.
+		if (((UnityEngine.Object) other.gameObject).name == "hook")
+		{
+			this.canSwim = false;
+			UnityEngine.Object.Destroy((Rigidbody) (Rigidbody) base.GetComponent(typeof(Rigidbody)));
+			UnityEngine.Object.Destroy((SphereCollider) (SphereCollider) other.GetComponent(typeof(SphereCollider)));
+			base.transform.position = other.gameObject.transform.position;
+			base.transform.parent = other.gameObject.transform;
+			base.GetComponent<Animation>().Play("strive");
+			this.gui.SendMessage("savedNot");
+			UnityEngine.Object.Destroy(base.gameObject, 2);
+		}
+	}
+
+	public virtual void OnTriggerStay(Collider aa)
+	{
+		bool b = true;
+		if (((UnityEngine.Object) aa.gameObject).name == "strive")
+			this.inDmesh = true;
+		if (((UnityEngine.Object) aa.gameObject).name == "fishSurrender" && this.inDmesh == b)
+		{
+			this.outOfTank = true;
+			// Kinematic stops physics moving the fish while it is carried with the net.
+			base.GetComponent<Rigidbody>().isKinematic = true;
+		}
+	}
+
+	public virtual void OnTriggerExit(Collider bb)
+	{
+		if (((UnityEngine.Object) bb.gameObject).name == "strive")
+			this.inDmesh = false;
+		if (((UnityEngine.Object) bb.gameObject).name == "fishSurrender")
+		{
+			this.outOfTank = false;
+			// The Rigidbody may already be gone after a hook or a save, so it is checked first.
+			if ((Rigidbody) base.gameObject.GetComponent(typeof(Rigidbody)) != null)
+				base.GetComponent<Rigidbody>().isKinematic = false;
+		}
+	}
+
+	public virtual void spray()
+	{
+		for (int i = 0; i < 3; i++)
+		{
+			// Coins spread up to 0.2 around the fish in y and z, at x = -4.5, just in front of the
+			// tank plane.
+			xx = UnityEngine.Random.Range(base.transform.position.y - 0.2f, base.transform.position.y + 0.2f);
+			zz = UnityEngine.Random.Range(base.transform.position.z - 0.2f, base.transform.position.z + 0.2f);
+			GameObject gameObject = (GameObject) (GameObject) UnityEngine.Object.Instantiate(this.coins, new Vector3(-4.5f, xx, zz), Quaternion.Euler(new Vector3(0, 0, 0)));
+			gameObject.gameObject.SendMessage("blst");
+			((coinsF) gameObject.GetComponent(typeof(coinsF))).gotoTar = true;
+		}
+	}
+
+	public virtual void Main()
+	{
+		base.GetComponent<Animation>()["swim"].speed = 0.3f;
+		base.GetComponent<Animation>()["strive"].speed = 1;
+	}
+}

@@ -1,0 +1,48 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class fungusF : MonoBehaviour
+{
+	public float aa;
+
+	public fungusF()
+	{
+	}
+
+	public virtual void Start()
+	{
+		int num = 0;
+		Color color = base.GetComponent<Renderer>().material.color;
+		// Starts fully transparent and fades in.
+		color.a = (float) num;
+		Color color2;
+		base.GetComponent<Renderer>().material.color = color2 = color;
+
+	}
+
+	public virtual void Update()
+	{
+		if (!(this.aa >= 1))
+		{
+			// A full fade-in takes about 10 seconds.
+			this.aa += 0.1f * Time.deltaTime;
+			float a = (float) this.aa;
+			Color color = base.GetComponent<Renderer>().material.color;
+			color.a = (float) a;
+			Color color2;
+			base.GetComponent<Renderer>().material.color = color2 = color;
+
+		}
+		// When opaque, only this script is removed, so the fungus stays on the glass.
+		if (!(this.aa < 1))
+			UnityEngine.Object.Destroy(this);
+		// Fungus placed above local y -1 is removed at once, which caps how high it can grow.
+		if (!(base.transform.localPosition.y <= -1))
+			UnityEngine.Object.Destroy(base.gameObject);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

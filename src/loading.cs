@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class loading : MonoBehaviour {
+	public GUITexture loadingF;
+	public int w;
+	public int spd;
+	public float wid;
+	public GUIText ia;
+
+	public bool user4mGames;
+    public GameObject currentUser;
+	// Use this for initialization
+	void Start () {
+        bool on = true;
+	w=0;
+	    wid=Screen.width/2;
+        currentUser = GameObject.Find("currentUser");
+        user4mGames = currentUser.GetComponent<carryUser>().user4mGames;
+        if(user4mGames==on){
+		this.gameObject.SetActive(false);
+        }
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	ia.GetComponent <GUIText>().fontSize=Screen.width/16;
+	w=(int)(w+spd*Time.deltaTime);
+	if(w>=wid){
+
+
+		w=0;
+
+	}
+
+
+	int xx=w;
+	Rect inset=loadingF.pixelInset;
+	inset.width=xx;
+	loadingF.pixelInset=inset;	
+
+
+     
+
+	}
+}

@@ -1,0 +1,96 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class particleObjT : MonoBehaviour
+{
+    public GameObject controller;
+    public GameObject interScene;
+    public int scene;
+    public Transform myT;
+
+    /// <summary>
+    /// The spawn depth depends on the scene: 300, 600 and 900 for scenes 1 to 3, and 1200 for scene
+    /// 4 and up; other scenes keep their placed z.
+    /// </summary>
+    public virtual void Start ()
+    {
+        myT = this.transform;
+        controller = GameObject.Find("controller");
+        interScene = GameObject.Find("interScene");
+        scene = ((interSceneT)(interScene.GetComponent(typeof(interSceneT)))).scene;
+        if(scene == 1)
+        {
+            int zOffset = 300;
+            Vector3 vector_3 = myT.position;
+            vector_3.z = zOffset;
+            myT.position = vector_3;
+        }
+        if(scene == 2)
+        {
+            int zOffset1 = 600;
+            Vector3 vector_31 = myT.position;
+            vector_31.z = zOffset1;
+            myT.position = vector_31;
+        }
+        if(scene == 3)
+        {
+            int zOffset2 = 900;
+            Vector3 vector_32 = myT.position;
+            vector_32.z = zOffset2;
+            myT.position = vector_32;
+        }
+        if(scene >= 4)
+        {
+            int zOffset3 = 1200;
+            Vector3 vector_33 = myT.position;
+            vector_33.z = zOffset3;
+            myT.position = vector_33;
+        }
+        GetComponent<Rigidbody>().velocity=new Vector3(0,0,-100);
+    }
+
+    /// <summary>
+    /// Pushes along the object's forward axis each physics step on top of the initial -100 z
+    /// velocity.
+    /// </summary>
+    public virtual void  FixedUpdate (){
+        GetComponent<Rigidbody>().AddForce(myT.forward*150);
+    }
+
+    public virtual void Update ()
+    {
+        // Once it passes z 0 it is sent back to its scene's start depth, so it loops forever.
+        if(!(transform.position.z >= 0))
+        {
+            if(scene == 1)
+            {
+                int zOffset = 300;
+                Vector3 vector_3 = myT.position;
+                vector_3.z = zOffset;
+                myT.position = vector_3;
+            }
+            if(scene == 2)
+            {
+                int zOffset1 = 600;
+                Vector3 vector_31 = myT.position;
+                vector_31.z = zOffset1;
+                myT.position = vector_31;
+            }
+            if(scene == 3)
+            {
+                int zOffset2 = 900;
+                Vector3 vector_32 = myT.position;
+                vector_32.z = zOffset2;
+                myT.position = vector_32;
+            }
+            if(scene >= 4)
+            {
+                int zOffset3 = 1200;
+                Vector3 vector_33 = myT.position;
+                vector_33.z = zOffset3;
+                myT.position = vector_33;
+            }
+        }
+    }
+}

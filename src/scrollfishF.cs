@@ -1,0 +1,138 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+[Serializable()]
+public class scrollfishF : MonoBehaviour {
+
+/// <summary>
+/// a1 to a7 are the seven fish picker icons. Tapping icon k sets distributerF.f to k.
+/// </summary>
+public GUITexture bg, a1,a2,a3,a4,a5,a6,a7;
+public GameObject  ctr;
+private Transform myT;
+public float gap;
+public GUITexture cur;
+public GameObject newFishSnd;
+public float a, b;
+
+public void  Start(){
+
+	ctr = GameObject.Find("controller");
+	myT = transform;
+	Rect rc;
+	// The background strip is 8 screen widths wide, so the view can be dragged across it.
+	int aa = Screen.width*8;
+	rc = bg.pixelInset; rc.width = aa; bg.pixelInset = rc;
+	int bb=Screen.height/4;   rc = bg.pixelInset; rc.height =bb; bg.pixelInset = rc;
+	int cc=0;  rc = bg.pixelInset; rc.x = cc; bg.pixelInset = rc;
+	int dd=Screen.height/4;  rc = bg.pixelInset; rc.y = dd; bg.pixelInset = rc;
+	scrollfishF aab = this;
+	// Icons are squares with side Screen.height/5, and gap takes that same size.
+	int ee=Screen.height/5;  rc = a7.pixelInset; rc.height =ee; a7.pixelInset = rc;
+	int ff=ee;  rc = a7.pixelInset; rc.width = ff; a7.pixelInset = rc;
+	int gg=ff;  rc = a6.pixelInset; rc.height =gg; a6.pixelInset = rc;
+	int hh=gg;  rc = a6.pixelInset; rc.width = hh; a6.pixelInset = rc;
+	int ii=hh;  rc = a5.pixelInset; rc.height =ii; a5.pixelInset = rc;
+	int jj=ii;  rc = a5.pixelInset; rc.width = jj; a5.pixelInset = rc;
+	int kk=jj;  rc = a4.pixelInset; rc.height =kk; a4.pixelInset = rc;
+	int ll=kk;  rc = a4.pixelInset; rc.width = ll; a4.pixelInset = rc;
+	int mm=ll;  rc = a3.pixelInset; rc.height =mm; a3.pixelInset = rc;
+	int nn=mm;  rc = a3.pixelInset; rc.width = nn; a3.pixelInset = rc;
+	int oo=nn;  rc = a2.pixelInset; rc.height =oo; a2.pixelInset = rc;
+	int pp=oo;  rc = a2.pixelInset; rc.width = pp; a2.pixelInset = rc;
+	int qq=pp;  rc = a1.pixelInset; rc.height =qq; a1.pixelInset = rc;
+	int rr=qq;  rc = a1.pixelInset; rc.width = rr; a1.pixelInset = rc;
+	aab.gap =  rr;
+	float ss=Screen.height/3.7f;  rc = a7.pixelInset; rc.y = ss; a7.pixelInset = rc;
+	float tt=ss;  rc = a6.pixelInset; rc.y = tt; a6.pixelInset = rc;
+	float uu=tt;  rc = a5.pixelInset; rc.y = uu; a5.pixelInset = rc;
+	float vv=uu;  rc = a4.pixelInset; rc.y = vv; a4.pixelInset = rc;
+	float ww=vv;  rc = a3.pixelInset; rc.y = ww; a3.pixelInset = rc;
+	float xx=ww;  rc = a2.pixelInset; rc.y = xx; a2.pixelInset = rc;
+	float yy=xx;  rc = a1.pixelInset; rc.y = yy; a1.pixelInset = rc;
+	// Icon k is placed at x = gap/2*(2k-1). At 600 px high, gap is 120, giving 60, 180, 300…, so
+	// icons sit edge to edge after a half-icon margin.
+	float zz=gap/2;  rc = a1.pixelInset; rc.x = zz; a1.pixelInset = rc;
+	float aaa=gap/2*3;  rc = a2.pixelInset; rc.x = aaa; a2.pixelInset = rc;
+	float bbb=gap/2*5;  rc = a3.pixelInset; rc.x = bbb; a3.pixelInset = rc;
+	float ccc=gap/2*7;  rc = a4.pixelInset; rc.x = ccc; a4.pixelInset = rc;
+	float ddd=gap/2*9;  rc = a5.pixelInset; rc.x = ddd; a5.pixelInset = rc;
+	float eee=gap/2*11;  rc = a6.pixelInset; rc.x = eee; a6.pixelInset = rc;
+	float fff=gap/2*13;  rc = a7.pixelInset; rc.x = fff; a7.pixelInset = rc;
+}
+
+public void Update(){
+	if (Input.touchCount > 0){
+		if (Input.GetTouch(0).phase == TouchPhase.Moved){
+			Vector2 dist = Input.GetTouch(0).deltaPosition;
+			if (dist.x < 0){
+				 // The strip moves a fixed 1 unit/s against the drag direction. Drag distance only
+				 // decides the direction, not the speed.
+				 myT.Translate(Vector3.right * -1 * Time.deltaTime);
+			}
+			else if (dist.x > 0){
+				 myT.Translate(Vector3.left * -1 * Time.deltaTime);
+			}
+		 }
+	 }
+
+    if( Input.GetKeyDown(KeyCode.Space))
+        newF4mAdds();
+
+	andr();
+}
+public void andr(){
+	if (Input.touches.Length <= 0) return;
+	for (int i=0;i<Input.touchCount;i++){
+		// The checks are independent, so a touch that overlaps two icons triggers both, and the
+		// last match sets f.
+		if(Input.GetTouch(i).phase == TouchPhase.Began){
+			if (a1.HitTest(Input.GetTouch(i).position)){
+				ctr.GetComponent<distributerF>().f = 1;	ctr.SendMessage("ff");
+				cur = a1;	StartCoroutine(ss());
+			}
+			if (a2.HitTest(Input.GetTouch(i).position)){
+				ctr.GetComponent<distributerF>().f = 2;	ctr.SendMessage("ff");
+				cur = a2;	StartCoroutine(ss());
+			}
+			if (a3.HitTest(Input.GetTouch(i).position)){
+				ctr.GetComponent<distributerF>().f = 3;	ctr.SendMessage("ff");
+				cur = a3;	StartCoroutine(ss());
+			}
+			if (a4.HitTest(Input.GetTouch(i).position)){
+				ctr.GetComponent<distributerF>().f = 4;	ctr.SendMessage("ff");
+				cur = a4;	StartCoroutine(ss());
+			}
+			if (a5.HitTest(Input.GetTouch(i).position)){
+				ctr.GetComponent<distributerF>().f = 5;	ctr.SendMessage("ff");
+				cur = a5;	StartCoroutine(ss());
+			}
+			if (a6.HitTest(Input.GetTouch(i).position)){
+				ctr.GetComponent<distributerF>().f = 6;	ctr.SendMessage("ff");
+				cur = a6;	StartCoroutine(ss());
+			}
+			if (a7.HitTest(Input.GetTouch(i).position)){
+				ctr.GetComponent<distributerF>().f = 7;	ctr.SendMessage("ff");
+				cur = a7;	StartCoroutine(ss());
+			}
+
+		}
+		if (Input.GetTouch(i).phase == TouchPhase.Ended){
+		}
+	}
+}
+
+public void  newF4mAdds(){
+}
+
+public IEnumerator  ss(){
+	Instantiate(newFishSnd, transform.position,transform.rotation);
+	// The icon shows at scale 0.1 for 0.3 s and is then collapsed to 0. A second tap within that
+	// time replaces cur, so the first icon is never collapsed.
+	cur.transform.localScale = new Vector3(0.1f,0.1f,0.1f);
+	yield return new WaitForSeconds(0.3f);
+	cur.transform.localScale = new Vector3(0,0,0);
+}
+}

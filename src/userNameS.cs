@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class userNameS : MonoBehaviour {
+
+	public string username;
+	// Use this for initialization
+	void Start () {
+
+	InvokeRepeating("almost",2f,1f);
+
+
+
+	}
+	void almost(){
+
+		((GUIText)GetComponent(typeof(GUIText))).text = username;
+
+		
+
+	}
+	
+
+	void OnLevelWasLoaded(){
+		GameObject anotherObj = GameObject.Find("currentUser");
+		username = ((currentUserS)anotherObj.GetComponent(typeof(currentUserS))).userName;
+		
+
+	}
+}
