@@ -65,7 +65,7 @@ public class check2removeExtraB : MonoBehaviour
 				
 				yield return new WaitForSeconds(0.3f);
 				
-				if(gameObject.GetComponent("fall") != null)
+				if(gameObject.GetComponent("fallB") != null)
 				{
 					
 					

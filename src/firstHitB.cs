@@ -55,25 +55,25 @@ public class firstHitB : MonoBehaviour
 	public IEnumerator aa()
 	{
 
-				// Rays are 1 unit long and the mask 256 limits them to layer 8. Only untouched "b"
-				// neighbours get this component, so the flood fill never revisits a ball.
-				if (Physics.Raycast(myT.position, dirUL, out hit, 1,256) && hit.collider.gameObject.tag == "b" && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
+				// Rays are 1 unit long and the mask 256 limits them to layer 8. Only untouched
+				// neighbours of this ball's own colour get this component, so the flood fill never revisits a ball.
+				if (Physics.Raycast(myT.position, dirUL, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
                 hit.collider.gameObject.AddComponent(typeof(firstHitB));
 		
 		
-				if (Physics.Raycast(myT.position, dirUR, out hit, 1,256) && hit.collider.gameObject.tag == "b" && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
+				if (Physics.Raycast(myT.position, dirUR, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
                 hit.collider.gameObject.AddComponent(typeof(firstHitB));
 
-				if (Physics.Raycast(myT.position, dirDL, out hit, 1,256) && hit.collider.gameObject.tag == "b" && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
+				if (Physics.Raycast(myT.position, dirDL, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
                 hit.collider.gameObject.AddComponent(typeof(firstHitB));
 
-				if (Physics.Raycast(myT.position, dirDR, out hit, 1,256) && hit.collider.gameObject.tag == "b" && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
+				if (Physics.Raycast(myT.position, dirDR, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
                 hit.collider.gameObject.AddComponent(typeof(firstHitB));
 
-				if (Physics.Raycast(myT.position, dirL, out hit, 1,256) && hit.collider.gameObject.tag == "b" && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
+				if (Physics.Raycast(myT.position, dirL, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
                 hit.collider.gameObject.AddComponent(typeof(firstHitB));
 
-				if (Physics.Raycast(myT.position, dirR, out hit, 1,256) && hit.collider.gameObject.tag == "b" && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
+				if (Physics.Raycast(myT.position, dirR, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
                 hit.collider.gameObject.AddComponent(typeof(firstHitB));
 
 		

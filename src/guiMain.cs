@@ -234,7 +234,7 @@ public class guiMain : MonoBehaviour
 		pageGuest = false;
 		back.SetActive(false);
         InvalidIDPASS.SetActive(false);
-        currentUser.GetComponent<carryUser>().user4mGames=true;
+        currentUser.GetComponent<currentUserS>().user4mGames=true;
  
 		
 	}
@@ -305,6 +305,7 @@ public class guiMain : MonoBehaviour
 			dashBoard.SetActive(false);
 			mainBG.SetActive(true);
             userInputs.SetActive(true);
+            userInputs.GetComponent<Canvas>().enabled = true;
 
 		}
 		else if(loggedIn == on){

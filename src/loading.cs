@@ -15,7 +15,7 @@ public class loading : MonoBehaviour {
 	w=0;
 	    wid=Screen.width/2;
         currentUser = GameObject.Find("currentUser");
-        user4mGames = currentUser.GetComponent<carryUser>().user4mGames;
+        user4mGames = currentUser.GetComponent<currentUserS>().user4mGames;
         if(user4mGames==on){
 		this.gameObject.SetActive(false);
         }

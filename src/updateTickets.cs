@@ -16,6 +16,7 @@ public class updateTickets : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		urll = "http://www.prizegame.example/unitytickets.php";
+		ticketHeadBar = GameObject.Find("userTickets");
 		sceneName = Application.loadedLevelName;
 
 	}
@@ -33,6 +34,7 @@ public class updateTickets : MonoBehaviour {
 
 
 	public void updateDBticket(){
+		id = GetComponent<currentUserS>().userid;
 
 
 

@@ -1,0 +1,22 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// On the user object, beside getUserS: fetches the user list when a scene loads and hands it to
+/// getUserS.cacheUserInfo. With no reply (no network) nothing is handed on.
+/// </summary>
+public class getUser4mNet : MonoBehaviour {
+
+	public string url;
+	public string[] items;
+
+	IEnumerator OnLevelWasLoaded () {
+		url = "http://www.gamehost.example/unitygetusers.php";
+		WWW itemsData = new WWW(url);
+		yield return itemsData;
+		if (itemsData.error == null && itemsData.text != "") {
+			items = itemsData.text.Split(';');
+			SendMessage("cacheUserInfo");
+		}
+	}
+}

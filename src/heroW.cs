@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// The plane of waratterror: flies forward at spd, follows the pointer sideways and fires its
+/// bltHero bullet on a click or a tap.
+/// </summary>
+[System.Serializable]
+public class heroW : MonoBehaviour
+{
+	public float spd;
+	public GameObject bltHero;
+
+	public virtual void Update ()
+	{
+		transform.Translate(Vector3.forward * spd * Time.deltaTime);
+		Vector3 pointer = Input.mousePosition;
+		if (Input.touchCount > 0) pointer = Input.GetTouch(0).position;
+		Vector3 pos = transform.position;
+		pos.x = Mathf.Lerp(pos.x, Camera.main.ScreenToWorldPoint(pointer).x, Time.deltaTime * 5);
+		transform.position = pos;
+		if (Input.GetMouseButtonDown(0) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began))
+			Instantiate(bltHero, transform.position, transform.rotation);
+	}
+}
