@@ -5,7 +5,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-static class Make
+public static class Make
 {
     /// <summary>A scene object, optionally under a parent, at a position, with a tag and a layer.</summary>
     public static GameObject Obj(string name, GameObject parent = null, Vector3? pos = null, string tag = null, int layer = 0)
