@@ -293,6 +293,7 @@ public class guiMain : MonoBehaviour
 	public void rr(){
 
 		bool on = true;
+		loggedIn = currentUser.GetComponent<currentUserS>().loggedIn;
 		if(loggedIn!=on){
             register.SetActive(false);
             howitworks.SetActive(false);
