@@ -165,7 +165,15 @@ namespace UnityEngine.Events
         readonly List<Action> listeners = new List<Action>();
         public void AddListener(Action call) { listeners.Add(call); }
         public void RemoveAllListeners() { listeners.Clear(); }
-        public void Invoke() { foreach (var l in listeners.ToList()) l(); }
+        /// <summary>Calls every listener; a listener's exception is logged, as Unity's event system does.</summary>
+        public void Invoke()
+        {
+            foreach (var l in listeners.ToList())
+            {
+                try { l(); }
+                catch (Exception e) { Debug.LogError(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace); }
+            }
+        }
     }
 }
 

@@ -3,7 +3,7 @@
 // The host (example/ or a test) drives the engine through Host:
 //   Host.RegisterScene(name, builder)  a builder makes the scene's objects when the scene loads
 //   Host.Prefab(obj)                   keeps an object (and its children) outside the scene: a prefab
-//   Host.Load(name)                    Application.LoadLevel(name) and one frame
+//   Host.Load(name)                    Application.LoadLevel(name), then the new scene's first frame
 //   Host.Step(n)                       runs n frames
 //   Input.Press/Hold/Tap/Mouse/SetTouches  input for the coming frames (see Input.cs)
 //   Host.Contact(a, b)                 OnTriggerEnter both ways, as physics would send it
@@ -34,7 +34,8 @@ namespace UnityEngine
         public static IEnumerable<GameObject> Objects() { return Engine.SceneObjects().ToList(); }
         public static void RegisterScene(string name, Action builder) { Engine.builders[name] = builder; }
         public static GameObject Prefab(GameObject go) { Engine.MarkPrefab(go); return go; }
-        public static void Load(string scene) { Application.LoadLevel(scene); Step(); }
+        /// <summary>Loads the scene at the end of a frame, then runs the new scene's first frame.</summary>
+        public static void Load(string scene) { Application.LoadLevel(scene); Step(2); }
         public static void Step(int frames = 1) { for (int i = 0; i < frames; i++) Engine.Frame(); }
 
         public static void Contact(GameObject a, GameObject b)
