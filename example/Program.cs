@@ -102,6 +102,7 @@ public static class Program
         string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         try { return Run(w, line.Trim()); }
         catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) { Console.WriteLine("? " + line.Trim()); return false; }
+        finally { Host.Settle(); }
     }
 
     static bool Run(string[] w, string line)

@@ -5,6 +5,7 @@
 //   Host.Prefab(obj)                   keeps an object (and its children) outside the scene: a prefab
 //   Host.Load(name)                    Application.LoadLevel(name), then the new scene's first frame
 //   Host.Step(n)                       runs n frames
+//   Host.Settle()                      runs the new scene's first frame when the last frame loaded one
 //   Input.Press/Hold/Tap/Mouse/SetTouches  input for the coming frames (see Input.cs)
 //   Host.Contact(a, b)                 OnTriggerEnter both ways, as physics would send it
 //   Host.Collide(a, b)                 OnCollisionEnter both ways
@@ -35,7 +36,9 @@ namespace UnityEngine
         public static void RegisterScene(string name, Action builder) { Engine.builders[name] = builder; }
         public static GameObject Prefab(GameObject go) { Engine.MarkPrefab(go); return go; }
         /// <summary>Loads the scene at the end of a frame, then runs the new scene's first frame.</summary>
-        public static void Load(string scene) { Application.LoadLevel(scene); Step(2); }
+        public static void Load(string scene) { Application.LoadLevel(scene); Step(); Settle(); }
+        /// <summary>When the last frame ended with a scene load, runs the new scene's first frame.</summary>
+        public static void Settle() { if (Engine.loadedAtFrame == Time.frameCount) Step(); }
         public static void Step(int frames = 1) { for (int i = 0; i < frames; i++) Engine.Frame(); }
 
         public static void Contact(GameObject a, GameObject b)
@@ -131,6 +134,7 @@ namespace UnityEngine
         internal static string pendingScene;
         internal static bool loading;
         internal static float levelLoadTime;
+        internal static int loadedAtFrame = -1;
 
         internal static IEnumerable<GameObject> SceneObjects() { return objects.Where(g => !g.destroyed); }
         internal static void Register(GameObject go) { objects.Add(go); }
@@ -372,6 +376,7 @@ namespace UnityEngine
             Application.loadedLevelName = name;
             Application.loadedLevel = builders.Keys.ToList().IndexOf(name);
             levelLoadTime = Time.time;
+            loadedAtFrame = Time.frameCount;
             foreach (var go in SceneObjects().ToList())
                 if (go.activeInHierarchy)
                     foreach (var b in go.components.OfType<MonoBehaviour>().ToList())
