@@ -232,7 +232,9 @@ namespace UnityEngine
         Transform parentT;
         internal List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
-        public Quaternion localRotation = Quaternion.identity;
+        Quaternion localRot = Quaternion.identity;
+        /// <summary>Kept normalized, as Unity's Transform keeps it.</summary>
+        public Quaternion localRotation { get { return localRot; } set { localRot = value.Normalized(); } }
         public Vector3 localScale = Vector3.one;
 
         public Transform parent

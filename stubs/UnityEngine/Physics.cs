@@ -191,6 +191,7 @@ namespace UnityEngine
             {
                 if (rb.isKinematic || rb.destroyed) continue;
                 if (rb.drag > 0) rb.velocity *= Math.Max(0, 1 - rb.drag * dt);
+                if (rb.angularDrag > 0) rb.angularVelocity *= Math.Max(0, 1 - rb.angularDrag * dt);
                 rb.transform.position += rb.velocity * dt;
                 if (rb.angularVelocity != Vector3.zero)
                 {
