@@ -6,7 +6,7 @@
 //   Host.Load(name)                    Application.LoadLevel(name) and one frame
 //   Host.Step(n)                       runs n frames
 //   Input.Press/Hold/Tap/Mouse/SetTouches  input for the coming frames (see Input.cs)
-//   Host.Contact(a, b)                 OnTriggerEnter both ways, as physics would send it
+//   Host.Contact(a, b)                 OnTriggerEnter, then OnTriggerStay, both ways, as physics would send them
 //   Host.Collide(a, b)                 OnCollisionEnter both ways
 //   Host.Objects()                     the scene's objects, active or not
 //   Host.Reset()                       forgets every object, time, input and PlayerPrefs (tests)
@@ -42,6 +42,8 @@ namespace UnityEngine
             Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
             Engine.Send(a, "OnTriggerEnter", cb, false);
             Engine.Send(b, "OnTriggerEnter", ca, false);
+            Engine.Send(a, "OnTriggerStay", cb, false);
+            Engine.Send(b, "OnTriggerStay", ca, false);
         }
         public static void Collide(GameObject a, GameObject b)
         {

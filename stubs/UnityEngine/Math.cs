@@ -275,12 +275,12 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Unity's ranges: the int overload excludes max, the float overload includes it.</summary>
+    /// <summary>Unity's ranges: the int overload excludes max (max below min gives max+1..min), the float overload includes it.</summary>
     public static class Random
     {
         static System.Random rng = new System.Random();
         public static void InitState(int seed) { rng = new System.Random(seed); }
-        public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
+        public static int Range(int min, int max) { return max == min ? min : max < min ? min - rng.Next(0, min - max) : rng.Next(min, max); }
         public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
         public static float value { get { return (float)rng.NextDouble(); } }
         public static Vector3 insideUnitSphere
