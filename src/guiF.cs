@@ -37,9 +37,9 @@ public void Start(){ // as soon as game starts create things
 	closeScrol.SetActive(false); // close btn for scroll view of individual fish
 
 	msg1 = GameObject.Find("msg1");
-	msg1.SetActive(false);	// seperate message
+	msg1.GetComponent<Text>().enabled = false;	// seperate message
 	msg2 = GameObject.Find("msg2");
-	msg2.SetActive(false); // seperate message
+	msg2.GetComponent<Text>().enabled = false; // seperate message
 
 	controller = GameObject.Find("controller");
 	interScene = GameObject.Find("interScene");
@@ -91,8 +91,7 @@ public void  msgF(){
 	if (scene==3)	StartCoroutine(msg2Fun());
 }
 /// <summary>
-/// The hint shows 5 s after start and hides 4 s later. This relies on Start having deactivated the
-/// object, with the Text enabled again here.
+/// The hint shows 5 s after start and hides 4 s later: Start hid its Text, which is enabled again here.
 /// </summary>
 public IEnumerator  msg1Fun(){ // message after 5 secs
 	yield return new WaitForSeconds (5);
