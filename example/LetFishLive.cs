@@ -119,7 +119,7 @@ static class LetFishLive
         GameObject ctr = Make.Obj("controller");
         ctr.Add<AudioSource>();
         var c = ctr.Add<controllerF>(x => { x.titleBG = true; x.bg = bg; x.hR = hR; x.button = Fx("btnClick"); });
-        ctr.Add<distributerF>(d => { d.fishes = fishes; d.rod = rod; d.coins = coin; d.tres = treasure; });
+        ctr.Add<distributerF>(d => { d.rodIntervels = 4; d.fishes = fishes; d.rod = rod; d.coins = coin; d.tres = treasure; });
 
         // the screen: score, menus, hints, the health bar, the pickers
         GameObject canvas = Make.Obj("Canvas");
