@@ -310,8 +310,13 @@ namespace UnityEngine
             Time.frameCount++;
             Time.time += Time.deltaTime;
             Input.BeginFrame();
-            foreach (var b in Behaviours())
-                if (Live(b) && b.enabled && b.awoken && !b.started) { b.started = true; CallNamed(b, "Start"); }
+            // components added by a Start also start this frame, before any Update, as in Unity
+            for (bool again = true; again;)
+            {
+                again = false;
+                foreach (var b in Behaviours())
+                    if (Live(b) && b.enabled && b.awoken && !b.started) { b.started = again = true; CallNamed(b, "Start"); }
+            }
             if (Time.timeScale > 0)
             {
                 foreach (var b in Behaviours()) if (Live(b) && b.enabled && b.started) CallNamed(b, "FixedUpdate");
