@@ -15,7 +15,6 @@ public class ShootingBallTests : World
     static void Begin()
     {
         Do("load shootingball");
-        Step();
         Do("click playBtn");
         Do("send fallingLfsL_Trig endFall");
     }
@@ -47,7 +46,6 @@ public class ShootingBallTests : World
     public void TheFirstLevelWaitsForPlayALaterOneStartsAtOnce()
     {
         Do("load shootingball");
-        Step();
         Assert.True(Shown("playBtn"));
         Assert.True(Controller.titleBG);
         Do("key escape");
@@ -57,7 +55,6 @@ public class ShootingBallTests : World
         Assert.False(Controller.titleBG);
         Do("key escape");
         Do("click retBtn");
-        Step();
         Assert.Equal(2, Controller.scene);
         Assert.False(Shown("playBtn"));
         Assert.True(Hero.canPress);
@@ -93,14 +90,12 @@ public class ShootingBallTests : World
         Do("key space");
         Step(60);
         Do("click nxtBtn");
-        Step();
         Assert.Equal(2, Controller.scene);
         Assert.Equal("1000", Points);
         Assert.Equal(1000, Get<points>("pointsNo").gz);
         Get<points>("pointsNo").plus10();
         Do("key escape");
         Do("click retBtn");
-        Step();
         Assert.Equal(3, Controller.scene);
         Assert.Equal("1010", Points);
     }
@@ -109,7 +104,6 @@ public class ShootingBallTests : World
     public void TheLeavesFallOnPlayAndTheirEndBeginsTheGame()
     {
         Do("load shootingball");
-        Step();
         Do("click playBtn");
         Step(10);
         Assert.All(Controller.leafsFall, l => Assert.Equal("fall", l.GetComponent<Animation>().playing));
@@ -245,7 +239,6 @@ public class ShootingBallTests : World
     {
         Do("load dashboard");
         Do("key 5");
-        Step(2);
         Assert.True(Controller.wegotDB);
         Do("click playBtn");
         Do("send fallingLfsL_Trig endFall");
@@ -302,7 +295,6 @@ public class ShootingBallTests : World
     public void TheClockBirdFliesAndComesBackAndTheBigBirdAnimates()
     {
         Do("load shootingball");
-        Step();
         Transform clock = Find("clockBird").transform;
         Do("key left");
         Step(5);
