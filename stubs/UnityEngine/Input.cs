@@ -101,7 +101,7 @@ namespace UnityEngine
                 if (--holdFrames[k] <= 0) { holdFrames.Remove(k); up.Add(k); }
             frameTouches = touchFrames.Count > 0 ? touchFrames.Dequeue() : new Touch[0];
             click = clickFrames.Count > 0 ? clickFrames.Dequeue() : null;
-            mouseDown = click.HasValue && frameTouches.Length == 0;
+            mouseDown = click.HasValue; // a touch presses the mouse button too (Unity's simulateMouseWithTouches)
             if (click.HasValue) mousePosition = click.Value;
         }
         internal static void EndFrame() { }
