@@ -128,12 +128,7 @@ static class LetFishLive
         Make.Text("pointsNo", canvas, "0").Add<points>();
         c.bgB = Make.Obj("bgB", canvas).Inactive();
         c.bgB.Add<Image>();
-        c.btnBg = Make.Obj("btnBg", canvas).Inactive();
-        c.btnBg.Add<Image>();
-        c.playBtn = Make.Button("playBtn", canvas, c.playF).Inactive();
-        c.resBtn = Make.Button("resBtn", canvas, c.resumeF).Inactive();
-        c.retBtn = Make.Button("retBtn", canvas, c.retryF).Inactive();
-        c.nxtBtn = Make.Button("nxtBtn", canvas, c.nextF).Inactive();
+        (c.btnBg, c.playBtn, c.resBtn, c.retBtn, c.nxtBtn) = Make.Menu(canvas, c.playF, c.resumeF, c.retryF, c.nextF);
         Make.Text("msg1", canvas, "Catch a fish with the net and lift it out of the water");
         Make.Text("msg2", canvas, "Wipe the fungus off the glass with the sponge");
         Make.Obj("lifeNo").Add<GUIText>().gameObject.Add<currentNoF>();

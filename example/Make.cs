@@ -39,6 +39,17 @@ public static class Make
         return go;
     }
 
+    /// <summary>The game menu: its backdrop and the play, resume, retry and next buttons, hidden until
+    /// the controller shows them.</summary>
+    public static (GameObject btnBg, GameObject play, GameObject resume, GameObject retry, GameObject next) Menu(
+        GameObject parent, Action play, Action resume, Action retry, Action next)
+    {
+        GameObject btnBg = Obj("btnBg", parent).Inactive();
+        btnBg.Add<Image>();
+        return (btnBg, Button("playBtn", parent, play).Inactive(), Button("resBtn", parent, resume).Inactive(),
+            Button("retBtn", parent, retry).Inactive(), Button("nxtBtn", parent, next).Inactive());
+    }
+
     public static GameObject Text(string name, GameObject parent = null, string text = "")
     {
         GameObject go = Obj(name, parent);

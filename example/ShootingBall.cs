@@ -108,12 +108,7 @@ static class ShootingBall
         c.dimmer.Add<Image>();
         Make.Text("pointsNo", gui, "0").Add<points>();
         // the menu is held hidden; controllerB.Start shows Play on the first level
-        c.btnBg = Make.Obj("btnBg", gui).Inactive();
-        c.btnBg.Add<Image>();
-        c.playBtn = Make.Button("playBtn", gui, () => { c.playF(); c.BeginGameTrig(); }).Inactive();
-        c.resBtn = Make.Button("resBtn", gui, c.resumeF).Inactive();
-        c.retBtn = Make.Button("retBtn", gui, c.retryF).Inactive();
-        c.nxtBtn = Make.Button("nxtBtn", gui, c.nextF).Inactive();
+        (c.btnBg, c.playBtn, c.resBtn, c.retBtn, c.nxtBtn) = Make.Menu(gui, () => { c.playF(); c.BeginGameTrig(); }, c.resumeF, c.retryF, c.nextF);
         Make.Button("sndBtn", gui, c.sndF);
         GameObject win = Make.Picture("win100", gui, new Rect(300, 250, 200, 100));
         win.GetComponent<GUITexture>().enabled = false;

@@ -72,12 +72,7 @@ static class SquareMaze
         // the menus start hidden; controllerS.Start shows the title on level 1
         c.bg = Make.Obj("bg", canvas).Inactive();
         c.bg.Add<Image>();
-        c.btnBg = Make.Obj("btnBg", canvas).Inactive();
-        c.btnBg.Add<Image>();
-        c.playBtn = Make.Button("playBtn", canvas, c.playF).Inactive();
-        c.resBtn = Make.Button("resBtn", canvas, c.resumeF).Inactive();
-        c.retBtn = Make.Button("retBtn", canvas, c.retryF).Inactive();
-        c.nxtBtn = Make.Button("nxtBtn", canvas, c.nextF).Inactive();
+        (c.btnBg, c.playBtn, c.resBtn, c.retBtn, c.nxtBtn) = Make.Menu(canvas, c.playF, c.resumeF, c.retryF, c.nextF);
         Make.Button("sndBtn", canvas, c.sndF);
         GameObject pointsNo = Make.Text("pointsNo", canvas, "0");
         pointsNo.Add<points>();

@@ -180,11 +180,7 @@ static class TankVelrodex
             c.button = c.dieSnd = snd; c.end = endsObj;
         });
         (k.bg = Make.Obj("bg")).Add<Image>();
-        (k.btnBg = Make.Obj("btnBg").Inactive()).Add<Image>();
-        k.playBtn = Make.Button("playBtn", null, k.playF).Inactive();
-        k.resBtn = Make.Button("resBtn", null, k.resumeF).Inactive();
-        k.retBtn = Make.Button("retBtn", null, k.retryF).Inactive();
-        k.nxtBtn = Make.Button("nxtBtn", null, k.nextF).Inactive();
+        (k.btnBg, k.playBtn, k.resBtn, k.retBtn, k.nxtBtn) = Make.Menu(null, k.playF, k.resumeF, k.retryF, k.nextF);
         Make.Button("sndBtn", null, k.sndF);
         ctrl.Add<DistrubuterT>(d =>
         {

@@ -74,12 +74,7 @@ static class WarAtTerror
         // the menu waits hidden until controllerW.Start shows what it needs
         ctl.bg = Make.Obj("bg", gui).Inactive();
         ctl.bg.Add<Image>();
-        ctl.btnBg = Make.Obj("btnBg", gui).Inactive();
-        ctl.btnBg.Add<Image>();
-        ctl.playBtn = Make.Button("playBtn", gui, ctl.playF).Inactive();
-        ctl.resBtn = Make.Button("resBtn", gui, ctl.resumeF).Inactive();
-        ctl.retBtn = Make.Button("retBtn", gui, ctl.retryF).Inactive();
-        ctl.nxtBtn = Make.Button("nxtBtn", gui, ctl.nextF).Inactive();
+        (ctl.btnBg, ctl.playBtn, ctl.resBtn, ctl.retBtn, ctl.nxtBtn) = Make.Menu(gui, ctl.playF, ctl.resumeF, ctl.retryF, ctl.nextF);
         Make.Button("sndBtn", gui, ctl.sndF);
         Make.Text("pointsNo", gui, "0").Add<points>();
     }
