@@ -6,7 +6,6 @@ using Xunit;
 
 public class DashboardTests : World
 {
-    static bool Shown(string name) { return Scenes.Visible(Find(name)); }
     static string TextOf(string name) { return Scenes.TextOf(Find(name)); }
     static currentUserS User() { return Get<currentUserS>("currentUser"); }
 

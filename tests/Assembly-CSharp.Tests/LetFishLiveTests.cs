@@ -4,7 +4,6 @@ using Xunit;
 
 public class LetFishLiveTests : World
 {
-    static bool Shown(string name) { return Find(name) != null && Scenes.Visible(Find(name)); }
     static int Count(string name) { return Host.Objects().Count(g => g.name == name && g.activeInHierarchy); }
     static guiF Gui { get { return Get<guiF>("gui"); } }
 

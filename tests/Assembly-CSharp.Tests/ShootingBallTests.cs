@@ -6,7 +6,6 @@ using Xunit;
 
 public class ShootingBallTests : World
 {
-    static bool Shown(string name) { return Scenes.Visible(Find(name)); }
     static controllerB Controller { get { return Get<controllerB>("controller"); } }
     static heroB Hero { get { return Get<heroB>("hero"); } }
     static string Points { get { return Get<Text>("pointsNo").text; } }

@@ -4,7 +4,6 @@ using Xunit;
 
 public class SquareMazeTests : World
 {
-    static bool Shown(string name) { return GameObject.Find(name) is GameObject go && Scenes.Visible(go); }
     static Transform Hero { get { return Find("hero").transform; } }
 
     /// <summary>The scene loaded and started (its objects Start the frame after the load).</summary>

@@ -10,7 +10,6 @@ public class TankVelrodexTests : World
     static List<GameObject> All(string name) { return Host.Objects().Where(g => g.name == name && g.activeInHierarchy).ToList(); }
     static float HeroZ { get { return Find("hero").transform.position.z; } }
     static int Level { get { return Get<interSceneT>("interScene").scene; } }
-    static bool Shown(string name) { return Scenes.Visible(Find(name)); }
     static void Spawned() { for (int i = 0; i < 3000 && !Get<DistrubuterT>("controller").loaded; i++) Step(); }
 
     [Fact]

@@ -9,7 +9,7 @@ public class WarAtTerrorTests : World
     static void Open() { Do("load waratterror"); Step(); }
     static void Play() { Open(); Do("click playBtn"); }
     static string Score() { return Get<Text>("pointsNo").text; }
-    static bool Shown(string name) { return Find(name).activeInHierarchy; }
+    new static bool Shown(string name) { return Find(name).activeInHierarchy; }
     static Vector3 Pos(string name) { return Find(name).transform.position; }
     static GameObject[] All(string name) { return Host.Objects().Where(g => g.name == name).ToArray(); }
 

@@ -34,6 +34,8 @@ public abstract class World : IDisposable
     }
 
     protected static GameObject Find(string name) { return Scenes.Find(name); }
+    /// <summary>Shown to the player: active, its UI enabled, no enclosing Canvas switched off.</summary>
+    protected static bool Shown(string name) { GameObject go = Find(name); return go != null && Scenes.Visible(go); }
     protected static T Get<T>(string name) { return Scenes.Find(name).GetComponent<T>(); }
     protected static void Step(int frames = 1) { Host.Step(frames); }
     protected static void Load(string scene) { Host.Load(scene); }
