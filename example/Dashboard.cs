@@ -69,7 +69,7 @@ static class Dashboard
         g.InvalidIDPASS = PicButton("InvalidIDPASS", null, new Rect(250, 200, 300, 60), g.ii).Inactive();
         g.usernew = PicButton("usernew", null, new Rect(0, 0, 0, 0), g.welcomeNotesHide).Inactive();
         g.userold = PicButton("userold", null, new Rect(0, 0, 0, 0), g.welcomeNotesHide).Inactive();
-        g.checkNet = Make.Text("checkNet", null, "No network: log in as guest to play offline");
+        g.checkNet = Make.Text("checkNet", null, "Offline? Log in as guest to play");
         g.checkNet.Add<noNetMsg>();
         g.userInputs = GameObject.Find("userInputs");
         g.currentUser = currentUser;

@@ -6,8 +6,8 @@ public class currentUserS : MonoBehaviour
 {
     public int totalTickets;
     public int totalDeposits;
-    public int totalMoney;
-    public int totalProcess;
+    public float totalMoney;
+    public float totalProcess;
     public string money;
 
     public string process;
@@ -137,7 +137,8 @@ public class currentUserS : MonoBehaviour
     public void updateBtnF()
     {
         tst = 1;
-        ticketsInt += points4mG;
+        ticketsInt = totalTickets += points4mG;
+        GetComponent<updateTickets>().totalTickets = totalTickets;
         int2str = ticketsInt.ToString();
         pointsBoard.GetComponent<Text>().text = int2str;
         ctrl.SendMessage("eraseGamePoints");

@@ -2,13 +2,17 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// On the user object, beside getUserS: fetches the user list when a scene loads and hands it to
+/// On the user object, beside getUserS: fetches the user list when it starts and when a scene loads and hands it to
 /// getUserS.cacheUserInfo. With no reply (no network) nothing is handed on.
 /// </summary>
 public class getUser4mNet : MonoBehaviour {
 
 	public string url;
 	public string[] items;
+
+	void Start () {
+		StartCoroutine(OnLevelWasLoaded());
+	}
 
 	IEnumerator OnLevelWasLoaded () {
 		url = "http://www.gamehost.example/unitygetusers.php";

@@ -58,7 +58,10 @@ public class getUserS : MonoBehaviour
     public void cacheUserInfo()
     {
         userDataArray = gameObject.GetComponent<getUser4mNet>().items;
-        ctrl.GetComponent<controllerB>().wegotDB = true;
+        if (ctrl == null) return;
+        if (ctrl.GetComponent<controllerB>()) ctrl.GetComponent<controllerB>().wegotDB = true;
+        if (ctrl.GetComponent<controllerW>()) ctrl.GetComponent<controllerW>().wegotDB = true;
+        if (ctrl.GetComponent<controllerT>()) ctrl.GetComponent<controllerT>().wegotDB = true;
     }
 
     public IEnumerator validateUser()
@@ -106,10 +109,13 @@ public class getUserS : MonoBehaviour
                 userid = userDataArray[i - 1];
 
                 userticket = userDataArray[i + 1];
+                userdeposit = userDataArray[i + 2];
 
                 currentUser.GetComponent<currentUserS>().userName = inputEmail;
                 currentUser.GetComponent<currentUserS>().userid = userid;
                 currentUser.GetComponent<currentUserS>().ticketsStr = userticket;
+                currentUser.GetComponent<currentUserS>().totalDeposits = int.Parse(userdeposit);
+                currentUser.GetComponent<currentUserS>().totalTickets = currentUser.GetComponent<updateTickets>().totalTickets = int.Parse(userticket);
 
                 currentUser.SendMessage("unpackUserinfo");
             }
@@ -122,6 +128,7 @@ public class getUserS : MonoBehaviour
                 currentUser.GetComponent<currentUserS>().userid = int2stri;
                 currentUser.GetComponent<currentUserS>().userName = inputEmail;
                 currentUser.GetComponent<currentUserS>().ticketsStr = "10";
+                currentUser.GetComponent<currentUserS>().totalTickets = currentUser.GetComponent<updateTickets>().totalTickets = 10;
                 currentUser.SendMessage("unpackUserinfo");
             }
         }

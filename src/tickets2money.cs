@@ -66,7 +66,8 @@ public class tickets2money : MonoBehaviour {
 		form.AddField ("usermoneyPost", totalMoney.ToString());
 
 		WWW w = new WWW(url,form);
-		((currentUserS)currentUser.GetComponent(typeof(currentUserS))).totalMoney=(int)totalMoney;
+		((currentUserS)currentUser.GetComponent(typeof(currentUserS))).totalMoney=totalMoney;
+		((currentUserS)currentUser.GetComponent(typeof(currentUserS))).money=totalMoney.ToString();
 		((currentUserS)currentUser.GetComponent(typeof(currentUserS))).totalDeposits = totalDeposits;
 
 	}

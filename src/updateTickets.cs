@@ -35,6 +35,8 @@ public class updateTickets : MonoBehaviour {
 
 	public void updateDBticket(){
 		id = GetComponent<currentUserS>().userid;
+		money = GetComponent<currentUserS>().money;
+		process = GetComponent<currentUserS>().process;
 
 
 

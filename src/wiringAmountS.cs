@@ -48,6 +48,7 @@ public class wiringAmountS : MonoBehaviour {
 			balance.GetComponent<balanceNS>().valu = minus;
 			currentUser.GetComponent<currentUserS>().currentMoney = (int)minus;
 			currentUser.GetComponent<currentUserS>().money = newBal;
+			currentUser.GetComponent<currentUserS>().totalMoney = minus;
 			string proc = process.GetComponent<Text>().text;
 			myProcess = float.Parse(proc);
 			myProcess += wiringAmt;
@@ -55,6 +56,7 @@ public class wiringAmountS : MonoBehaviour {
 			//processValue
 			process.GetComponent<balanceNS>().valu = myProcess;
 			currentUser.GetComponent<currentUserS>().process = newProc;
+			currentUser.GetComponent<currentUserS>().totalProcess = myProcess;
 			currentUser.SendMessage("unpackUserinfo");
 			wireSuccess.SetActive(true);
 

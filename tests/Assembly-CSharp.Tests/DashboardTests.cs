@@ -86,6 +86,27 @@ public class DashboardTests : World
     }
 
     [Fact]
+    public void LoginOnTheFirstDashboardBringsTheUsersTicketsAndDepositToTheBank()
+    {
+        Serve();
+        Load("dashboard");
+        Do("click m4_how");
+        Do("click register");
+        Do("type useremail gina@mail.example");
+        Do("type userPassword ginapass");
+        Do("click loginBtn");
+        Step(100);
+        Assert.Equal("2270", TextOf("userTickets"));
+        Do("load dashboard");
+        Do("click m1_bank");
+        Step(100);
+        Assert.Equal("20000", TextOf("depositedInBank"));
+        Do("click min100");
+        Assert.Equal(2170, server.Find("7").tickets);
+        Assert.Equal(20100, server.Find("7").deposit);
+    }
+
+    [Fact]
     public void BankMovesTicketsToTheDepositAndBack()
     {
         LoggedIn(tickets: 10600);
@@ -143,6 +164,13 @@ public class DashboardTests : World
         Assert.True(Shown("wireSuccess"));
         Assert.Equal("5.00", TextOf("balanceN"));
         Assert.Equal("20.00", TextOf("processN"));
+        Do("click back");
+        Do("click guestLogin");
+        Do("tapon back");
+        Do("click m1_bank");
+        Assert.Equal("5.00", TextOf("balanceN"));
+        Assert.Equal("20.00", TextOf("processN"));
+        Assert.Equal(("5", "20"), (server.Find("1").money, server.Find("1").process));
     }
 
     [Fact]

@@ -274,6 +274,8 @@ public class ShootingBallTests : World
         Step(10);
         Assert.False(Get<Canvas>("userInputs").enabled);
         Assert.True(Shown("nxtBtn"));
+        Do("click nxtBtn");
+        Assert.Equal(2700, users.Find("1").tickets);
     }
 
     [Fact]

@@ -247,6 +247,18 @@ public class TankVelrodexTests : World
     }
 
     [Fact]
+    public void ALossWithTheServerShowsTheUserPanel()
+    {
+        Serve();
+        Do("load dashboard");
+        Do("key 4");
+        Do("click playBtn");
+        for (int i = 0; i < 40 && Get<guiT>("gui").health > 0; i++) Do("key g");
+        Assert.True(Shown("loginBtn") && !Shown("retBtn"));
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
     public void CheckpointWinsAndCoinsFlyToTheTargetFor10Each()
     {
         Play();
