@@ -61,9 +61,8 @@ public class eraserB : MonoBehaviour
             GameObject snd = (GameObject)Instantiate(loseSnd, transform.position, transform.rotation);
             Destroy(snd, 4);
             
-            // winningF runs even though this sweep follows a lose. It makes the remaining balls
-            // fall.
-            controller.SendMessage("winningF");
+            // The sweep follows a lose: the controller shows the retry menu.
+            controller.SendMessage("loseF");
 
 
 		}

@@ -2,13 +2,14 @@ using UnityEngine;
 
 /// <summary>
 /// The plane of waratterror: flies forward at spd, follows the pointer sideways and fires its
-/// bltHero bullet on a click or a tap.
+/// bltHero bullet on a click or a tap. An enemy shot (bltVil) that meets it loses the game, once.
 /// </summary>
 [System.Serializable]
 public class heroW : MonoBehaviour
 {
 	public float spd;
 	public GameObject bltHero;
+	public bool hit;
 
 	public virtual void Update ()
 	{
@@ -20,5 +21,14 @@ public class heroW : MonoBehaviour
 		transform.position = pos;
 		if (Input.GetMouseButtonDown(0) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began))
 			Instantiate(bltHero, transform.position, transform.rotation);
+	}
+
+	public virtual void OnTriggerEnter (Collider aa)
+	{
+		if (!hit && aa.gameObject.name.StartsWith("bltVil"))
+		{
+			hit = true;
+			GameObject.Find("controller").SendMessage("loseF");
+		}
 	}
 }

@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The shot ball. Once fired it flies straight until it meets a ball of the grid (layer 8). A ball
 /// of its own colour starts the falling cascade there; any other colour makes it stick in the
-/// nearest free cell of the grid. Then the grid is checked for balls left hanging, and the
+/// nearest free cell of the grid, as does a shot that meets no ball and reaches the top trigger
+/// (colliderApplier). Then the grid is checked for balls left hanging, and the
 /// controller loads the next ball.
 /// </summary>
 public class initialBallB : MonoBehaviour
@@ -43,6 +44,11 @@ public class initialBallB : MonoBehaviour
 				return;
 			}
 		}
+	}
+
+	public void OnTriggerEnter(Collider aa)
+	{
+		if (fired && aa.gameObject.name == "colliderApplier") meet(aa.gameObject);
 	}
 
 	public void meet(GameObject ball)

@@ -219,7 +219,22 @@ public class ShootingBallTests : World
         Assert.Equal("eraser", Find("blue(Clone)").GetComponent<Renderer>().sharedMaterial.name);
         Do("contact eraser colliderApplier");
         Step(81);
-        AssertLevelEnded();
+        Assert.True(Shown("retBtn") && !Shown("nxtBtn"));
+        Assert.Equal("0", Points);
+    }
+
+    [Fact]
+    public void AShotThatMeetsNoBallSticksAtTheTopAndTheNextLoads()
+    {
+        Begin();
+        GameObject shot = Hero.initialBall;
+        Do("mouse 0 300");
+        Step(30);
+        Do("contact initialBall colliderApplier");
+        Assert.Equal(Find("ballsP").transform, shot.transform.parent);
+        Step(20);
+        Assert.True(Hero.canPress && Hero.initialBall != shot);
+        Assert.Equal(Find("initialBall"), Hero.initialBall);
     }
 
     [Fact]

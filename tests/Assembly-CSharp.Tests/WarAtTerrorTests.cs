@@ -96,6 +96,14 @@ public class WarAtTerrorTests : World
     }
 
     [Fact]
+    public void AnEnemyShotOnThePlaneLoses()
+    {
+        Play();
+        Do("contact bltVil hero");
+        Assert.True(Shown("retBtn") && !Shown("nxtBtn"));
+    }
+
+    [Fact]
     public void PlaneFliesAtItsSpeedFollowsThePointerAndTheCameraKeepsAboveIt()
     {
         Play();
