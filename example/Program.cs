@@ -3,7 +3,7 @@
 // standard input, printing what a player would see: the scene, the UI that shows or hides, texts
 // that change, and the errors that the scripts log.
 //
-//   load SCENE | step N | key K | hold K N | click NAME | tap X Y | mouse X Y
+//   load SCENE | step N | key K | hold K N | click NAME | tap X Y | mouse X Y | drag X1 Y1 X2 Y2
 //   tapon NAME (the centre of its screen picture, or of a world object with a collider)
 //   type NAME TEXT | send NAME METHOD [ARG] | contact A B | show NAME | list | quit
 using System;
@@ -96,6 +96,17 @@ public static class Program
 
     static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
+    /// <summary>Touch 0 begins at one point, moves to the other a frame per 20 pixels, and ends there.</summary>
+    static void Drag(Vector2 from, Vector2 to)
+    {
+        int frames = Math.Max(1, (int)(Vector2.Distance(from, to) / 20));
+        Vector2 step = (to - from) / frames;
+        Input.SetTouches(new Touch { position = from, phase = TouchPhase.Began });
+        for (int i = 1; i <= frames; i++) Input.SetTouches(new Touch { position = from + step * i, deltaPosition = step, phase = TouchPhase.Moved });
+        Input.SetTouches(new Touch { position = to, phase = TouchPhase.Ended });
+        Host.Step(frames + 2);
+    }
+
     /// <summary>Runs one command as the player typed it; false (and a note) when it could not be done.</summary>
     public static bool Command(string line)
     {
@@ -115,12 +126,13 @@ public static class Program
             case "hold": Input.Hold(w[1], int.Parse(w[2])); Host.Step(int.Parse(w[2])); break;
             case "tap": Input.Tap(F(w[1]), F(w[2])); Host.Step(2); break;
             case "mouse": Input.Mouse(F(w[1]), F(w[2])); Host.Step(); break;
+            case "drag": Drag(new Vector2(F(w[1]), F(w[2])), new Vector2(F(w[3]), F(w[4]))); break;
             case "tapon":
                 {
                     GameObject go = GameObject.Find(w[1]);
                     GUITexture g = go?.GetComponent<GUITexture>();
                     if (g == null && go?.GetComponent<Collider>() == null) { Console.WriteLine("no picture " + w[1]); return false; }
-                    Vector2 c = g != null ? g.pixelInset.center : (Vector2)Camera.main.WorldToScreenPoint(go.transform.position);
+                    Vector2 c = g != null ? g.screenRect.center : (Vector2)Camera.main.WorldToScreenPoint(go.transform.position);
                     Input.Tap(c.x, c.y);
                     Host.Step(2);
                     break;

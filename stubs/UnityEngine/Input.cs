@@ -173,13 +173,18 @@ namespace UnityEngine
         public static void DrawTexture(Rect position, Texture image) { }
     }
 
-    /// <summary>A screen-space picture: HitTest tests a point against its pixelInset.</summary>
+    /// <summary>A screen-space picture: HitTest tests a point against where it shows.</summary>
     public class GUITexture : Behaviour
     {
         public Texture texture;
         public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
         public Rect pixelInset;
-        public bool HitTest(Vector3 screenPosition) { return enabled && pixelInset.Contains(screenPosition); }
+        /// <summary>Where it shows: its transform's viewport position times the screen size, plus its pixelInset.</summary>
+        public Rect screenRect
+        {
+            get { Vector3 p = transform.position; return new Rect(p.x * Screen.width + pixelInset.x, p.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height); }
+        }
+        public bool HitTest(Vector3 screenPosition) { return enabled && screenRect.Contains(screenPosition); }
         public bool HitTest(Vector3 screenPosition, Camera camera) { return HitTest(screenPosition); }
     }
 

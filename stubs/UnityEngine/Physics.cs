@@ -1,5 +1,6 @@
 // Engine stand-in: plain physics. No gravity and no contact detection (the host delivers contacts).
-// A non-kinematic Rigidbody moves by its velocity each fixed step and forces change the velocity.
+// A non-kinematic Rigidbody moves by its velocity each fixed step and forces change the velocity;
+// with a solid (non-trigger) collider it does not move deeper into another solid collider.
 // Raycast and OverlapSphere test the enabled colliders of active objects as spheres.
 using System;
 using System.Collections.Generic;
@@ -63,6 +64,10 @@ namespace UnityEngine
             get { Vector3 s = transform.lossyScale; return Size * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))); }
         }
         internal Vector3 WorldCenter { get { return transform.TransformPoint(center); } }
+        /// <summary>How far the point lies outside the collider (0 inside); a box is a box, other shapes spheres.</summary>
+        internal virtual float Distance(Vector3 p) { return Math.Max(0, Vector3.Distance(p, WorldCenter) - WorldRadius); }
+        /// <summary>The half width of a moving body's collider.</summary>
+        internal virtual float BodyRadius { get { return WorldRadius; } }
     }
     public class SphereCollider : Collider
     {
@@ -73,12 +78,19 @@ namespace UnityEngine
     {
         public Vector3 size = Vector3.one;
         internal override float Size { get { return Math.Max(size.x, Math.Max(size.y, size.z)) / 2; } }
+        internal override float Distance(Vector3 p)
+        {
+            Vector3 l = transform.InverseTransformPoint(p) - center, h = size / 2;
+            var inside = new Vector3(Mathf.Clamp(l.x, -h.x, h.x), Mathf.Clamp(l.y, -h.y, h.y), Mathf.Clamp(l.z, -h.z, h.z));
+            return Vector3.Distance(p, transform.TransformPoint(inside + center));
+        }
     }
     public class CapsuleCollider : Collider
     {
         public float radius = 0.5f;
         public float height = 2;
         internal override float Size { get { return Math.Max(radius, height / 2); } }
+        internal override float BodyRadius { get { return radius * WorldRadius / Size; } }
     }
     public class MeshCollider : Collider
     {
@@ -185,6 +197,20 @@ namespace UnityEngine
             return Colliders(layerMask).Where(c => Vector3.Distance(c.WorldCenter, position) <= radius + c.WorldRadius).ToArray();
         }
 
+        /// <summary>True when the move takes one of the body's solid colliders deeper into another's.</summary>
+        static bool Blocked(Rigidbody rb, Vector3 move)
+        {
+            var own = rb.GetComponents<Collider>().Where(c => c.enabled && !c.isTrigger).ToList();
+            if (own.Count == 0 || move == Vector3.zero) return false;
+            foreach (var other in Colliders(~0).Where(o => !o.isTrigger && o.attachedRigidbody != rb))
+                foreach (var c in own)
+                {
+                    float after = other.Distance(c.WorldCenter + move);
+                    if (after < c.BodyRadius && after < other.Distance(c.WorldCenter) - 1e-4f) return true;
+                }
+            return false;
+        }
+
         internal static void Simulate(float dt)
         {
             foreach (var rb in Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody>()).ToList())
@@ -192,7 +218,7 @@ namespace UnityEngine
                 if (rb.isKinematic || rb.destroyed) continue;
                 if (rb.drag > 0) rb.velocity *= Math.Max(0, 1 - rb.drag * dt);
                 if (rb.angularDrag > 0) rb.angularVelocity *= Math.Max(0, 1 - rb.angularDrag * dt);
-                rb.transform.position += rb.velocity * dt;
+                if (!Blocked(rb, rb.velocity * dt)) rb.transform.position += rb.velocity * dt;
                 if (rb.angularVelocity != Vector3.zero)
                 {
                     Vector3 w = rb.angularVelocity;

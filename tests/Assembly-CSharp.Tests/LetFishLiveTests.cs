@@ -85,7 +85,11 @@ public class LetFishLiveTests : World
     [Fact]
     public void TankPickerSetsLevelBackgroundAndDifficulty()
     {
-        Tank(7);
+        Play();
+        Do("click tankBtn");
+        Do("drag 100 300 700 300"); // the strip slides left and tank 7 shows at 450-570 x 171-291
+        Do("tap 510 230");
+        Step(30);
         Assert.Equal("letfishlive", Application.loadedLevelName);
         Assert.Equal((7, 7), (Get<controllerF>("controller").scene, Get<controllerF>("controller").bgNo));
         Assert.True(Find("bg7").activeSelf && Find("hR19").activeSelf && Find("hR21").activeSelf);

@@ -118,12 +118,8 @@ public class SquareMazeTests : World
         Step(20);
         Assert.True(Turn(fwd) < -0.3f);
         fwd = Hero.forward;
-        var p = new Vector2(400, 300);
-        Input.SetTouches(new Touch { position = p, phase = TouchPhase.Began });
-        for (int i = 1; i <= 5; i++)
-            Input.SetTouches(new Touch { position = p + new Vector2(40 * i, 0), deltaPosition = new Vector2(40, 0), phase = TouchPhase.Moved });
-        Input.SetTouches(new Touch { position = p + new Vector2(200, 0), phase = TouchPhase.Ended });
-        Step(20);
+        Do("drag 400 300 600 300");
+        Step(10);
         Assert.True(Turn(fwd) > 0.2f);
 
         Step(50);
@@ -132,13 +128,16 @@ public class SquareMazeTests : World
     }
 
     [Fact]
-    public void FrameAheadKnocksTheHeroBackOnATurn()
+    public void AFrameAheadStopsTheHeroUntilATurnKnocksItBack()
     {
         Begin();
         var hero = Get<heroS>("hero");
         for (int i = 0; i < 60 && !hero.frameHit; i++) Step();
         Assert.Equal("frame", hero.hit.collider.name);
+        Step(60);
         Vector3 fwd = Hero.forward, at = Hero.position;
+        Step(20);
+        Assert.Equal(at, Hero.position);
         Do("key right");
         Step();
         Assert.True(Vector3.Dot(Hero.position - at, fwd) < -0.5f);
@@ -150,6 +149,7 @@ public class SquareMazeTests : World
     public void DoorsOpenAtATouchOrByTheHealerAndCloseBehindTheHero()
     {
         Begin();
+        Hero.rotation = Quaternion.Euler(0, -90, 0); // toward the west door, away from the walls
         Do("contact hero door");
         Assert.NotNull(GameObject.Find("doorOpenSnd(Clone)"));
         Step(40);
