@@ -9,7 +9,7 @@ using UnityEngine.UI;
 [Scene("dashboard")]
 static class Dashboard
 {
-    const string tickets = "http://www.gamehost.example/unitytickets.php";
+    const string tickets = "https://www.gamehost.example/unitytickets.php";
 
     /// <summary>A page button: a screen picture for a tap and a UI button for a click.</summary>
     static GameObject PicButton(string name, GameObject parent, Rect inset, Action onClick)

@@ -50,7 +50,7 @@ public class currentUserS : MonoBehaviour
         if (FindObjectsOfType(GetType()).Length > 1)
             Destroy(gameObject);
 
-            urll = "http://www.ticketsite.example/unitytickets.php";
+            urll = "https://www.ticketsite.example/unitytickets.php";
 
             loginBtn = GameObject.Find("loginBtn");
             updateBtn = GameObject.Find("updateBtn");

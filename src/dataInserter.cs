@@ -12,7 +12,7 @@ public class dataInserter : MonoBehaviour {
 	public string inputPassword;
 
 	void Start () {
-		url = "http://www.gamehost.example/unityinsertuser.php";
+		url = "https://www.gamehost.example/unityinsertuser.php";
 	}
 
 	public void loginBtnF () {

@@ -27,7 +27,7 @@ public class emailValidate : MonoBehaviour
             dummyAry2 = dummyAry[1].Split('.');
             if (dummyAry2.Length >= 2)
             {
-                if (dummyAry2[dummyAry2.Length - 1].Length == 0)
+                if (dummyAry[0].Length == 0 || Array.IndexOf(dummyAry2, "") >= 0)
                     return false;
                 else
                     return true;

@@ -31,12 +31,12 @@ public class gamesIcon : MonoBehaviour
         transform.localScale = tempScale1_z = new Vector3(tempScale1_z.x, tempScale1_z.y, scale1_z);
 
         //This orients the current icon facing the player towards it
-        a = (int)transform.parent.transform.rotation.y;
+        a = (int)transform.parent.transform.eulerAngles.y;
         b = a * 2;
         c = a - b;
         int Xroad = c;
-        Quaternion tempQuat = transform.rotation;
-        transform.rotation = tempQuat = new Quaternion(tempQuat.x, Xroad, tempQuat.z, tempQuat.w);
+        Quaternion tempQuat = transform.localRotation;
+        transform.localRotation = tempQuat = Quaternion.Euler(tempQuat.eulerAngles.x, Xroad, tempQuat.eulerAngles.z);
 
         //Hard sets a minimum size.
         if (transform.localScale.x < .07f)

@@ -15,7 +15,7 @@ public class getUser4mNet : MonoBehaviour {
 	}
 
 	IEnumerator OnLevelWasLoaded () {
-		url = "http://www.gamehost.example/unitygetusers.php";
+		url = "https://www.gamehost.example/unitygetusers.php";
 		WWW itemsData = new WWW(url);
 		yield return itemsData;
 		if (itemsData.error == null && itemsData.text != "") {

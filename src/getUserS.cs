@@ -99,6 +99,8 @@ public class getUserS : MonoBehaviour
         emailPassCombine = inputEmail + inputPassword;
 
         arrayLength = userDataArray.Length;
+        ii = 0;
+        newOrOld = false;
 
         for (var i = 0; i < userDataArray.Length; i++)
         {
@@ -128,6 +130,7 @@ public class getUserS : MonoBehaviour
                 currentUser.GetComponent<currentUserS>().userid = int2stri;
                 currentUser.GetComponent<currentUserS>().userName = inputEmail;
                 currentUser.GetComponent<currentUserS>().ticketsStr = "10";
+                currentUser.GetComponent<currentUserS>().totalDeposits = 0;
                 currentUser.GetComponent<currentUserS>().totalTickets = currentUser.GetComponent<updateTickets>().totalTickets = 10;
                 currentUser.SendMessage("unpackUserinfo");
             }
@@ -157,7 +160,7 @@ public class getUserS : MonoBehaviour
             dummyAry2 = dummyAry[1].Split('.');
             if (dummyAry2.Length >= 2)
             {
-                if (dummyAry2[dummyAry2.Length - 1].Length == 0)
+                if (dummyAry[0].Length == 0 || System.Array.IndexOf(dummyAry2, "") >= 0)
                     return false;
                 else
                     return true;

@@ -17,7 +17,7 @@ public class showWinner : MonoBehaviour {
 	IEnumerator Start () {
 		firstTime = PlayerPrefs.GetInt("myGameBoxfirstTime");
 		items = new string[2];
-		var itemsData = new WWW("http://www.gamehost.example/unitygetusers.php");
+		var itemsData = new WWW("https://www.gamehost.example/unitygetusers.php");
 		// The reply is read after a fixed 1.5 s whether or not the download finished; a late reply
 		// leaves text short and the length check skips it.
 		yield return new WaitForSeconds(1.5f);

@@ -11,7 +11,7 @@ public class topPlayers : MonoBehaviour {
 	public string[] items;
 
 	IEnumerator Start () {
-		url = "http://www.gamehost.example/unitytopplayers.php";
+		url = "https://www.gamehost.example/unitytopplayers.php";
 		WWW itemsData = new WWW(url);
 		yield return itemsData;
 		if (itemsData.error == null && itemsData.text != "") {

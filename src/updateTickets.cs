@@ -15,7 +15,7 @@ public class updateTickets : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		urll = "http://www.prizegame.example/unitytickets.php";
+		urll = "https://www.prizegame.example/unitytickets.php";
 		ticketHeadBar = GameObject.Find("userTickets");
 		sceneName = Application.loadedLevelName;
 

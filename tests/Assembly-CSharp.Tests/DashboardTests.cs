@@ -73,6 +73,17 @@ public class DashboardTests : World
     }
 
     [Fact]
+    public void TheWheelTurnsHalfWayAndItsIconsStillFaceThePlayer()
+    {
+        Load("dashboard");
+        Do("drag 100 400 550 400");
+        Step(5);
+        Assert.Equal(180, Find("dashBoard").transform.eulerAngles.y, 1);
+        for (int i = 1; i <= 5; i++)
+            Assert.True(Quaternion.Angle(Find("icon" + i).transform.rotation, Quaternion.identity) < 1, "icon" + i);
+    }
+
+    [Fact]
     public void GuestLoginNamesTheGuestAndHidesTheNoNetworkNotice()
     {
         Load("dashboard");
@@ -104,6 +115,27 @@ public class DashboardTests : World
         Do("click min100");
         Assert.Equal(2170, server.Find("7").tickets);
         Assert.Equal(20100, server.Find("7").deposit);
+    }
+
+    [Fact]
+    public void NotMeThenANewUsersLoginStartsWithAnEmptyBank()
+    {
+        Serve();
+        Load("dashboard");
+        Do("click m4_how");
+        Do("click register");
+        foreach (var (email, pass) in new[] { ("gina@mail.example", "ginapass"), ("newbie@mail.example", "pw") })
+        {
+            Do("type useremail " + email);
+            Do("type userPassword " + pass);
+            Do("click loginBtn");
+            Step(100);
+            if (email.StartsWith("gina")) Do("click notMe");
+        }
+        Do("load dashboard");
+        Do("click m1_bank");
+        Step(100);
+        Assert.Equal("0", TextOf("depositedInBank"));
     }
 
     [Fact]
