@@ -85,7 +85,8 @@ public class birdFly2SceneNoB : MonoBehaviour
 		
 		defPosition = sceneNPos[scene].transform.localPosition;
 	  
-	      newPosition =  defPosition + (Vector3)(Random.insideUnitCircle * 0.5f);
+	      Vector2 wander = Random.insideUnitCircle * 0.5f;
+	      newPosition =  defPosition + new Vector3(wander.x, 0, wander.y);
 		 
 		 newPosition.z  += 1;
 		

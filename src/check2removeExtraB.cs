@@ -236,7 +236,7 @@ public class check2removeExtraB : MonoBehaviour
 		}
 		
 		// Drops the ball to y -3 and sends it backward at 12 units per second. Past z -2 it is
-		// destroyed in FixedUpdate.
+		// destroyed in FixedUpdate, or after 2 seconds if this check has removed itself first.
 		myT.position = new Vector3(myT.position.x , -(3) , myT.position.z);
 		
 		
@@ -244,6 +244,8 @@ public class check2removeExtraB : MonoBehaviour
 		GetComponent<Rigidbody>().isKinematic = false;
 		
 		GetComponent<Rigidbody>().velocity    = new Vector3(0 ,0 ,-(12));
+		
+		Destroy(gameObject, 2);
 		
 		// tri makes sure a falling bird is reported to the hero only once.
 		if(gameObject.tag == "k" && !tri)
