@@ -141,7 +141,6 @@ public class jetNairbusT : MonoBehaviour
             if(i==(3-1))
             {
                 Destroy(gameObject);
-                spray();
             }
             i++;
         }

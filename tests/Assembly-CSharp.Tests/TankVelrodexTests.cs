@@ -222,6 +222,16 @@ public class TankVelrodexTests : World
     }
 
     [Fact]
+    public void APlaneSpraysThreeCoinsAndGoes()
+    {
+        Play();
+        Do("contact hero 100");
+        Do("send jet(Clone) spray");
+        Assert.Equal(3, All("coin(Clone)").Count);
+        Assert.Null(Find("jet(Clone)"));
+    }
+
+    [Fact]
     public void HitsLowerTheHealthShakeTheCameraAndAtZeroTheLevelIsLost()
     {
         Play();
