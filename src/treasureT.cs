@@ -9,14 +9,14 @@ public class treasureT : MonoBehaviour
 	public virtual void Start ()
 	{
 		myT = transform;
-		// Sets y on the rotation quaternion directly, not an Euler angle in degrees.
+		// Turns the treasure to a y angle of 180 degrees.
 		a=2;
 		int d = 180;
-		Quaternion e = myT.rotation;
+		Vector3 e = myT.eulerAngles;
 		float f;
 		e.y= f=d;
-		Quaternion g;
-		myT.rotation=g=e;
+		Vector3 g;
+		myT.eulerAngles=g=e;
 	}
 	
 	public virtual void OnTriggerEnter ( Collider other)
