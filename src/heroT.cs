@@ -85,13 +85,13 @@ public class heroT : MonoBehaviour
     }
 
     /// <summary>
-    /// Each began touch casts from touch 0's position, not from its own finger's position.
+    /// Each began touch casts from its own finger's position.
     /// </summary>
     public virtual void  androidF (){
         if( Input.touches.Length <= 0 ) return;
         for( int fingerCount = 0; fingerCount < Input.touchCount; fingerCount++ ) {
             if(Input.GetTouch (fingerCount).phase == TouchPhase.Began ) {
-                Ray ray = Camera.main.ScreenPointToRay((Vector3)(Input.GetTouch(0).position));
+                Ray ray = Camera.main.ScreenPointToRay((Vector3)(Input.GetTouch(fingerCount).position));
                 Physics.Raycast(ray, out hit);
                 Vector3 pos = hit.point;
                 target.transform.position = pos;
