@@ -32,6 +32,7 @@ public class cameraT : MonoBehaviour {
 			originRotation.w + Random.Range(-shake_intensity,shake_intensity)*.2f);
 			// With 0.005 start and 0.001 decay per frame, the shake lasts about five frames.
 			shake_intensity -= shake_decay;
+			if(shake_intensity <= 0)myTransform.rotation = originRotation;
 		}
 	}
 	public virtual void Shake () {
