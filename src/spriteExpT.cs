@@ -19,6 +19,7 @@ public class spriteExpT : MonoBehaviour
         index = 0;
         tar = GameObject.Find("Camera");
         Destroy(gameObject,0.5f);
+        Destroy(GetComponent<Renderer>().material,0.5f);
     }
 
     public virtual void Update ()
