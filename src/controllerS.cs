@@ -101,13 +101,12 @@ public class controllerS : MonoBehaviour
     }
 
     /// <summary>
-    /// Retry does the same as nextF: both raise the level by one and carry the score forward.
+    /// Retry replays the same level; like nextF, it carries the score forward.
     /// </summary>
     public virtual void retryF()
     {
-        // The level and score are written into interScene before LoadScene, so the next copy of
-        // squaremaze reads them in Start.
-        interScene.GetComponent<interSceneS>().scene += 1;
+        // The score is written into interScene before LoadScene, so the next copy of squaremaze
+        // reads it, with the unchanged level, in Start.
         int t = pointsNo.GetComponent<points>().gz;
         interScene.GetComponent<interSceneS>().points = t;
         SceneManager.LoadScene("squaremaze");

@@ -77,7 +77,7 @@ public class SquareMazeTests : World
     }
 
     [Fact]
-    public void NextAndRetryRaiseTheLevelAndCarryTheScore()
+    public void NextRaisesTheLevelRetryReplaysItBothCarryTheScore()
     {
         Begin();
         Do("contact hero winer");
@@ -92,7 +92,7 @@ public class SquareMazeTests : World
         Step(110);
         Do("click retBtn");
         Step();
-        Assert.Equal(3, Get<interSceneS>("interScene").scene);
+        Assert.Equal(2, Get<interSceneS>("interScene").scene);
         Assert.Equal(100, Get<points>("pointsNo").gz);
         Assert.Equal("100", Get<UnityEngine.UI.Text>("pointsNo").text);
         Assert.Single(Object.FindObjectsOfType(typeof(interSceneS)));
