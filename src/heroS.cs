@@ -44,15 +44,13 @@ public class heroS : MonoBehaviour {
 		ro[3] = 180;
 		ro[4] = 220;
 		ro[5] = 300;
-		// Random.Range with int bounds excludes the upper bound, so only ro[0]..ro[4] can be
-		// picked and ro[5] is never used. ro must be sized at least 6 in the inspector or the
-		// assignments above throw.
-		var rt = ro[Random.Range(0,5)];
-		var rot = transform.localRotation;
-		// This writes the raw quaternion y component, not an Euler angle in degrees, so 65 or 180
-		// do not give those headings.
+		// Random.Range with int bounds excludes the upper bound, so 6 lets any of ro[0]..ro[5] be
+		// picked. ro must be sized at least 6 in the inspector or the assignments above throw.
+		var rt = ro[Random.Range(0,6)];
+		var rot = transform.localEulerAngles;
+		// The heading is set as the Euler angle about y, in degrees.
 		rot.y = rt;
-		transform.localRotation = rot;
+		transform.localEulerAngles = rot;
 		fwd = myT.TransformDirection(Vector3.forward);
 	}
 	

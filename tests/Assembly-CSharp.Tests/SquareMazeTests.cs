@@ -99,6 +99,13 @@ public class SquareMazeTests : World
         Assert.Empty(Host.Errors);
     }
 
+    [Fact]
+    public void LevelStartHeadsTheHeroAtOneOfItsAngles()
+    {
+        Begin();
+        Assert.Contains(Mathf.RoundToInt(Hero.eulerAngles.y), Get<heroS>("hero").ro);
+    }
+
     static float Turn(Vector3 before) { return Vector3.Cross(before, Hero.forward).y; }
 
     [Fact]
@@ -131,6 +138,7 @@ public class SquareMazeTests : World
     public void AFrameAheadStopsTheHeroUntilATurnKnocksItBack()
     {
         Begin();
+        Hero.rotation = Quaternion.identity; // along the room, toward the wall ahead
         var hero = Get<heroS>("hero");
         for (int i = 0; i < 60 && !hero.frameHit; i++) Step();
         Assert.Equal("frame", hero.hit.collider.name);
