@@ -60,6 +60,7 @@ public class heroS : MonoBehaviour {
 	}
 	
 	public virtual void  Update (){
+		if(ragdoll == true) return;
 		if(Input.GetKey(KeyCode.RightArrow) == true ||leftRight == 2){
 			GetComponent<Rigidbody>().AddTorque(Vector3.up*90);
 			t++;
@@ -195,7 +196,7 @@ public class heroS : MonoBehaviour {
 		GetComponent<AudioSource>().volume = 0;
 		GetComponent<Rigidbody>().velocity = Vector3.zero;
 		// Removing the Rigidbody before disabling Animation lets the ragdoll bodies take over.
-		// Later GetComponent<Rigidbody>() calls in Update then fail.
+		// Update stops once ragdoll is set, so it no longer reaches the Rigidbody.
 		Destroy(GetComponent<Rigidbody>());
 		cam1.GetComponent<SmoothFollowS>().enabled = false;
 		cam1.GetComponent<lookAtS>().enabled = true;
