@@ -30,10 +30,11 @@ public class doorS : MonoBehaviour
 
         if (upp == co)
         {
+            dwn = false;
             myT.Translate(Vector3.up * Time.deltaTime * 8);
 
-            // The door rises at 8 units per second and is clamped at a local height of 0.8; after
-            // it opens, distance checks start again.
+            // The door rises at 8 units per second, even if it was closing, and is clamped at a
+            // local height of 0.8; after it opens, distance checks start again.
             if (myT.localPosition.y > 0.8f)
             {
                 float Lp1 = 0.8f;
