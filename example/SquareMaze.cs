@@ -129,6 +129,6 @@ static class SquareMaze
             if (i < 2) Frame(Vector3.zero, new Vector3(2.6f, 2.6f, 0.2f), pieces[i]);
             pieces[i].Prefab();
         }
-        Make.Obj("distribute").Add<distributeS>(d => { d.prefab = pieces; d.pref = new GameObject[spots.Length - 1]; });
+        Make.Obj("distribute").Add<distributeS>(d => d.prefab = pieces);
     }
 }

@@ -80,9 +80,9 @@ public class distributeS : MonoBehaviour
             }
         }
 
-        // The loop stops one short of childCount, so the last child is neither stored nor hidden;
-        // pref must have room for childCount - 1 entries.
-        for (int i = 0; i < collector.transform.childCount - 1; i++)
+        // Every child is stored and hidden; pref is sized here to hold them all.
+        pref = new GameObject[collector.transform.childCount];
+        for (int i = 0; i < collector.transform.childCount; i++)
         {
             pref[i] = collector.transform.GetChild(i).gameObject;
             pref[i].gameObject.SetActive(false);
