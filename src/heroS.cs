@@ -44,15 +44,13 @@ public class heroS : MonoBehaviour {
 		ro[3] = 180;
 		ro[4] = 220;
 		ro[5] = 300;
-		// Random.Range with int bounds excludes the upper bound, so only ro[0]..ro[4] can be
-		// picked and ro[5] is never used. ro must be sized at least 6 in the inspector or the
-		// assignments above throw.
-		var rt = ro[Random.Range(0,5)];
-		var rot = transform.localRotation;
-		// This writes the raw quaternion y component, not an Euler angle in degrees, so 65 or 180
-		// do not give those headings.
+		// Random.Range with int bounds excludes the upper bound, so 6 lets any of ro[0]..ro[5] be
+		// picked. ro must be sized at least 6 in the inspector or the assignments above throw.
+		var rt = ro[Random.Range(0,6)];
+		var rot = transform.localEulerAngles;
+		// The heading is set as the Euler angle about y, in degrees.
 		rot.y = rt;
-		transform.localRotation = rot;
+		transform.localEulerAngles = rot;
 		fwd = myT.TransformDirection(Vector3.forward);
 	}
 	
@@ -62,6 +60,7 @@ public class heroS : MonoBehaviour {
 	}
 	
 	public virtual void  Update (){
+		if(ragdoll == true) return;
 		if(Input.GetKey(KeyCode.RightArrow) == true ||leftRight == 2){
 			GetComponent<Rigidbody>().AddTorque(Vector3.up*90);
 			t++;
@@ -197,7 +196,7 @@ public class heroS : MonoBehaviour {
 		GetComponent<AudioSource>().volume = 0;
 		GetComponent<Rigidbody>().velocity = Vector3.zero;
 		// Removing the Rigidbody before disabling Animation lets the ragdoll bodies take over.
-		// Later GetComponent<Rigidbody>() calls in Update then fail.
+		// Update stops once ragdoll is set, so it no longer reaches the Rigidbody.
 		Destroy(GetComponent<Rigidbody>());
 		cam1.GetComponent<SmoothFollowS>().enabled = false;
 		cam1.GetComponent<lookAtS>().enabled = true;

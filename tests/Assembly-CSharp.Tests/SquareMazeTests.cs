@@ -77,7 +77,7 @@ public class SquareMazeTests : World
     }
 
     [Fact]
-    public void NextAndRetryRaiseTheLevelAndCarryTheScore()
+    public void NextRaisesTheLevelRetryReplaysItBothCarryTheScore()
     {
         Begin();
         Do("contact hero winer");
@@ -92,11 +92,18 @@ public class SquareMazeTests : World
         Step(110);
         Do("click retBtn");
         Step();
-        Assert.Equal(3, Get<interSceneS>("interScene").scene);
+        Assert.Equal(2, Get<interSceneS>("interScene").scene);
         Assert.Equal(100, Get<points>("pointsNo").gz);
         Assert.Equal("100", Get<UnityEngine.UI.Text>("pointsNo").text);
         Assert.Single(Object.FindObjectsOfType(typeof(interSceneS)));
         Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void LevelStartHeadsTheHeroAtOneOfItsAngles()
+    {
+        Begin();
+        Assert.Contains(Mathf.RoundToInt(Hero.eulerAngles.y), Get<heroS>("hero").ro);
     }
 
     static float Turn(Vector3 before) { return Vector3.Cross(before, Hero.forward).y; }
@@ -131,6 +138,7 @@ public class SquareMazeTests : World
     public void AFrameAheadStopsTheHeroUntilATurnKnocksItBack()
     {
         Begin();
+        Hero.rotation = Quaternion.identity; // along the room, toward the wall ahead
         var hero = Get<heroS>("hero");
         for (int i = 0; i < 60 && !hero.frameHit; i++) Step();
         Assert.Equal("frame", hero.hit.collider.name);
