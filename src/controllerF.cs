@@ -149,12 +149,11 @@ public class controllerF : MonoBehaviour
 	
 	void Update () 
 		{
-			// GetKey is true every frame Escape is held, so these lines repeat; that only
-			// reapplies the same pause state.
 			if(Input.GetKey(KeyCode.Escape))
 			{
-			// The pause menu opens only after the title screen has been left.
-			if(titleBG == false)
+			// The pause menu opens only after the title screen has been left, and not over a menu
+			// already shown (pause, win or lose), so a lost or won level cannot be resumed.
+			if(titleBG == false && !bgB.activeSelf)
 			{
 			Time.timeScale = 0;
 			GetComponent<AudioSource>().volume = 0.25f;

@@ -54,6 +54,18 @@ public class LetFishLiveTests : World
     }
 
     [Fact]
+    public void EscapeOverTheLoseOrWinMenuOffersNoResume()
+    {
+        foreach (string end in new[] { "loseF", "winFF" })
+        {
+            Play();
+            Do("send controller " + end);
+            Do("key escape");
+            Assert.False(Shown("resBtn"));
+        }
+    }
+
+    [Fact]
     public void SoundButtonMutesAndUnmutes()
     {
         Play();
