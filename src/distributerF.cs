@@ -115,9 +115,8 @@ public class distributerF : MonoBehaviour
 	IEnumerator rewardPass ()
 		{
 			fishReward();
-			// WaitForSeconds uses scaled time; it only finishes if timeScale is above 0 when this
-			// starts.
-			yield return new WaitForSeconds(0.1f);
+			// The ad that grants the reward shows over a frozen game, so the wait counts real time.
+			yield return new WaitForSecondsRealtime(0.1f);
 			Time.timeScale = 1;
 		}
 	

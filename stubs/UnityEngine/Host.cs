@@ -110,6 +110,14 @@ namespace UnityEngine
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
+    public sealed class WaitForSecondsRealtime : IEnumerator
+    {
+        readonly float until;
+        public WaitForSecondsRealtime(float time) { until = Time.realtimeSinceStartup + time; }
+        public object Current { get { return null; } }
+        public bool MoveNext() { return Time.realtimeSinceStartup < until - 1e-4f; }
+        public void Reset() { }
+    }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
     public sealed class WaitForFixedUpdate : YieldInstruction { }
 

@@ -66,6 +66,16 @@ public class LetFishLiveTests : World
     }
 
     [Fact]
+    public void RewardOverTheFrozenLoseMenuRestartsTime()
+    {
+        Play();
+        Do("send controller loseF");
+        Do("send controller rewardPass");
+        Step(10);
+        Assert.Equal(1, Time.timeScale);
+    }
+
+    [Fact]
     public void SoundButtonMutesAndUnmutes()
     {
         Play();
