@@ -332,7 +332,7 @@ public class fishesMoveF : MonoBehaviour
 		}
 	}
 
-	public virtual void Main()
+	public virtual void Awake()
 	{
 		base.GetComponent<Animation>()["swim"].speed = 0.3f;
 		base.GetComponent<Animation>()["strive"].speed = 1;

@@ -59,7 +59,7 @@ public IEnumerator releaseSomeBubbles(){
 		Destroy(bb.gameObject);
 	}
 }
-public void Main (){
+public void Awake (){
 	GetComponent<Animation>()["tear"].speed = 0.6f;
 	GetComponent< Animation >()["stichedNet"].speed = 1f;
 }

@@ -200,7 +200,7 @@ public class sharkF : MonoBehaviour {
 		food = false;
 	}
 	
-	public virtual void Main () {
+	public virtual void Awake () {
 		GetComponent<Animation>()["swim"].speed = 0.3f;
 		GetComponent<Animation>()["foodL"].speed = 0.2f;
 		GetComponent<Animation>()["food"].speed = 0.2f;

@@ -148,6 +148,14 @@ public class LetFishLiveTests : World
     }
 
     [Fact]
+    public void SharkAndFishClipsPlayAtTheirSpeeds()
+    {
+        Do("load letfishlive");
+        Assert.Equal((0.3f, 0.2f, 0.1f), (Get<Animation>("shark")["swim"].speed, Get<Animation>("shark")["food"].speed, Get<Animation>("shark")["jump"].speed));
+        Assert.Equal(0.3f, Get<Animation>("fish0")["swim"].speed);
+    }
+
+    [Fact]
     public void NetChasesPointerAndCarriesAFishToItsRoom()
     {
         Play();
