@@ -190,12 +190,11 @@ public class fishesMoveF : MonoBehaviour
 			this.myT.localEulerAngles = vector2 = localEulerAngles2;
 
 			num = 0;
-			Quaternion rotation2 = this.myT.rotation;
-			// Zeroing a raw quaternion component leaves it unnormalised; the Euler write just
-			// above has already removed the roll.
+			Vector3 rotation2 = this.myT.eulerAngles;
+			// The roll is zeroed in world angles too; the tilt and the heading stay.
 			rotation2.z = (float) num;
-			Quaternion quaternion;
-			this.myT.rotation = quaternion = rotation2;
+			Vector3 vector3;
+			this.myT.eulerAngles = vector3 = rotation2;
 
 			int num2 = -4;
 			Vector3 position = this.myT.position;

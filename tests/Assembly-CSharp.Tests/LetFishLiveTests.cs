@@ -156,6 +156,16 @@ public class LetFishLiveTests : World
     }
 
     [Fact]
+    public void AFishTurnedAtAWallKeepsItsTilt()
+    {
+        Play();
+        Do("contact fish1 wallL");
+        do Do("send fish1 rdmFun"); while (Get<fishesMoveF>("fish1").rdm != 1);
+        Step(10);
+        Assert.InRange(Vector3.Angle(Find("fish1").transform.forward, Vector3.back), 1, 45);
+    }
+
+    [Fact]
     public void NetChasesPointerAndCarriesAFishToItsRoom()
     {
         Play();
