@@ -106,9 +106,9 @@ public class fishesMoveF : MonoBehaviour
 		}
 		this.explosionRadius = 3;
 		this.explosionPower = 300;
-		// One fishNum can never equal 4, 5 and 7 together, so fast stays as set elsewhere and
-		// mySpeed is always 6 here.
-		if (this.fishNum == 4 && this.fishNum == 5 && this.fishNum == 7)
+		// Fish 4, 5 and 7 are the fast ones: they start slow, and the net striking them turns them
+		// away and speeds them up.
+		if (this.fishNum == 4 || this.fishNum == 5 || this.fishNum == 7)
 		{
 			this.fast = true;
 			this.mySpeed = 1;

@@ -129,10 +129,11 @@ public void  newF4mAdds(){
 
 public IEnumerator  ss(){
 	Instantiate(newFishSnd, transform.position,transform.rotation);
-	// The icon shows at scale 0.1 for 0.3 s and is then collapsed to 0. A second tap within that
-	// time replaces cur, so the first icon is never collapsed.
+	// The icon shows at scale 0.1 for 0.3 s and is then collapsed to 0. It is kept here, since a
+	// second tap within that time replaces cur.
+	GUITexture icon = cur;
 	cur.transform.localScale = new Vector3(0.1f,0.1f,0.1f);
 	yield return new WaitForSeconds(0.3f);
-	cur.transform.localScale = new Vector3(0,0,0);
+	icon.transform.localScale = new Vector3(0,0,0);
 }
 }
