@@ -106,9 +106,9 @@ public class fishesMoveF : MonoBehaviour
 		}
 		this.explosionRadius = 3;
 		this.explosionPower = 300;
-		// One fishNum can never equal 4, 5 and 7 together, so fast stays as set elsewhere and
-		// mySpeed is always 6 here.
-		if (this.fishNum == 4 && this.fishNum == 5 && this.fishNum == 7)
+		// Fish 4, 5 and 7 are the fast ones: they start slow, and the net striking them turns them
+		// away and speeds them up.
+		if (this.fishNum == 4 || this.fishNum == 5 || this.fishNum == 7)
 		{
 			this.fast = true;
 			this.mySpeed = 1;
@@ -190,12 +190,11 @@ public class fishesMoveF : MonoBehaviour
 			this.myT.localEulerAngles = vector2 = localEulerAngles2;
 
 			num = 0;
-			Quaternion rotation2 = this.myT.rotation;
-			// Zeroing a raw quaternion component leaves it unnormalised; the Euler write just
-			// above has already removed the roll.
+			Vector3 rotation2 = this.myT.eulerAngles;
+			// The roll is zeroed in world angles too; the tilt and the heading stay.
 			rotation2.z = (float) num;
-			Quaternion quaternion;
-			this.myT.rotation = quaternion = rotation2;
+			Vector3 vector3;
+			this.myT.eulerAngles = vector3 = rotation2;
 
 			int num2 = -4;
 			Vector3 position = this.myT.position;
@@ -332,7 +331,7 @@ public class fishesMoveF : MonoBehaviour
 		}
 	}
 
-	public virtual void Main()
+	public virtual void Awake()
 	{
 		base.GetComponent<Animation>()["swim"].speed = 0.3f;
 		base.GetComponent<Animation>()["strive"].speed = 1;

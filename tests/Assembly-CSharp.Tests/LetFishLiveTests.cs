@@ -54,6 +54,28 @@ public class LetFishLiveTests : World
     }
 
     [Fact]
+    public void EscapeOverTheLoseOrWinMenuOffersNoResume()
+    {
+        foreach (string end in new[] { "loseF", "winFF" })
+        {
+            Play();
+            Do("send controller " + end);
+            Do("key escape");
+            Assert.False(Shown("resBtn"));
+        }
+    }
+
+    [Fact]
+    public void RewardOverTheFrozenLoseMenuRestartsTime()
+    {
+        Play();
+        Do("send controller loseF");
+        Do("send controller rewardPass");
+        Step(10);
+        Assert.Equal(1, Time.timeScale);
+    }
+
+    [Fact]
     public void SoundButtonMutesAndUnmutes()
     {
         Play();
@@ -123,6 +145,24 @@ public class LetFishLiveTests : World
         float least = 180;
         for (; shark.incre > 400; Step()) least = System.Math.Min(least, Angle());
         Assert.True(least < 10);
+    }
+
+    [Fact]
+    public void SharkAndFishClipsPlayAtTheirSpeeds()
+    {
+        Do("load letfishlive");
+        Assert.Equal((0.3f, 0.2f, 0.1f), (Get<Animation>("shark")["swim"].speed, Get<Animation>("shark")["food"].speed, Get<Animation>("shark")["jump"].speed));
+        Assert.Equal(0.3f, Get<Animation>("fish0")["swim"].speed);
+    }
+
+    [Fact]
+    public void AFishTurnedAtAWallKeepsItsTilt()
+    {
+        Play();
+        Do("contact fish1 wallL");
+        do Do("send fish1 rdmFun"); while (Get<fishesMoveF>("fish1").rdm != 1);
+        Step(10);
+        Assert.InRange(Vector3.Angle(Find("fish1").transform.forward, Vector3.back), 1, 45);
     }
 
     [Fact]
