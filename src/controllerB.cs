@@ -83,9 +83,9 @@ public class controllerB : MonoBehaviour
         // Space forces a win.
         if (Input.GetKeyDown(KeyCode.Space))
             StartCoroutine(winF());
-        // GetKey, not GetKeyDown, so this repeats every frame while Escape is held. titleBG blocks
-        // pausing on the title screen.
-        if (Input.GetKey(KeyCode.Escape) && !titleBG)
+        // titleBG blocks pausing on the title screen, and btnBg over a menu already shown (pause,
+        // win or lose), so a lost or won level cannot be resumed.
+        if (Input.GetKey(KeyCode.Escape) && !titleBG && !btnBg.activeSelf)
         {
             // A time scale of 0 freezes physics and any scaled-time waits until resumeF sets it
             // back to 1.

@@ -62,9 +62,9 @@ public class controllerS : MonoBehaviour
 
     public virtual void Update()
     {
-        // GetKey holds true every frame the key is down, so the pause menu is re-shown each frame;
-        // this does nothing on the title screen.
-        if (Input.GetKey(KeyCode.Escape) && !titleBG)
+        // The pause menu opens neither on the title screen nor over a menu already shown (pause,
+        // win or lose), so a lost or won level cannot be resumed.
+        if (Input.GetKey(KeyCode.Escape) && !titleBG && !btnBg.activeSelf)
         {
             Time.timeScale = (float)0;
             GetComponent<AudioSource>().volume = 0.25f;

@@ -53,8 +53,8 @@ public class controllerT : MonoBehaviour {
 	public virtual void Update () {
 	// Space jumps to the next level at any time, even mid-play.
 	if(Input.GetKeyDown(KeyCode.Space))nextF();
-	// GetKey repeats while Escape is held, so the pause menu is just shown again each frame.
-	if(Input.GetKey(KeyCode.Escape) && !titleBG)
+	// No pause over a menu already shown (pause, win or lose), so a lost level cannot be resumed.
+	if(Input.GetKey(KeyCode.Escape) && !titleBG && !btnBg.activeSelf)
 		{
 		Time.timeScale = 0;
 		GetComponent<AudioSource>().volume = 0.1f;

@@ -56,9 +56,9 @@ public class controllerW : MonoBehaviour
 	{
 		// Space and A both call winF, which adds 100 points and enables win100.
 		if(Input.GetKeyDown("space"))winF();
-		// Escape pauses only after the title is gone; with GetKey, the pause steps run on every
-		// frame the key is held.
-		if(Input.GetKey(KeyCode.Escape) && !titleBG)
+		// Escape pauses only after the title is gone, and not over a menu already shown (pause,
+		// win or lose), so a lost or won level cannot be resumed.
+		if(Input.GetKey(KeyCode.Escape) && !titleBG && !btnBg.activeSelf)
 		{
 			Time.timeScale=0;
 			GetComponent<AudioSource>().volume=.25f;

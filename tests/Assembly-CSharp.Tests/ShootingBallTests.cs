@@ -61,7 +61,7 @@ public class ShootingBallTests : World
     }
 
     [Fact]
-    public void EscapePausesAndResumeContinues()
+    public void EscapePausesAndResumeContinuesButNotOverTheLoseMenu()
     {
         Begin();
         Do("key escape");
@@ -70,6 +70,9 @@ public class ShootingBallTests : World
         Do("click resBtn");
         Assert.Equal(1, Time.timeScale);
         Assert.False(Shown("resBtn") || Shown("retBtn") || Shown("btnBg"));
+        Do("send controller loseF");
+        Do("key escape");
+        Assert.False(Shown("resBtn"));
     }
 
     [Fact]

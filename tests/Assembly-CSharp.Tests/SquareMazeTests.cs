@@ -50,7 +50,7 @@ public class SquareMazeTests : World
     }
 
     [Fact]
-    public void EscapePausesAndResumeContinues()
+    public void EscapePausesAndResumeContinuesButNotOverTheLoseMenu()
     {
         Begin();
         Do("key escape");
@@ -64,6 +64,9 @@ public class SquareMazeTests : World
         Assert.Equal(1, Time.timeScale);
         Assert.False(Shown("resBtn") || Shown("retBtn") || Shown("bg"));
         Assert.True(Vector3.Distance(paused, Hero.position) > 1);
+        Do("send controller loseF");
+        Do("key escape");
+        Assert.False(Shown("resBtn"));
     }
 
     [Fact]

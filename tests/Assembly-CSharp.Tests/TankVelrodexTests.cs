@@ -47,7 +47,7 @@ public class TankVelrodexTests : World
     }
 
     [Fact]
-    public void EscapePausesWithResumeAndRetryAndResumeGoesOn()
+    public void EscapePausesWithResumeAndRetryAndResumeGoesOnButNotOverTheLoseMenu()
     {
         Play();
         Do("key escape");
@@ -60,6 +60,9 @@ public class TankVelrodexTests : World
         Assert.False(Shown("resBtn") || Shown("retBtn"));
         Step(10);
         Assert.True(HeroZ > z);
+        Do("send controller loseF");
+        Do("key escape");
+        Assert.False(Shown("resBtn"));
     }
 
     [Fact]

@@ -45,7 +45,7 @@ public class WarAtTerrorTests : World
     }
 
     [Fact]
-    public void EscapePausesAndResumeGoesOn()
+    public void EscapePausesAndResumeGoesOnButNotOverTheLoseMenu()
     {
         Play();
         Do("key escape");
@@ -57,6 +57,9 @@ public class WarAtTerrorTests : World
         Do("click resBtn");
         Assert.False(Shown("resBtn") || Shown("retBtn"));
         Assert.True(Pos("hero").z < paused.z);
+        Do("send controller loseF");
+        Do("key escape");
+        Assert.False(Shown("resBtn"));
     }
 
     [Fact]
