@@ -33,7 +33,7 @@ public class cannonB : MonoBehaviour
 	}
 
 	
-	public void Main()
+	public void Awake()
 	{
 		// Plays the "atk" clip at double speed.
 		GetComponent<Animation>()["atk"].speed = 2;

@@ -55,7 +55,7 @@ public class fallingLfsB : MonoBehaviour
 	/// <summary>
 	/// Main is not a Unity message, so this speed change applies only if something calls Main.
 	/// </summary>
-	public virtual void Main()
+	public virtual void Awake()
 	{
 		 GetComponent<Animation>()["fall"].speed = 0.75f;
 	}

@@ -166,7 +166,7 @@ public class heroT : MonoBehaviour
     /// <summary>
     /// Main is not a Unity callback, so these animation speeds apply only if something calls it.
     /// </summary>
-    public virtual void Main ()
+    public virtual void Awake ()
     {
         GetComponent<Animation>()["walk"].speed=0.5f;
         GetComponent<Animation>()["shoot"].speed=0.5f;

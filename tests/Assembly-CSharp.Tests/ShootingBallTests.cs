@@ -46,6 +46,7 @@ public class ShootingBallTests : World
     {
         Do("load shootingball");
         Assert.True(Shown("playBtn"));
+        Assert.Equal((2f, 0.75f), (Get<Animation>("cannon")["atk"].speed, Get<Animation>("fallingLfsR")["fall"].speed));
         Assert.True(Controller.titleBG);
         Do("key escape");
         Assert.Equal(1, Time.timeScale);

@@ -101,6 +101,7 @@ public class TankVelrodexTests : World
         float z = HeroZ;
         Step(50);
         Assert.Equal(z + 4, HeroZ, 2);
+        Assert.Equal((0.5f, 0.5f), (Get<Animation>("hero")["walk"].speed, Get<Animation>("hero")["shoot"].speed));
 
         Do("mouse 400 150");
         Vector3 aim = Find("target").transform.position;
