@@ -53,7 +53,7 @@ public class fallingLfsB : MonoBehaviour
 
 
 	/// <summary>
-	/// Main is not a Unity message, so this speed change applies only if something calls Main.
+	/// Sets the fall clip to three quarters speed when the leaf is created.
 	/// </summary>
 	public virtual void Awake()
 	{

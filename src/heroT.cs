@@ -164,7 +164,7 @@ public class heroT : MonoBehaviour
     }
 
     /// <summary>
-    /// Main is not a Unity callback, so these animation speeds apply only if something calls it.
+    /// Sets the walk and shoot clips to half speed when the hero is created.
     /// </summary>
     public virtual void Awake ()
     {
