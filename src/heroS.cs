@@ -258,9 +258,9 @@ public class heroS : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Main is not a Unity message, so these speeds apply only if something calls it.
+	/// Sets the walk, stand and win clip speeds when the hero is created.
 	/// </summary>
-	public virtual void  Main (){
+	public virtual void  Awake (){
 		GetComponent<Animation>()["walk"].speed = 0.7f;
 		GetComponent<Animation>()["stand"].speed = 0.1f;
 		GetComponent<Animation>()["win"].speed = 0.1f;

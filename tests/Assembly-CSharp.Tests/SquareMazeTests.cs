@@ -103,10 +103,11 @@ public class SquareMazeTests : World
     }
 
     [Fact]
-    public void LevelStartHeadsTheHeroAtOneOfItsAngles()
+    public void LevelStartHeadsTheHeroAtOneOfItsAnglesAndSetsItsClipSpeeds()
     {
         Begin();
         Assert.Contains(Mathf.RoundToInt(Hero.eulerAngles.y), Get<heroS>("hero").ro);
+        Assert.Equal((0.7f, 0.1f, 0.1f), (Get<Animation>("hero")["walk"].speed, Get<Animation>("hero")["stand"].speed, Get<Animation>("hero")["win"].speed));
     }
 
     static float Turn(Vector3 before) { return Vector3.Cross(before, Hero.forward).y; }
