@@ -1,4 +1,4 @@
-// The dashboard's jobs, played through the start program's commands.
+// The dashboard, played through the start program's commands.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// shootingball: each job tried from the start program's commands.
+// shootingball: each part of the game tried from the start program's commands.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

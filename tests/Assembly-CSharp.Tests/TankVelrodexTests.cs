@@ -1,4 +1,4 @@
-// tankvelrodex: the jobs of the tank rail shooter, each tried from the start commands.
+// tankvelrodex: the tank rail shooter, each part tried from the start commands.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// waratterror, the plane shooter: each job of the scene driven through the start's commands.
+// waratterror, the plane shooter: each part of the scene driven through the start's commands.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,5 @@
-// The rules of the gap classes and mends, on small object graphs that each test makes.
+// The rules that the scenes rest on (the ball cascade and drop, the score, the win bonus, the health
+// bar), each on a small object graph that the test makes.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -8,7 +9,7 @@ public class WinCounter : MonoBehaviour { public int n; void winFF() { n++; } }
 public class LoseCounter : MonoBehaviour { public int n; void loseF() { n++; } }
 public class BlastCounter : MonoBehaviour { public int n; void blastMe() { n++; } }
 
-public class GapTests : World
+public class RuleTests : World
 {
     static GameObject Ball(string tag, float x, float z, GameObject parent)
     {
