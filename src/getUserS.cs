@@ -66,11 +66,10 @@ public class getUserS : MonoBehaviour
 
     public IEnumerator validateUser()
     {
-        bool results = true;
         inputEmail = gameObject.GetComponent<dataInserter>().inputEmail;
         result = VerifyEmailAddress(inputEmail);
         yield return new WaitForEndOfFrame();
-        if (result == results)
+        if (result)
         {
             checkInputs();
             SendMessage("insertCurrentUser");

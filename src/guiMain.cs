@@ -85,11 +85,10 @@ public class guiMain : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		bool on = true;
 		androidF();
 		if(Input.GetKeyUp(KeyCode.Space))
-			welcomeNote = on;
-		if(welcomeNote==on){
+			welcomeNote = true;
+		if(welcomeNote){
 
         }
 	}
@@ -131,16 +130,15 @@ public class guiMain : MonoBehaviour
 
 
 	public void bk(){
-		bool on=true;
 
 
 
-		if(pageGuest==on){
+		if(pageGuest){
 			pageGuest = false;
 			Application.LoadLevel("dashboard");
 		}
 
-		if(pageHow==on){
+		if(pageHow){
 			mainBtns.SetActive(true);
 			hideHowbtns();
 			pageHow = false;
@@ -149,14 +147,14 @@ public class guiMain : MonoBehaviour
 			dashBoard.SetActive(true);
 		}
 
-		if(pageWorks==on){
+		if(pageWorks){
 			showHowbtns();
 			pageWorks = false;
 			pageHow = true;
 			howitworks_grp_p.SetActive(false);
 		}
 
-		if(pageRules==on){
+		if(pageRules){
 			showHowbtns();
 			pageRules = false;
 			pageHow = true;
@@ -165,7 +163,7 @@ public class guiMain : MonoBehaviour
 
 	
 
-		if(pagePrize==on){
+		if(pagePrize){
 			mainBtns.SetActive(true);
 			pagePrize = false;
 			prizePage.SetActive(false);
@@ -175,7 +173,7 @@ public class guiMain : MonoBehaviour
 
 		}
 
-		if(pageBank==on){
+		if(pageBank){
 			mainBtns.SetActive(true);
 			pageBank = false;
 			bankPage.SetActive(false);
@@ -185,7 +183,7 @@ public class guiMain : MonoBehaviour
 		}
 
 		
-		if(pagePos==on){
+		if(pagePos){
 			mainBtns.SetActive(true);
 			pagePos = false;
 			top100.SetActive(false);
@@ -292,9 +290,8 @@ public class guiMain : MonoBehaviour
 	
 	public void rr(){
 
-		bool on = true;
 		loggedIn = currentUser.GetComponent<currentUserS>().loggedIn;
-		if(loggedIn!=on){
+		if(!loggedIn){
             register.SetActive(false);
             howitworks.SetActive(false);
             howitworks_grp_p.SetActive(false);
@@ -309,7 +306,7 @@ public class guiMain : MonoBehaviour
             userInputs.GetComponent<Canvas>().enabled = true;
 
 		}
-		else if(loggedIn == on){
+		else if(loggedIn){
 			alreadyLoggedIn.SetActive(true);
 			register.SetActive(false);
 			howitworks.SetActive(false);
@@ -375,7 +372,6 @@ public class guiMain : MonoBehaviour
 
 
 	public void androidF(){
-		bool on = true;
 
 		if(Input.touches.Length <= 0)
         {
@@ -387,18 +383,18 @@ public class guiMain : MonoBehaviour
 			{
 				if(Input.GetTouch(i).phase == TouchPhase.Ended)
 				{
-					if(((GUITexture)InvalidIDPASS.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&InvalidIDPASS.active==on)
+					if(((GUITexture)InvalidIDPASS.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&InvalidIDPASS.active)
 					{
 						InvalidIDPASS.SetActive(false);
                         userInputs.SetActive(true);
 					}
 					
-					if(((GUITexture)back.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&back.active==on)
+					if(((GUITexture)back.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&back.active)
 					{
 					 	bk();	
 					}
 					
-					if(((GUITexture)loginAsGuestTxrBtn.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&loginAsGuestTxrBtn.active==on)
+					if(((GUITexture)loginAsGuestTxrBtn.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&loginAsGuestTxrBtn.active)
 					{
 						gg();
 						
@@ -407,7 +403,7 @@ public class guiMain : MonoBehaviour
 					
 					if(((GUITexture)usernew.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)||((GUITexture)userold.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position))
 					{
-						if(usernew.active==on||userold.active==on)
+						if(usernew.active||userold.active)
 						{
 							usernew.SetActive(false);
 							userold.SetActive(false);
@@ -419,48 +415,48 @@ public class guiMain : MonoBehaviour
 					
 
 					
-					if(((GUITexture)m1_bank.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&m1_bank.active==on)
+					if(((GUITexture)m1_bank.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&m1_bank.active)
 					{
 						kk();
 						
 					}
 					
-					if(((GUITexture)m2_prize.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&m2_prize.active==on)
+					if(((GUITexture)m2_prize.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&m2_prize.active)
 					{
 						pp();
 						
 						
 					}
 					
-					if(((GUITexture)m3_free.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&m3_free.active==on)
+					if(((GUITexture)m3_free.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&m3_free.active)
 					{
 						ff();
 						
 						
 					}
 					
-					if(((GUITexture)m4_how.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&m4_how.active==on)
+					if(((GUITexture)m4_how.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&m4_how.active)
 					{
 						hh();
 		
 						
 					}
 						
-					if(((GUITexture)m5_pos.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&m5_pos.active==on)
+					if(((GUITexture)m5_pos.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&m5_pos.active)
 					{
 						oo();
 				
 						
 					}
 					
-					if(((GUITexture)register.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&register.active==on)
+					if(((GUITexture)register.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&register.active)
 					{
 						rr();
 						
 						
 					}
 					
-					if(((GUITexture)howitworks.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&howitworks.active==on)
+					if(((GUITexture)howitworks.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&howitworks.active)
 					{
 						ww();
 
@@ -468,7 +464,7 @@ public class guiMain : MonoBehaviour
 						
 					}
 					
-					if(((GUITexture)nextBtn.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&nextBtn.active==on)
+					if(((GUITexture)nextBtn.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&nextBtn.active)
 					{
 						nn();
 						
@@ -476,14 +472,14 @@ public class guiMain : MonoBehaviour
 					}
 
 					
-					if(((GUITexture)contestRules.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&contestRules.active==on)
+					if(((GUITexture)contestRules.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&contestRules.active)
 					{
 						cc();
 						
 						
 					}
 					
-					if(((GUITexture)alreadyLoggedIn.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&alreadyLoggedIn.active==on)
+					if(((GUITexture)alreadyLoggedIn.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&alreadyLoggedIn.active)
 					{
 						yy();
 						

@@ -11,12 +11,11 @@ public class loading : MonoBehaviour {
     public GameObject currentUser;
 	// Use this for initialization
 	void Start () {
-        bool on = true;
 	w=0;
 	    wid=Screen.width/2;
         currentUser = GameObject.Find("currentUser");
         user4mGames = currentUser.GetComponent<currentUserS>().user4mGames;
-        if(user4mGames==on){
+        if(user4mGames){
 		this.gameObject.SetActive(false);
         }
 	}
