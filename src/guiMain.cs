@@ -68,8 +68,8 @@ public class guiMain : MonoBehaviour
 	void Start ()
 	{
         h=1;
-		usernewTxr=(GUITexture)usernew.GetComponent(typeof(GUITexture));
-		useroldTxr=(GUITexture)userold.GetComponent(typeof(GUITexture));
+		usernewTxr=usernew.GetComponent<GUITexture>();
+		useroldTxr=userold.GetComponent<GUITexture>();
 		
        
 
@@ -383,25 +383,25 @@ public class guiMain : MonoBehaviour
 			{
 				if(Input.GetTouch(i).phase == TouchPhase.Ended)
 				{
-					if(((GUITexture)InvalidIDPASS.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&InvalidIDPASS.active)
+					if(InvalidIDPASS.GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position)&&InvalidIDPASS.active)
 					{
 						InvalidIDPASS.SetActive(false);
                         userInputs.SetActive(true);
 					}
 					
-					if(((GUITexture)back.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&back.active)
+					if(back.GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position)&&back.active)
 					{
 					 	bk();	
 					}
 					
-					if(((GUITexture)loginAsGuestTxrBtn.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&loginAsGuestTxrBtn.active)
+					if(loginAsGuestTxrBtn.GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position)&&loginAsGuestTxrBtn.active)
 					{
 						gg();
 						
 						
 					}
 					
-					if(((GUITexture)usernew.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)||((GUITexture)userold.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position))
+					if(usernew.GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position)||userold.GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position))
 					{
 						if(usernew.active||userold.active)
 						{
@@ -415,48 +415,48 @@ public class guiMain : MonoBehaviour
 					
 
 					
-					if(((GUITexture)m1_bank.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&m1_bank.active)
+					if(m1_bank.GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position)&&m1_bank.active)
 					{
 						kk();
 						
 					}
 					
-					if(((GUITexture)m2_prize.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&m2_prize.active)
+					if(m2_prize.GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position)&&m2_prize.active)
 					{
 						pp();
 						
 						
 					}
 					
-					if(((GUITexture)m3_free.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&m3_free.active)
+					if(m3_free.GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position)&&m3_free.active)
 					{
 						ff();
 						
 						
 					}
 					
-					if(((GUITexture)m4_how.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&m4_how.active)
+					if(m4_how.GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position)&&m4_how.active)
 					{
 						hh();
 		
 						
 					}
 						
-					if(((GUITexture)m5_pos.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&m5_pos.active)
+					if(m5_pos.GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position)&&m5_pos.active)
 					{
 						oo();
 				
 						
 					}
 					
-					if(((GUITexture)register.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&register.active)
+					if(register.GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position)&&register.active)
 					{
 						rr();
 						
 						
 					}
 					
-					if(((GUITexture)howitworks.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&howitworks.active)
+					if(howitworks.GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position)&&howitworks.active)
 					{
 						ww();
 
@@ -464,7 +464,7 @@ public class guiMain : MonoBehaviour
 						
 					}
 					
-					if(((GUITexture)nextBtn.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&nextBtn.active)
+					if(nextBtn.GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position)&&nextBtn.active)
 					{
 						nn();
 						
@@ -472,14 +472,14 @@ public class guiMain : MonoBehaviour
 					}
 
 					
-					if(((GUITexture)contestRules.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&contestRules.active)
+					if(contestRules.GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position)&&contestRules.active)
 					{
 						cc();
 						
 						
 					}
 					
-					if(((GUITexture)alreadyLoggedIn.GetComponent(typeof(GUITexture))).HitTest(Input.GetTouch(i).position)&&alreadyLoggedIn.active)
+					if(alreadyLoggedIn.GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position)&&alreadyLoggedIn.active)
 					{
 						yy();
 						

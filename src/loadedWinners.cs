@@ -25,30 +25,30 @@ public class loadedWinners : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		a1 = ((LoadWinners)gameObject.GetComponent(typeof(LoadWinners))).img1 as Texture2D;
-		a2 = ((LoadWinners)gameObject.GetComponent(typeof(LoadWinners))).img2 as Texture2D;
-		a3 = ((LoadWinners)gameObject.GetComponent(typeof(LoadWinners))).img3 as Texture2D;
-		a4 = ((LoadWinners)gameObject.GetComponent(typeof(LoadWinners))).img4 as Texture2D;
-		a5 = ((LoadWinners)gameObject.GetComponent(typeof(LoadWinners))).img5 as Texture2D;
-		a6 = ((LoadWinners)gameObject.GetComponent(typeof(LoadWinners))).img6 as Texture2D;
-		a7 = ((LoadWinners)gameObject.GetComponent(typeof(LoadWinners))).img7 as Texture2D;
-		a8 = ((LoadWinners)gameObject.GetComponent(typeof(LoadWinners))).img8 as Texture2D;
-		a9 = ((LoadWinners)gameObject.GetComponent(typeof(LoadWinners))).img9 as Texture2D;
+		a1 = gameObject.GetComponent<LoadWinners>().img1 as Texture2D;
+		a2 = gameObject.GetComponent<LoadWinners>().img2 as Texture2D;
+		a3 = gameObject.GetComponent<LoadWinners>().img3 as Texture2D;
+		a4 = gameObject.GetComponent<LoadWinners>().img4 as Texture2D;
+		a5 = gameObject.GetComponent<LoadWinners>().img5 as Texture2D;
+		a6 = gameObject.GetComponent<LoadWinners>().img6 as Texture2D;
+		a7 = gameObject.GetComponent<LoadWinners>().img7 as Texture2D;
+		a8 = gameObject.GetComponent<LoadWinners>().img8 as Texture2D;
+		a9 = gameObject.GetComponent<LoadWinners>().img9 as Texture2D;
 
 
 
 
 		//display.
 
-		((RawImage)obj[1].GetComponent(typeof(RawImage))).texture = a1 as Texture;
-		((RawImage)obj[2].GetComponent(typeof(RawImage))).texture = a2 as Texture;
-		((RawImage)obj[3].GetComponent(typeof(RawImage))).texture = a3 as Texture;
-		((RawImage)obj[4].GetComponent(typeof(RawImage))).texture = a4 as Texture;
-		((RawImage)obj[5].GetComponent(typeof(RawImage))).texture = a5 as Texture;
-		((RawImage)obj[6].GetComponent(typeof(RawImage))).texture = a6 as Texture;
-		((RawImage)obj[7].GetComponent(typeof(RawImage))).texture = a7 as Texture;
-		((RawImage)obj[8].GetComponent(typeof(RawImage))).texture = a8 as Texture;
-		((RawImage)obj[9].GetComponent(typeof(RawImage))).texture = a9 as Texture;
+		obj[1].GetComponent<RawImage>().texture = a1;
+		obj[2].GetComponent<RawImage>().texture = a2;
+		obj[3].GetComponent<RawImage>().texture = a3;
+		obj[4].GetComponent<RawImage>().texture = a4;
+		obj[5].GetComponent<RawImage>().texture = a5;
+		obj[6].GetComponent<RawImage>().texture = a6;
+		obj[7].GetComponent<RawImage>().texture = a7;
+		obj[8].GetComponent<RawImage>().texture = a8;
+		obj[9].GetComponent<RawImage>().texture = a9;
 
 		
 

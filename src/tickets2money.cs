@@ -18,12 +18,12 @@ public class tickets2money : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		currentUser = GameObject.Find("currentUser");
-		id = ((currentUserS)currentUser.GetComponent(typeof(currentUserS))).userid;
-		totalDeposits = ((currentUserS)currentUser.GetComponent(typeof(currentUserS))).totalDeposits;
-		totalMoney = ((currentUserS)currentUser.GetComponent(typeof(currentUserS))).totalMoney;
-		totalProcess = ((currentUserS)currentUser.GetComponent(typeof(currentUserS))).totalProcess;
-		((balanceNS)balanceN.GetComponent(typeof(balanceNS))).valu = totalMoney;
-		((balanceNS)processN.GetComponent(typeof(balanceNS))).valu = totalProcess;
+		id = currentUser.GetComponent<currentUserS>().userid;
+		totalDeposits = currentUser.GetComponent<currentUserS>().totalDeposits;
+		totalMoney = currentUser.GetComponent<currentUserS>().totalMoney;
+		totalProcess = currentUser.GetComponent<currentUserS>().totalProcess;
+		balanceN.GetComponent<balanceNS>().valu = totalMoney;
+		processN.GetComponent<balanceNS>().valu = totalProcess;
 
 
 
@@ -47,7 +47,7 @@ public class tickets2money : MonoBehaviour {
 			totalMoney += 0.10f;
 
 			GetComponent<updateDeposit>().totalDeposits = totalDeposits;
-			((balanceNS)balanceN.GetComponent(typeof(balanceNS))).valu = totalMoney;
+			balanceN.GetComponent<balanceNS>().valu = totalMoney;
 
 			this.SendMessage("updateDBdeposit");
 			updateMoneyDepo();
@@ -66,17 +66,17 @@ public class tickets2money : MonoBehaviour {
 		form.AddField ("usermoneyPost", totalMoney.ToString());
 
 		WWW w = new WWW(url,form);
-		((currentUserS)currentUser.GetComponent(typeof(currentUserS))).totalMoney=totalMoney;
-		((currentUserS)currentUser.GetComponent(typeof(currentUserS))).money=totalMoney.ToString();
-		((currentUserS)currentUser.GetComponent(typeof(currentUserS))).totalDeposits = totalDeposits;
+		currentUser.GetComponent<currentUserS>().totalMoney=totalMoney;
+		currentUser.GetComponent<currentUserS>().money=totalMoney.ToString();
+		currentUser.GetComponent<currentUserS>().totalDeposits = totalDeposits;
 
 	}
 	void OnLevelWasLoaded(){
-		totalMoney = ((currentUserS)currentUser.GetComponent(typeof(currentUserS))).totalMoney;
-		totalDeposits = ((currentUserS)currentUser.GetComponent(typeof(currentUserS))).totalDeposits;
-		((balanceNS)balanceN.GetComponent(typeof(balanceNS))).valu = totalMoney;
-		((balanceNS)processN.GetComponent(typeof(balanceNS))).valu = totalProcess;
-		id = ((currentUserS)currentUser.GetComponent(typeof(currentUserS))).userid;
+		totalMoney = currentUser.GetComponent<currentUserS>().totalMoney;
+		totalDeposits = currentUser.GetComponent<currentUserS>().totalDeposits;
+		balanceN.GetComponent<balanceNS>().valu = totalMoney;
+		processN.GetComponent<balanceNS>().valu = totalProcess;
+		id = currentUser.GetComponent<currentUserS>().userid;
 
 
 	}

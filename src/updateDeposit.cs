@@ -18,12 +18,12 @@ public class updateDeposit : MonoBehaviour {
 	void Start () {
 
 		currentUser = GameObject.Find("currentUser");
-		id = ((currentUserS)currentUser.GetComponent(typeof(currentUserS))).userid;
-        totalTickets = ((currentUserS)currentUser.GetComponent(typeof(currentUserS))).totalTickets;
+		id = currentUser.GetComponent<currentUserS>().userid;
+        totalTickets = currentUser.GetComponent<currentUserS>().totalTickets;
 
-		totalDeposits = ((currentUserS)currentUser.GetComponent(typeof(currentUserS))).totalDeposits;
+		totalDeposits = currentUser.GetComponent<currentUserS>().totalDeposits;
 	
-		((depositedInbankS)depositedInBank.GetComponent(typeof(depositedInbankS))).dep_amount = totalDeposits;
+		depositedInBank.GetComponent<depositedInbankS>().dep_amount = totalDeposits;
 
 
 		sceneName = Application.loadedLevelName;
@@ -34,14 +34,14 @@ public class updateDeposit : MonoBehaviour {
 	IEnumerator OnLevelWasLoaded(){
 		yield return new WaitForEndOfFrame();
 		currentUser = GameObject.Find("currentUser");
-		id = ((currentUserS)currentUser.GetComponent(typeof(currentUserS))).userid;
-		totalDeposits = ((currentUserS)currentUser.GetComponent(typeof(currentUserS))).totalDeposits;
+		id = currentUser.GetComponent<currentUserS>().userid;
+		totalDeposits = currentUser.GetComponent<currentUserS>().totalDeposits;
 
 
 	}
 
 	public void updateDBdeposit(){
-		((depositedInbankS)depositedInBank.GetComponent(typeof(depositedInbankS))).dep_amount = totalDeposits;
+		depositedInBank.GetComponent<depositedInbankS>().dep_amount = totalDeposits;
 		WWWForm form = new WWWForm();
 		form.AddField ("useridPost", id);
 		form.AddField ("userdepositPost", totalDeposits);
@@ -53,10 +53,10 @@ public class updateDeposit : MonoBehaviour {
 	public void banking(){
 		updateDBdeposit();
 		
-		((updateTickets)currentUser.GetComponent(typeof(updateTickets))).totalTickets = totalTickets;
-		((currentUserS)currentUser.GetComponent(typeof(currentUserS))).totalTickets = totalTickets;
-		((currentUserS)currentUser.GetComponent(typeof(currentUserS))).totalDeposits = totalDeposits;
-		((tickets2money)GetComponent(typeof(tickets2money))).totalDeposits = totalDeposits;
+		currentUser.GetComponent<updateTickets>().totalTickets = totalTickets;
+		currentUser.GetComponent<currentUserS>().totalTickets = totalTickets;
+		currentUser.GetComponent<currentUserS>().totalDeposits = totalDeposits;
+		GetComponent<tickets2money>().totalDeposits = totalDeposits;
 		currentUser.SendMessage("updateDBticket");
 	}
 

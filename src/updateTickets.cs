@@ -26,7 +26,7 @@ public class updateTickets : MonoBehaviour {
 		if(sceneName=="dashboard"){
 			ticketHeadBar = GameObject.Find("userTickets");
 			totalTickets += game2dashboard;
-			((currentUserS)GetComponent(typeof(currentUserS))).totalTickets = totalTickets;
+			GetComponent<currentUserS>().totalTickets = totalTickets;
 
 		}
 		updateDBticket();
@@ -41,7 +41,7 @@ public class updateTickets : MonoBehaviour {
 
 
 		if(sceneName=="dashboard")
-		((userTicketsS)ticketHeadBar.GetComponent(typeof(userTicketsS))).userTotalTickets = totalTickets;
+		ticketHeadBar.GetComponent<userTicketsS>().userTotalTickets = totalTickets;
 		WWWForm form = new WWWForm();
 		form.AddField("useridPost", id);
 		form.AddField("userticketsPost",totalTickets);

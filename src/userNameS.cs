@@ -13,7 +13,7 @@ public class userNameS : MonoBehaviour {
 	}
 	void almost(){
 
-		((GUIText)GetComponent(typeof(GUIText))).text = username;
+		GetComponent<GUIText>().text = username;
 
 		
 
@@ -22,7 +22,7 @@ public class userNameS : MonoBehaviour {
 
 	void OnLevelWasLoaded(){
 		GameObject anotherObj = GameObject.Find("currentUser");
-		username = ((currentUserS)anotherObj.GetComponent(typeof(currentUserS))).userName;
+		username = anotherObj.GetComponent<currentUserS>().userName;
 		
 
 	}

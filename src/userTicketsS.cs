@@ -16,9 +16,9 @@ public class userTicketsS : MonoBehaviour {
 
 	}
 	void almost(){
-		userTotalTickets = ((currentUserS)currentUser.GetComponent(typeof(currentUserS))).totalTickets;
+		userTotalTickets = currentUser.GetComponent<currentUserS>().totalTickets;
 		txt2no = userTotalTickets.ToString();
-		((GUIText)GetComponent(typeof(GUIText))).text = txt2no;
+		GetComponent<GUIText>().text = txt2no;
 		
 	}
 	
