@@ -23,28 +23,27 @@ public class gamesIcon : MonoBehaviour
         float scale = d / dist;
         Vector3 tempScale = transform.localScale;
 
-        transform.localScale = tempScale = new Vector3(scale, tempScale.y, tempScale.z);
+        transform.localScale = new Vector3(scale, tempScale.y, tempScale.z);
 
         float scale1_z = d / dist;
         Vector3 tempScale1_z = transform.localScale;
 
-        transform.localScale = tempScale1_z = new Vector3(tempScale1_z.x, tempScale1_z.y, scale1_z);
+        transform.localScale = new Vector3(tempScale1_z.x, tempScale1_z.y, scale1_z);
 
         //This orients the current icon facing the player towards it
         a = (int)transform.parent.transform.eulerAngles.y;
         b = a * 2;
         c = a - b;
-        int Xroad = c;
         Quaternion tempQuat = transform.localRotation;
-        transform.localRotation = tempQuat = Quaternion.Euler(tempQuat.eulerAngles.x, Xroad, tempQuat.eulerAngles.z);
+        transform.localRotation = Quaternion.Euler(tempQuat.eulerAngles.x, c, tempQuat.eulerAngles.z);
 
         //Hard sets a minimum size.
         if (transform.localScale.x < .07f)
         {
             tempScale = transform.localScale;
-            transform.localScale = tempScale = new Vector3(.07f, tempScale.y, tempScale.z);
+            transform.localScale = new Vector3(.07f, tempScale.y, tempScale.z);
             tempScale1_z = transform.localScale;
-            transform.localScale = tempScale1_z = new Vector3(tempScale1_z.x, tempScale1_z.y, 0.07f);
+            transform.localScale = new Vector3(tempScale1_z.x, tempScale1_z.y, 0.07f);
         }
     }
 

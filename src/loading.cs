@@ -32,9 +32,8 @@ public class loading : MonoBehaviour {
 	}
 
 
-	int xx=w;
 	Rect inset=loadingF.pixelInset;
-	inset.width=xx;
+	inset.width=w;
 	loadingF.pixelInset=inset;	
 
 
