@@ -21,8 +21,8 @@ public class userNameS : MonoBehaviour {
 	
 
 	void OnLevelWasLoaded(){
-		GameObject anotherObj = GameObject.Find("currentUser");
-		username = anotherObj.GetComponent<currentUserS>().userName;
+		GameObject currentUser = GameObject.Find("currentUser");
+		username = currentUser.GetComponent<currentUserS>().userName;
 		
 
 	}

@@ -40,8 +40,8 @@ public class wiringAmountS : MonoBehaviour {
 	}
 
 	public void wireT(){
-		string anoth = balance.GetComponent<Text>().text;
-		myBal = float.Parse(anoth);
+		string balText = balance.GetComponent<Text>().text;
+		myBal = float.Parse(balText);
 		if(myBal>=wiringAmt && wiringAmt>=10){
 			float minus = myBal-wiringAmt;
 			string newBal = minus.ToString();
