@@ -25,7 +25,7 @@ public class dashBoardRot : MonoBehaviour
             if (tch.phase == TouchPhase.Moved)
                 rightFingerInput = tch.deltaPosition * Time.deltaTime;
             else if (tch.phase == TouchPhase.Ended || tch.phase == TouchPhase.Canceled)
-                rightFingerInput = new Vector2(0, 0);
+                rightFingerInput = Vector2.zero;
         }
 
         rotationX += rightFingerInput.x * rotationSpeed;
