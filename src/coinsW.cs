@@ -19,8 +19,7 @@ public class coinsW : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		bool YEY = true;
-		if(gotoTar==YEY)
+		if(gotoTar)
 		{
 			// Once released by blst, the coin heads for the counter at 9 units/s.
 			myT.LookAt(dollarTar.transform);

@@ -31,7 +31,6 @@ public class controllerS : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        bool b = true;
         cb = GameObject.Find("ChartboostExample");
         myT = transform;
         hero = GameObject.Find("hero");
@@ -50,7 +49,7 @@ public class controllerS : MonoBehaviour
 
         // The title menu shows only on level 1 with titleBG set; every other level starts play at
         // once.
-        if (titleBG == b && scene == 1)
+        if (titleBG && scene == 1)
         {
             bg.SetActive(true);
             btnBg.SetActive(true);

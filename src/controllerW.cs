@@ -27,7 +27,6 @@ public class controllerW : MonoBehaviour
 	
 	public virtual void Start ()
 	{
-		bool YEY = true;
 		cb = GameObject.Find("ChartboostExample");
 		myT = transform;
 		cu = GameObject.Find("currentUser");
@@ -44,7 +43,7 @@ public class controllerW : MonoBehaviour
 		retBtn.SetActive(false);
 		resBtn.SetActive(false);
 		btnBg.SetActive(false);
-		if(titleBG==YEY && scene==1)
+		if(titleBG && scene==1)
 		{
 			bg.SetActive(true);
 			btnBg.SetActive(true);
@@ -137,11 +136,10 @@ public class controllerW : MonoBehaviour
 	
 	public virtual void upDateUserPoints ()
 	{
-		bool YEY = true;
 		Time.timeScale = 0;
 		// When wegotDB is true, the score is saved and the user canvas is shown instead of the ad
 		// screens; the new or existing save path depends on loggedIn.
-		if(wegotDB==YEY)
+		if(wegotDB)
 		{
 			userInputs.GetComponent<Canvas>().enabled=true;
 			loggedIn = ((currentUserS)cu.GetComponent(typeof(currentUserS))).loggedIn;

@@ -56,9 +56,8 @@ public class distributeS : MonoBehaviour
             if (kind == 2)
             {
                 GameObject path = (GameObject)Instantiate(prefab[2], pos[j].transform.position, transform.rotation);
-                int i = 0;
                 Vector3 pp = path.transform.position;
-                pp.y = i;
+                pp.y = 0;
                 path.transform.position = pp;
                 path.transform.parent = collector.transform;
             }

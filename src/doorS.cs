@@ -26,9 +26,7 @@ public class doorS : MonoBehaviour
 
     public virtual void Update()
     {
-        bool co = true;
-
-        if (upp == co)
+        if (upp)
         {
             dwn = false;
             myT.Translate(Vector3.up * Time.deltaTime * 8);
@@ -46,15 +44,14 @@ public class doorS : MonoBehaviour
             }
         }
 
-        if (dwn == co)
+        if (dwn)
         {
             myT.Translate(Vector3.up * Time.deltaTime * -8);
             // Closing clamps at height 0, so the door never sinks below its rest point.
-            if (myT.localPosition.y <= 0 && dwn == co)
+            if (myT.localPosition.y <= 0 && dwn)
             {
-                int Lp1 = 0;
                 Vector3 Lp2 = myT.localPosition;
-                Lp2.y = Lp1;
+                Lp2.y = 0;
                 myT.localPosition = Lp2;
                 dwn = false;
             }

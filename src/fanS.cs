@@ -18,8 +18,6 @@ public class fanS : MonoBehaviour
 
     public virtual void Update()
     {
-        bool t = true;
-
         // The wing spins spd degrees per second about local z.
         float z = wing.transform.localEulerAngles.z + spd * Time.deltaTime;
         Vector3 q = wing.transform.localEulerAngles;
@@ -28,19 +26,17 @@ public class fanS : MonoBehaviour
         // LookAt tilts the fan; LateUpdate then zeroes x and z so it only turns about y.
         transform.LookAt(hero.transform);
 
-        if (attract == t)
+        if (attract)
             hero.transform.position = Vector3.Lerp(hero.transform.position, transform.position, Time.deltaTime * .5f);
     }
 
     public virtual void LateUpdate()
     {
-        int x = 0;
         Vector3 q = transform.localEulerAngles;
-        q.x = x;
+        q.x = 0;
         transform.localEulerAngles = q;
-        int z = 0;
         Vector3 q2 = transform.localEulerAngles;
-        q2.z = z;
+        q2.z = 0;
         transform.localEulerAngles = q2;
     }
 

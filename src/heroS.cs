@@ -103,11 +103,10 @@ public class heroS : MonoBehaviour {
 	}
 
 	public virtual void  LateUpdate (){
-		int dumFix = 0;
 		var ownTransform = transform;
 		var pos = transform.position;
 		// The figure is pinned to height 0 every frame, so physics cannot lift it or sink it.
-		pos.y = dumFix;
+		pos.y = 0;
 		ownTransform.position =  pos;
 	}
 	
