@@ -13,7 +13,7 @@ public class cammW : MonoBehaviour
 		hero = GameObject.Find("hero");
 		// Waits a frame so the hero's speed is set before it is copied.
 		yield return new WaitForEndOfFrame();
-		spd=((heroW)hero.GetComponent(typeof(heroW))).spd;
+		spd=hero.GetComponent<heroW>().spd;
 	}
 	
 	public virtual void FixedUpdate ()

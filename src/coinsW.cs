@@ -54,8 +54,8 @@ public class coinsW : MonoBehaviour
 		int zz = Random.Range(-1, 1);
 		GetComponent<Rigidbody>().velocity = new Vector3(xx, 0, zz);
 		yield return new WaitForSeconds(Random.Range(.7f, 1));
-		((SphereCollider)gameObject.GetComponent(typeof(SphereCollider))).enabled = true;
-		Destroy((Rigidbody)GetComponent(typeof(Rigidbody)));
+		gameObject.GetComponent<SphereCollider>().enabled = true;
+		Destroy(GetComponent<Rigidbody>());
 		gotoTar = true;	
 	}
 	

@@ -39,7 +39,7 @@ public class controllerS : MonoBehaviour
         interScene = GameObject.Find("interScene");
         // The level number is read from interScene, which holds it between scene loads.
         scene = interScene.GetComponent<interSceneS>().scene;
-        Time.timeScale = (float)0;
+        Time.timeScale = 0;
         playBtn.SetActive(false);
         nxtBtn.SetActive(false);
         retBtn.SetActive(false);
@@ -65,7 +65,7 @@ public class controllerS : MonoBehaviour
         // win or lose), so a lost or won level cannot be resumed.
         if (Input.GetKey(KeyCode.Escape) && !titleBG && !btnBg.activeSelf)
         {
-            Time.timeScale = (float)0;
+            Time.timeScale = 0;
             GetComponent<AudioSource>().volume = 0.25f;
             bg.SetActive(true);
             btnBg.SetActive(true);
@@ -80,8 +80,8 @@ public class controllerS : MonoBehaviour
         btnBg.SetActive(false);
         playBtn.SetActive(false);
         titleBG = false;
-        Time.timeScale = (float)1;
-        GetComponent<AudioSource>().volume = (float)1;
+        Time.timeScale = 1;
+        GetComponent<AudioSource>().volume = 1;
         // This sets gotoBank's titleBG to true, unlike this script's own titleBG, which playF sets
         // to false.
         canvas.GetComponent<gotoBank>().titleBG = true;
@@ -94,8 +94,8 @@ public class controllerS : MonoBehaviour
         btnBg.SetActive(false);
         retBtn.SetActive(false);
         resBtn.SetActive(false);
-        Time.timeScale = (float)1;
-        GetComponent<AudioSource>().volume = (float)1;
+        Time.timeScale = 1;
+        GetComponent<AudioSource>().volume = 1;
         btn();
     }
 
@@ -136,7 +136,7 @@ public class controllerS : MonoBehaviour
     public virtual void winFF()
     {
         cb.SendMessage("showCharboostAdd");
-        Time.timeScale = (float)0;
+        Time.timeScale = 0;
         bg.SetActive(true);
         btnBg.SetActive(true);
         nxtBtn.SetActive(true);
@@ -145,7 +145,7 @@ public class controllerS : MonoBehaviour
     public virtual void loseF()
     {
         cb.SendMessage("showCharboostAdd");
-        Time.timeScale = (float)0;
+        Time.timeScale = 0;
         GetComponent<AudioSource>().volume = 0.3f;
         bg.SetActive(true);
         btnBg.SetActive(true);
@@ -157,9 +157,9 @@ public class controllerS : MonoBehaviour
         // Sound toggles on the global listener: any volume other than exactly 1 counts as off, so
         // the next press sets it to 1.
         if (AudioListener.volume == 1)
-            AudioListener.volume = (float)0;
+            AudioListener.volume = 0;
         else
-            AudioListener.volume = (float)1;
+            AudioListener.volume = 1;
     }
 
     /// <summary>

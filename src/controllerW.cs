@@ -33,7 +33,7 @@ public class controllerW : MonoBehaviour
 		userInputs= GameObject.Find("userInputs");
 		pointsNo = GameObject.Find("pointsNo");
 		interScene = GameObject.Find("interScene");
-		scene = ((interSceneW)interScene.GetComponent(typeof(interSceneW))).scene;
+		scene = interScene.GetComponent<interSceneW>().scene;
 		// Time is frozen until play starts; on the title of scene 1 it waits for the play button,
 		// otherwise playF runs at once.
 		Time.timeScale = 0;
@@ -94,21 +94,21 @@ public class controllerW : MonoBehaviour
 	public virtual void retryF ()
 	{
 		// From scene 1, retry moves on to scene 2 so the title does not show again.
-		int a = ((interSceneW)interScene.GetComponent(typeof(interSceneW))).scene;
-		if(a==1)((interSceneW)interScene.GetComponent(typeof(interSceneW))).scene=((interSceneW)interScene.GetComponent(typeof(interSceneW))).scene+1;
+		int a = interScene.GetComponent<interSceneW>().scene;
+		if(a==1)interScene.GetComponent<interSceneW>().scene=interScene.GetComponent<interSceneW>().scene+1;
 		// The score is copied into interScene before the reload so it carries into the reloaded
 		// scene.
-		int b= ((points)pointsNo.GetComponent(typeof(points))).gz;
-		((interSceneW)interScene.GetComponent(typeof(interSceneW))).points=b;
+		int b= pointsNo.GetComponent<points>().gz;
+		interScene.GetComponent<interSceneW>().points=b;
 		Application.LoadLevel("waratterror");
 		btn();
 	}
 	
 	public virtual void nextF ()
 	{
-		((interSceneW)interScene.GetComponent(typeof(interSceneW))).scene=((interSceneW)interScene.GetComponent(typeof(interSceneW))).scene+1;
-		int a= ((points)pointsNo.GetComponent(typeof(points))).gz;
-		((interSceneW)interScene.GetComponent(typeof(interSceneW))).points=a;
+		interScene.GetComponent<interSceneW>().scene=interScene.GetComponent<interSceneW>().scene+1;
+		int a= pointsNo.GetComponent<points>().gz;
+		interScene.GetComponent<interSceneW>().points=a;
 		// Loading is deferred until the frame ends, so btn still runs.
 		Application.LoadLevel("waratterror");
 		btn();
@@ -118,7 +118,7 @@ public class controllerW : MonoBehaviour
 	{
 		pointsNo.SendMessage("plus100");
 		GameObject lewis = GameObject.Find("win100");
-		((win100)lewis.GetComponent(typeof(win100))).enabled = true;
+		lewis.GetComponent<win100>().enabled = true;
 	}
 	
 	public virtual void winFF ()
@@ -142,9 +142,9 @@ public class controllerW : MonoBehaviour
 		if(wegotDB)
 		{
 			userInputs.GetComponent<Canvas>().enabled=true;
-			loggedIn = ((currentUserS)cu.GetComponent(typeof(currentUserS))).loggedIn;
+			loggedIn = cu.GetComponent<currentUserS>().loggedIn;
 			if(!loggedIn)cu.SendMessage("saveBGnew");else cu.SendMessage("saveBGold");
-			((currentUserS)cu.GetComponent(typeof(currentUserS))).points4mG=((points)pointsNo.GetComponent(typeof(points))).gz;
+			cu.GetComponent<currentUserS>().points4mG=pointsNo.GetComponent<points>().gz;
 			
 		}else{
 			if(winOrlose==1)showAddWin();
@@ -193,8 +193,8 @@ public class controllerW : MonoBehaviour
 	public virtual void eraseGamePoints ()
 	{
 		pointsNo.GetComponent<UnityEngine.UI.Text>().text="0";
-		((interSceneW)interScene.GetComponent(typeof(interSceneW))).points=0;
-		((points)pointsNo.GetComponent(typeof(points))).gz=0;
+		interScene.GetComponent<interSceneW>().points=0;
+		pointsNo.GetComponent<points>().gz=0;
 	}
 	
 	public virtual void sndF ()

@@ -60,7 +60,7 @@ public class doorS : MonoBehaviour
         // Key "a" also sets time scale to 1, so it opens the door even while play is paused.
         if (Input.GetKeyDown("a"))
         {
-            Time.timeScale = (float)1;
+            Time.timeScale = 1;
             upp = true;
         }
     }
