@@ -27,33 +27,21 @@ public class cammW : MonoBehaviour
 	{
 		// Locks y to 3.5 above the hero, eases x toward the hero, then clamps x to the range -1.5
 		// to 1.5.
-		float da = hero.transform.position.y+3.5f;
-		Vector3 a = transform.position;
-		float b;
-		a.y= b=da;
-		Vector3 c;
-		transform.position=c=a;
-		float db = Mathf.Lerp(transform.position.x, hero.transform.position.x, Time.deltaTime*5);
-		Vector3 d = transform.position;
-		float e;
-		d.x= e=db;
-		Vector3 f;
-		transform.position=f=d;
+		Vector3 pos = transform.position;
+		pos.y=hero.transform.position.y+3.5f;
+		transform.position=pos;
+		pos = transform.position;
+		pos.x=Mathf.Lerp(transform.position.x, hero.transform.position.x, Time.deltaTime*5);
+		transform.position=pos;
 		if(!(transform.position.x <=1.5f)){
-			float dc = 1.5f;
-			Vector3 g = transform.position;
-			float h;
-			g.x= h=dc;
-			Vector3 i;
-			transform.position=i=g;
+			pos = transform.position;
+			pos.x=1.5f;
+			transform.position=pos;
 		}	
 		if(!(transform.position.x >=-1.5f)){
-			float dd = -1.5f;
-			Vector3 j = transform.position;
-			float k;
-			j.x= k=dd;
-			Vector3 l;
-			transform.position=l=j;
+			pos = transform.position;
+			pos.x=-1.5f;
+			transform.position=pos;
 		}
 	}
 

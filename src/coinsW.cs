@@ -31,20 +31,12 @@ public class coinsW : MonoBehaviour
 	{
 	// Pins the coin to y 0 after movement each frame and zeroes the z component of the rotation
 	// quaternion.
-	int da = 0;
-	Vector3 a = myT.position;
-	int b;
-	Quaternion c;
-	float d;
-	a.y=d=b=da;
-	Vector3 e;
-	myT.position=e=a;
-		b=0;
-		c = myT.localRotation;
-		float g;
-		c.z= g=b;
-		Quaternion h;
-		myT.localRotation=h=c;
+		Vector3 pos = myT.position;
+		pos.y=0;
+		myT.position=pos;
+		Quaternion rot = myT.localRotation;
+		rot.z=0;
+		myT.localRotation=rot;
 	}
 	public virtual IEnumerator blst ()
 	{

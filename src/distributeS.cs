@@ -37,9 +37,8 @@ public class distributeS : MonoBehaviour
                 path.transform.parent = collector.transform;
                 // Kinds 0 and 1 sit at height 1.3, kind 2 on the ground at 0, kind 3 at 3.3; kind
                 // 4 keeps the marker's height with no rotation.
-                float f = 1.3f;
                 Vector3 pp = path.transform.position;
-                pp.y = f;
+                pp.y = 1.3f;
                 path.transform.position = pp;
             }
 
@@ -47,9 +46,8 @@ public class distributeS : MonoBehaviour
             {
                 GameObject path = (GameObject)Instantiate(prefab[1], pos[j].transform.position, transform.rotation);
                 path.transform.parent = collector.transform;
-                float f = 1.3f;
                 Vector3 pp = path.transform.position;
-                pp.y = f;
+                pp.y = 1.3f;
                 path.transform.position = pp;
             }
 
@@ -65,9 +63,8 @@ public class distributeS : MonoBehaviour
             if (kind == 3)
             {
                 GameObject path = (GameObject)Instantiate(prefab[3], pos[j].transform.position, transform.rotation);
-                float f = 3.3f;
                 Vector3 pp = path.transform.position;
-                pp.y = f;
+                pp.y = 3.3f;
                 path.transform.position = pp;
                 path.transform.parent = collector.transform;
             }

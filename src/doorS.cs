@@ -35,10 +35,9 @@ public class doorS : MonoBehaviour
             // local height of 0.8; after it opens, distance checks start again.
             if (myT.localPosition.y > 0.8f)
             {
-                float Lp1 = 0.8f;
-                Vector3 Lp2 = myT.localPosition;
-                Lp2.y = Lp1;
-                myT.localPosition = Lp2;
+                Vector3 pos = myT.localPosition;
+                pos.y = 0.8f;
+                myT.localPosition = pos;
                 upp = false;
                 InvokeRepeating("alm", 0, 1);
             }
@@ -50,9 +49,9 @@ public class doorS : MonoBehaviour
             // Closing clamps at height 0, so the door never sinks below its rest point.
             if (myT.localPosition.y <= 0 && dwn)
             {
-                Vector3 Lp2 = myT.localPosition;
-                Lp2.y = 0;
-                myT.localPosition = Lp2;
+                Vector3 pos = myT.localPosition;
+                pos.y = 0;
+                myT.localPosition = pos;
                 dwn = false;
             }
         }

@@ -19,9 +19,8 @@ public class fanS : MonoBehaviour
     public virtual void Update()
     {
         // The wing spins spd degrees per second about local z.
-        float z = wing.transform.localEulerAngles.z + spd * Time.deltaTime;
         Vector3 q = wing.transform.localEulerAngles;
-        q.z = z;
+        q.z = wing.transform.localEulerAngles.z + spd * Time.deltaTime;
         wing.transform.localEulerAngles = q;
         // LookAt tilts the fan; LateUpdate then zeroes x and z so it only turns about y.
         transform.LookAt(hero.transform);

@@ -103,11 +103,10 @@ public class heroS : MonoBehaviour {
 	}
 
 	public virtual void  LateUpdate (){
-		var ownTransform = transform;
 		var pos = transform.position;
 		// The figure is pinned to height 0 every frame, so physics cannot lift it or sink it.
 		pos.y = 0;
-		ownTransform.position =  pos;
+		transform.position =  pos;
 	}
 	
 	/// <summary>
