@@ -14,16 +14,16 @@ public class baseW : MonoBehaviour
 		points = GameObject.Find("pointsNo");
 	}
 	
-	public virtual void OnTriggerEnter ( Collider aa)
+	public virtual void OnTriggerEnter ( Collider other)
 	{
-		if(aa.gameObject.name=="bltHero(Clone)")
+		if(other.gameObject.name=="bltHero(Clone)")
 		{
 			h = h +1;
-			Destroy(aa.gameObject);
+			Destroy(other.gameObject);
 			// Six hero bullets are needed: the base is bombed only once h exceeds 5.
 			if(h>5)heroBombed();
 		}
-		 if(aa.gameObject.name=="eraser")Destroy(gameObject);
+		 if(other.gameObject.name=="eraser")Destroy(gameObject);
 	}
 	
 	public virtual void heroBombed ()
@@ -31,12 +31,12 @@ public class baseW : MonoBehaviour
 		// spray already calls Destroy, which only takes effect at frame end, so the remaining
 		// steps still run.
 		spray();
-		GameObject ff = (GameObject) Instantiate(explode, transform.position, transform.rotation);
+		GameObject explosion = (GameObject) Instantiate(explode, transform.position, transform.rotation);
 		Destroy(GetComponent<SphereCollider>());
-		GameObject gg = (GameObject) Instantiate(mark, transform.position, Quaternion.Euler(0, 0, 0));
-		Destroy(gg.gameObject, 14);
+		GameObject scorch = (GameObject) Instantiate(mark, transform.position, Quaternion.Euler(0, 0, 0));
+		Destroy(scorch.gameObject, 14);
 		// The scorch mark is scaled up 6x and lasts 14 s, longer than the base.
-		gg.transform.localScale =  new Vector3(6, 6, 6);
+		scorch.transform.localScale =  new Vector3(6, 6, 6);
 		points.SendMessage("plus20");
 		GetComponent<AudioSource>().Play();
 		GetComponent<MeshRenderer>().enabled = false;

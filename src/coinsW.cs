@@ -55,8 +55,8 @@ public class coinsW : MonoBehaviour
 	{
 		if(other.gameObject.name=="dollarsTarget")
 		{
-			GameObject cc = (GameObject) Instantiate(coin2points, myT.position, myT.rotation);
-			Destroy(cc, 2);
+			GameObject clone = (GameObject) Instantiate(coin2points, myT.position, myT.rotation);
+			Destroy(clone, 2);
 			// Each coin adds 10 points when it reaches the target named dollarsTarget.
 			points.SendMessage("plus10");
 			Destroy(gameObject);

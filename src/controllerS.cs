@@ -106,8 +106,8 @@ public class controllerS : MonoBehaviour
     {
         // The score is written into interScene before LoadScene, so the next copy of squaremaze
         // reads it, with the unchanged level, in Start.
-        int t = pointsNo.GetComponent<points>().gz;
-        interScene.GetComponent<interSceneS>().points = t;
+        int score = pointsNo.GetComponent<points>().gz;
+        interScene.GetComponent<interSceneS>().points = score;
         SceneManager.LoadScene("squaremaze");
         // btn runs after LoadScene is called; the new scene only replaces this one at the end of
         // the frame.
@@ -117,8 +117,8 @@ public class controllerS : MonoBehaviour
     public virtual void nextF()
     {
         interScene.GetComponent<interSceneS>().scene += 1;
-        int t = pointsNo.GetComponent<points>().gz;
-        interScene.GetComponent<interSceneS>().points = t;
+        int score = pointsNo.GetComponent<points>().gz;
+        interScene.GetComponent<interSceneS>().points = score;
         SceneManager.LoadScene("squaremaze");
         btn();
     }
@@ -129,8 +129,8 @@ public class controllerS : MonoBehaviour
         // later, in winFF.
         pointsNo.SendMessage("plus100");
         GetComponent<AudioSource>().volume = 0.3f;
-        GameObject a = GameObject.Find("win100");
-        a.GetComponent<win100>().enabled = true;
+        GameObject win100Obj = GameObject.Find("win100");
+        win100Obj.GetComponent<win100>().enabled = true;
     }
 
     public virtual void winFF()

@@ -94,12 +94,12 @@ public class controllerW : MonoBehaviour
 	public virtual void retryF ()
 	{
 		// From scene 1, retry moves on to scene 2 so the title does not show again.
-		int a = interScene.GetComponent<interSceneW>().scene;
-		if(a==1)interScene.GetComponent<interSceneW>().scene=interScene.GetComponent<interSceneW>().scene+1;
+		int sceneNo = interScene.GetComponent<interSceneW>().scene;
+		if(sceneNo==1)interScene.GetComponent<interSceneW>().scene=interScene.GetComponent<interSceneW>().scene+1;
 		// The score is copied into interScene before the reload so it carries into the reloaded
 		// scene.
-		int b= pointsNo.GetComponent<points>().gz;
-		interScene.GetComponent<interSceneW>().points=b;
+		int score= pointsNo.GetComponent<points>().gz;
+		interScene.GetComponent<interSceneW>().points=score;
 		Application.LoadLevel("waratterror");
 		btn();
 	}
@@ -107,8 +107,8 @@ public class controllerW : MonoBehaviour
 	public virtual void nextF ()
 	{
 		interScene.GetComponent<interSceneW>().scene=interScene.GetComponent<interSceneW>().scene+1;
-		int a= pointsNo.GetComponent<points>().gz;
-		interScene.GetComponent<interSceneW>().points=a;
+		int score= pointsNo.GetComponent<points>().gz;
+		interScene.GetComponent<interSceneW>().points=score;
 		// Loading is deferred until the frame ends, so btn still runs.
 		Application.LoadLevel("waratterror");
 		btn();
@@ -117,8 +117,8 @@ public class controllerW : MonoBehaviour
 	public virtual void winF ()
 	{
 		pointsNo.SendMessage("plus100");
-		GameObject lewis = GameObject.Find("win100");
-		lewis.GetComponent<win100>().enabled = true;
+		GameObject win100Obj = GameObject.Find("win100");
+		win100Obj.GetComponent<win100>().enabled = true;
 	}
 	
 	public virtual void winFF ()
@@ -211,8 +211,8 @@ public class controllerW : MonoBehaviour
 	public virtual void btn ()
 	{
 		// The spawned button object is removed after 2 s.
-		GameObject lew = (GameObject) Instantiate(button, myT.position, myT.rotation);
-		Destroy(lew, 2);
+		GameObject clone = (GameObject) Instantiate(button, myT.position, myT.rotation);
+		Destroy(clone, 2);
 	}
 	
 

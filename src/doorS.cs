@@ -98,9 +98,9 @@ public class doorS : MonoBehaviour
         upp = true;
     }
 
-    public virtual void OnTriggerEnter(Collider aa)
+    public virtual void OnTriggerEnter(Collider other)
     {
-        if (aa.gameObject.name == "hero")
+        if (other.gameObject.name == "hero")
         { }
     }
 

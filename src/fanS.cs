@@ -39,18 +39,18 @@ public class fanS : MonoBehaviour
         transform.localEulerAngles = q2;
     }
 
-    public virtual IEnumerator OnTriggerEnter(Collider aa)
+    public virtual IEnumerator OnTriggerEnter(Collider other)
     {
-        if (aa.gameObject.name == "hero")
+        if (other.gameObject.name == "hero")
         {
             // The hero's body is made kinematic so physics does not fight the pull.
-            aa.GetComponent<Rigidbody>().isKinematic = true;
-            aa.GetComponent<heroS>().fanHit = true;
+            other.GetComponent<Rigidbody>().isKinematic = true;
+            other.GetComponent<heroS>().fanHit = true;
             attract = true;
             // After 2.5 seconds of pull the hero falls, and 2 seconds later the fan removes
             // itself.
             yield return new WaitForSeconds(2.5f);
-            aa.SendMessage("fall");
+            other.SendMessage("fall");
             yield return new WaitForSeconds(2);
             Destroy(this.gameObject);
         }

@@ -113,13 +113,13 @@ public class heroS : MonoBehaviour {
 	/// This runs as a coroutine, so the later tag and name checks only run after the waits inside
 	/// earlier branches have finished.
 	/// </summary>
-	public IEnumerator  OnTriggerEnter ( Collider aa  ){
-		if(aa.gameObject.name == "door"){
+	public IEnumerator  OnTriggerEnter ( Collider other  ){
+		if(other.gameObject.name == "door"){
 			var sfx = Instantiate(doorOpenSnd,myT.position,myT.rotation);
 			Destroy(sfx,1);
-			aa.SendMessage("openF");
+			other.SendMessage("openF");
 		}
-		if(aa.gameObject.tag == "healing"){
+		if(other.gameObject.tag == "healing"){
 			var sfx2 = Instantiate(healingSnd,myT.position,myT.rotation);
 			Destroy(sfx2,1);
 			// Doors are collected before the wait, so doors that appear during it are not opened.
@@ -129,7 +129,7 @@ public class heroS : MonoBehaviour {
 			GetComponent<Rigidbody>().isKinematic = true;
 			GetComponent<Animation>().Play("stand");
 			yield return new WaitForSeconds(0.5f);
-			aa.SendMessage("hTouch");
+			other.SendMessage("hTouch");
 			for(var i = 0; i < closedDoors .Length; i++){
 				var dist = Vector3.Distance(closedDoors[i].transform.position,myT.position);
 				// Only doors closer than 7 units are opened.
@@ -141,18 +141,18 @@ public class heroS : MonoBehaviour {
 			GetComponent<Animation>().Play("walk");
 			GetComponent<Rigidbody>().isKinematic = false;
 		}
-		if(aa.gameObject.tag == "lightning"){
+		if(other.gameObject.tag == "lightning"){
 			Instantiate(shockSnd,myT.position,myT.rotation);
 			t++;
 			StartCoroutine(fall());
 		}
-		if(aa.gameObject.name == "mudFloor"){
+		if(other.gameObject.name == "mudFloor"){
 			yield return new WaitForSeconds(0.5f);
 			GetComponent<AudioSource>().Stop();
 			Instantiate(mudSnd,myT.position,myT.rotation);
 			StartCoroutine(fall());
 		}
-		if(aa.gameObject.name == "winer"){
+		if(other.gameObject.name == "winer"){
 			GetComponent<AudioSource>().volume = 0;
 			Instantiate(winSnd,myT.position,myT.rotation);
 			cam1.GetComponent<SmoothFollowS>().enabled = false;
@@ -176,7 +176,7 @@ public class heroS : MonoBehaviour {
 			yield return new WaitForSeconds(0.5f);
 			controller.SendMessage("winF");
 		}
-		if(aa.gameObject.name == "coin"){
+		if(other.gameObject.name == "coin"){
 			var coinSound = Instantiate(coinsSnd,myT.position,myT.rotation);
 			Destroy(coinSound,1.5f);
 		}

@@ -23,9 +23,9 @@ public class heroW : MonoBehaviour
 			Instantiate(bltHero, transform.position, transform.rotation);
 	}
 
-	public virtual void OnTriggerEnter (Collider aa)
+	public virtual void OnTriggerEnter (Collider other)
 	{
-		if (!hit && aa.gameObject.name.StartsWith("bltVil"))
+		if (!hit && other.gameObject.name.StartsWith("bltVil"))
 		{
 			hit = true;
 			GameObject.Find("controller").SendMessage("loseF");
