@@ -33,7 +33,7 @@ public class baseW : MonoBehaviour
 		spray();
 		GameObject explosion = (GameObject) Instantiate(explode, transform.position, transform.rotation);
 		Destroy(GetComponent<SphereCollider>());
-		GameObject scorch = (GameObject) Instantiate(mark, transform.position, Quaternion.Euler(0, 0, 0));
+		GameObject scorch = (GameObject) Instantiate(mark, transform.position, Quaternion.identity);
 		Destroy(scorch.gameObject, 14);
 		// The scorch mark is scaled up 6x and lasts 14 s, longer than the base.
 		scorch.transform.localScale =  new Vector3(6, 6, 6);

@@ -71,7 +71,7 @@ public class distributeS : MonoBehaviour
 
             if (kind == 4)
             {
-                GameObject path = (GameObject)Instantiate(prefab[4], pos[j].transform.position, Quaternion.Euler(0, 0, 0));
+                GameObject path = (GameObject)Instantiate(prefab[4], pos[j].transform.position, Quaternion.identity);
                 path.transform.parent = collector.transform;
             }
         }
