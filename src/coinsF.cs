@@ -27,9 +27,8 @@ public class coinsF : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 		{
-			// The ff flag is always true, so this block runs only while freefall is set.
-			bool ff = true;
-			if(freefall == ff)
+			// This block runs only while freefall is set.
+			if(freefall)
 			{
 			if(gotoTar == false)
 			{myT.Translate(Vector3.up * Time.deltaTime*(-2), Space.World);		

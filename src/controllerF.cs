@@ -129,10 +129,9 @@ public class controllerF : MonoBehaviour
 			resBtn.SetActive(false);
 			btnBg.SetActive(false);
 			bgB.SetActive(false);
-			bool TT = true;
 			// Only scene 1 waits on the title Play button; later scenes with titleBG start play
 			// right away.
-			if(titleBG == TT)
+			if(titleBG)
 			{
 				if (scene ==1)
 				{

@@ -77,7 +77,6 @@ public class fishesMoveF : MonoBehaviour
 	{
 		// Fish placed in the scene are culled here by level; the remaining fish still get speed
 		// and a random spawn point below.
-		bool flag = true;
 		this.myT = base.transform;
 		this.canSwim = true;
 		this.fishnet = GameObject.Find("fishnet");
@@ -87,7 +86,7 @@ public class fishesMoveF : MonoBehaviour
 		this.scene = ((interSceneF) this.interScene.GetComponent(typeof(interSceneF))).scene;
 		this.controller = GameObject.Find("controller");
 		this.gui = GameObject.Find("gui");
-		if (this.onScene == flag)
+		if (this.onScene)
 		{
 			// Level 1 keeps fishNum 0 to 3, level 2 keeps 2 to 4, level 3 keeps 4 to 6, and level
 			// 4 or higher keeps 5 and up.
@@ -122,10 +121,9 @@ public class fishesMoveF : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		bool flag = true;
 		// Velocity is rewritten every physics step, so while bouncing or held in the net the fish
 		// keeps whatever motion physics gives it.
-		if (!this.canBounce && !this.outOfTank && this.canSwim == flag)
+		if (!this.canBounce && !this.outOfTank && this.canSwim)
 			base.GetComponent<Rigidbody>().velocity = this.myT.forward * this.mySpeed;
 	}
 
@@ -156,7 +154,6 @@ public class fishesMoveF : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// The cast drops the fraction every frame; at 60 fps 150 * 0.0167 is about 2.5, so incre
 		// gains 2 per frame and wraps after 500.
 		this.incre = (int) (incre + (150 * Time.deltaTime));
@@ -167,7 +164,7 @@ public class fishesMoveF : MonoBehaviour
 			this.rdmFun();
 		// A fish held out of the tank follows the net, and its capsule is off so it does not hit
 		// walls or hooks on the way.
-		if (this.outOfTank == flag)
+		if (this.outOfTank)
 		{
 			this.myT.position = this.fishnet.transform.position;
 			((CapsuleCollider) (CapsuleCollider) base.gameObject.GetComponent(typeof(CapsuleCollider))).enabled = false;
@@ -178,21 +175,18 @@ public class fishesMoveF : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		bool ht = true;
 		// Keeps the fish upright and on the tank plane; skipped once hooked so it can hang from
 		// the hook.
-		if (this.canSwim == ht)
+		if (this.canSwim)
 		{
-			int num = 0;
 			Vector3 localEulerAngles2 = this.myT.localEulerAngles;
-			localEulerAngles2.z = (float) num;
+			localEulerAngles2.z = 0;
 			Vector3 vector2;
 			this.myT.localEulerAngles = vector2 = localEulerAngles2;
 
-			num = 0;
 			Vector3 rotation2 = this.myT.eulerAngles;
 			// The roll is zeroed in world angles too; the tilt and the heading stay.
-			rotation2.z = (float) num;
+			rotation2.z = 0;
 			Vector3 vector3;
 			this.myT.eulerAngles = vector3 = rotation2;
 
@@ -206,7 +200,6 @@ public class fishesMoveF : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerEnter(Collider other)
 	{
-		bool te = true;
 		if (((UnityEngine.Object) other.gameObject).name == "betweenerFish" || ((UnityEngine.Object) other.gameObject).name == "wallL" || ((UnityEngine.Object) other.gameObject).name == "wallR" || ((UnityEngine.Object) other.gameObject).name == "backNet")
 			if (!(this.myT.localEulerAngles.y >= 180))
 			{
@@ -219,9 +212,8 @@ public class fishesMoveF : MonoBehaviour
 			}
 			else
 			{
-				int num2 = 0;
 				Vector3 vector = this.myT.localEulerAngles;
-				vector.y = (float) num2;
+				vector.y = 0;
 				Vector3 vector2;
 				this.myT.localEulerAngles = vector2 = vector;
 
@@ -234,12 +226,12 @@ public class fishesMoveF : MonoBehaviour
 		{
 			this.tar.transform.position = base.gameObject.transform.position;
 			this.eatingInterval = ((sharkNoseF) this.sharkNose.GetComponent(typeof(sharkNoseF))).eatingInterval;
-			if (this.eatingInterval == te)
+			if (this.eatingInterval)
 				UnityEngine.Object.Destroy(base.gameObject);
 		}
 		// The speed boost lasts one second, then mySpeed returns to 6, not to any value the fish
 		// had before.
-		if (((UnityEngine.Object) other.gameObject).name == "strive" && this.fast == te)
+		if (((UnityEngine.Object) other.gameObject).name == "strive" && this.fast)
 		{
 			this.mySpeed += 2;
 			if (!(this.myT.localEulerAngles.y >= 180))
@@ -253,9 +245,8 @@ public class fishesMoveF : MonoBehaviour
 			}
 			else
 			{
-				int num2 = 0;
 				Vector3 vector = this.myT.localEulerAngles;
-				vector.y = (float) num2;
+				vector.y = 0;
 				Vector3 vector3;
 				this.myT.localEulerAngles = vector3 = vector;
 
@@ -265,7 +256,7 @@ public class fishesMoveF : MonoBehaviour
 		}
 		// Saving turns the fish into a static saved object: physics and colliders go, and this
 		// script removes itself after spraying coins and reporting to the gui.
-		if (other.gameObject.tag == "hhRooms" && this.inDmesh == te)
+		if (other.gameObject.tag == "hhRooms" && this.inDmesh)
 		{
 			this.myT.position = other.transform.position;
 			UnityEngine.Object.Destroy((CapsuleCollider) (CapsuleCollider) base.GetComponent(typeof(CapsuleCollider)));
@@ -293,10 +284,9 @@ public class fishesMoveF : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider aa)
 	{
-		bool b = true;
 		if (((UnityEngine.Object) aa.gameObject).name == "strive")
 			this.inDmesh = true;
-		if (((UnityEngine.Object) aa.gameObject).name == "fishSurrender" && this.inDmesh == b)
+		if (((UnityEngine.Object) aa.gameObject).name == "fishSurrender" && this.inDmesh)
 		{
 			this.outOfTank = true;
 			// Kinematic stops physics moving the fish while it is carried with the net.

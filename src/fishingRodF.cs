@@ -21,8 +21,7 @@ public class fishingRodF : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool b = true;
-		if (this.nailed == b)
+		if (this.nailed)
 		{
 			this.spd += 40 * Time.deltaTime;
 			base.transform.Translate(Vector3.up * Time.deltaTime * this.spd);

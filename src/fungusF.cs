@@ -12,10 +12,9 @@ public class fungusF : MonoBehaviour
 
 	public virtual void Start()
 	{
-		int num = 0;
 		Color color = base.GetComponent<Renderer>().material.color;
 		// Starts fully transparent and fades in.
-		color.a = (float) num;
+		color.a = 0;
 		Color color2;
 		base.GetComponent<Renderer>().material.color = color2 = color;
 

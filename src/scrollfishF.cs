@@ -26,7 +26,7 @@ public void  Start(){
 	int aa = Screen.width*8;
 	rc = bg.pixelInset; rc.width = aa; bg.pixelInset = rc;
 	int bb=Screen.height/4;   rc = bg.pixelInset; rc.height =bb; bg.pixelInset = rc;
-	int cc=0;  rc = bg.pixelInset; rc.x = cc; bg.pixelInset = rc;
+	rc = bg.pixelInset; rc.x = 0; bg.pixelInset = rc;
 	int dd=Screen.height/4;  rc = bg.pixelInset; rc.y = dd; bg.pixelInset = rc;
 	scrollfishF aab = this;
 	// Icons are squares with side Screen.height/5, and gap takes that same size.

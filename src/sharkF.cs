@@ -73,7 +73,6 @@ public class sharkF : MonoBehaviour {
 	}
 	
 	public virtual void Update () {		
-		bool visible = true; 		
 		// The cast truncates each frame's step, so at very high frame rates 150 * deltaTime can
 		// fall below 1 and incre stops advancing.
 		incre = (int)(incre + 150 * Time.deltaTime);
@@ -82,7 +81,7 @@ public class sharkF : MonoBehaviour {
 		if(incre > 600)incre = 0;
 		// During a jump the forward push decays by 13 per second from 25, so it lasts just under
 		// two seconds before swimming resumes.
-		if(sharkJump == visible)if(slow > 0){
+		if(sharkJump)if(slow > 0){
 			slow -= 13 * Time.deltaTime;
 			myT.Translate(0, 0, Time.deltaTime * slow);
 			myT.Rotate(Time.deltaTime * -15, 0, 0);			
@@ -91,18 +90,18 @@ public class sharkF : MonoBehaviour {
 			sharkSwim = true;
 			bubblesSahark.emit = false;
 		}
-		if(sharkSwim == visible){
+		if(sharkSwim){
 			Quaternion turnLeft = Quaternion.Euler (Vector3.up * 180);
 			Quaternion turnRight = Quaternion.Euler (Vector3.up * 0);
 			Quaternion upDown = Quaternion.Euler (Vector3.up * -90);
 			Quaternion forWard = Quaternion.Euler (Vector3.right * -90);	
-			if (turnL == visible)myT.rotation = Quaternion.Slerp(myT.rotation, turnLeft, 5 * Time.deltaTime);
-			if (turnR == visible)myT.rotation = Quaternion.Slerp(myT.rotation, turnRight, 5 * Time.deltaTime);
-			if (turnU == visible)myT.rotation = Quaternion.Slerp(myT.rotation, upDown, 5 * Time.deltaTime);			
-			if (striving == visible)myT.Translate(0, 0, Time.deltaTime * 0);
+			if (turnL)myT.rotation = Quaternion.Slerp(myT.rotation, turnLeft, 5 * Time.deltaTime);
+			if (turnR)myT.rotation = Quaternion.Slerp(myT.rotation, turnRight, 5 * Time.deltaTime);
+			if (turnU)myT.rotation = Quaternion.Slerp(myT.rotation, upDown, 5 * Time.deltaTime);			
+			if (striving)myT.Translate(0, 0, Time.deltaTime * 0);
 			// While striving the shark holds still for the half second set in striveFun.
 			if (!striving)myT.Translate(0, 0, Time.deltaTime * spd);
-			if (food == visible)	{
+			if (food)	{
 				Quaternion animLook = Quaternion.LookRotation(tar.transform.position - myT.position);
 				myT.rotation = Quaternion.Slerp(myT.rotation, animLook, 9 * Time.deltaTime);			
 			}
@@ -118,14 +117,13 @@ public class sharkF : MonoBehaviour {
 	}
 
 	public virtual void LateUpdate () {
-		bool visible = true; 		
 		// Pinning local x keeps the shark in a single vertical plane behind the net.
 		int sSX = -5;
 		Vector3 localPos = myT.localPosition;
 		localPos.x = sSX;
 		myT.localPosition = localPos;
 		Vector3 pos;
-		if(sharkSwim == visible)	{
+		if(sharkSwim)	{
 			// Height is clamped only while swimming, so a jump can leave the band of -12 to 2.
 			if(myT.position.y > 2)	{ pos = myT.position; pos.y = 2; myT.position = pos; }
 			if(myT.position.y < -12)	{ pos = myT.position; pos.y = -12; myT.position = pos; }

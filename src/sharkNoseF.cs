@@ -52,7 +52,6 @@ public class sharkNoseF : MonoBehaviour {
 	}
 
 	public virtual IEnumerator OnTriggerEnter(Collider other) {
-		bool visible = true;         
 		// The net stays flagged as torn for one second, then is stitched again.
 		if (other.gameObject.name == "strive") {            
 			shark.SendMessage("striveFun");            
@@ -65,7 +64,7 @@ public class sharkNoseF : MonoBehaviour {
 			fishnet.GetComponent<Animation>().Play("stichedNet");
 		}        
 		// eatingInterval lets only one fish be eaten until the brk wait has passed.
-		if (other.gameObject.tag == "allFishes" && eatingInterval == visible) {            
+		if (other.gameObject.tag == "allFishes" && eatingInterval) {            
 			eatingInterval = false;                                
 			GameObject spawnSoundF = (GameObject)Instantiate(gulpSnd, myT.position, myT.rotation);
 			Destroy(spawnSoundF, 2);                
