@@ -83,7 +83,7 @@ public class fishesMoveF : MonoBehaviour
 		this.sharkNose = GameObject.Find("sharkNose");
 		this.tar = GameObject.Find("jumbling");
 		this.interScene = GameObject.Find("interScene");
-		this.scene = ((interSceneF) this.interScene.GetComponent(typeof(interSceneF))).scene;
+		this.scene = this.interScene.GetComponent<interSceneF>().scene;
 		this.controller = GameObject.Find("controller");
 		this.gui = GameObject.Find("gui");
 		if (this.onScene)
@@ -167,10 +167,10 @@ public class fishesMoveF : MonoBehaviour
 		if (this.outOfTank)
 		{
 			this.myT.position = this.fishnet.transform.position;
-			((CapsuleCollider) (CapsuleCollider) base.gameObject.GetComponent(typeof(CapsuleCollider))).enabled = false;
+			base.gameObject.GetComponent<CapsuleCollider>().enabled = false;
 		}
 		else
-			((CapsuleCollider) (CapsuleCollider) base.gameObject.GetComponent(typeof(CapsuleCollider))).enabled = true;
+			base.gameObject.GetComponent<CapsuleCollider>().enabled = true;
 	}
 
 	public virtual void LateUpdate()
@@ -200,7 +200,7 @@ public class fishesMoveF : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerEnter(Collider other)
 	{
-		if (((UnityEngine.Object) other.gameObject).name == "betweenerFish" || ((UnityEngine.Object) other.gameObject).name == "wallL" || ((UnityEngine.Object) other.gameObject).name == "wallR" || ((UnityEngine.Object) other.gameObject).name == "backNet")
+		if (other.gameObject.name == "betweenerFish" || other.gameObject.name == "wallL" || other.gameObject.name == "wallR" || other.gameObject.name == "backNet")
 			if (!(this.myT.localEulerAngles.y >= 180))
 			{
 				int num2 = 180;
@@ -218,20 +218,20 @@ public class fishesMoveF : MonoBehaviour
 				this.myT.localEulerAngles = vector2 = vector;
 
 			}
-		if (((UnityEngine.Object) other.gameObject).name == "wallD" || ((UnityEngine.Object) other.gameObject).name == "wallU")
+		if (other.gameObject.name == "wallD" || other.gameObject.name == "wallU")
 			this.rdmFun();
 		// The target object is moved to the fish before the check, so it marks the spot even when
 		// the shark is not eating.
-		if (((UnityEngine.Object) other.gameObject).name == "sharkNose")
+		if (other.gameObject.name == "sharkNose")
 		{
 			this.tar.transform.position = base.gameObject.transform.position;
-			this.eatingInterval = ((sharkNoseF) this.sharkNose.GetComponent(typeof(sharkNoseF))).eatingInterval;
+			this.eatingInterval = this.sharkNose.GetComponent<sharkNoseF>().eatingInterval;
 			if (this.eatingInterval)
 				UnityEngine.Object.Destroy(base.gameObject);
 		}
 		// The speed boost lasts one second, then mySpeed returns to 6, not to any value the fish
 		// had before.
-		if (((UnityEngine.Object) other.gameObject).name == "strive" && this.fast)
+		if (other.gameObject.name == "strive" && this.fast)
 		{
 			this.mySpeed += 2;
 			if (!(this.myT.localEulerAngles.y >= 180))
@@ -259,9 +259,9 @@ public class fishesMoveF : MonoBehaviour
 		if (other.gameObject.tag == "hhRooms" && this.inDmesh)
 		{
 			this.myT.position = other.transform.position;
-			UnityEngine.Object.Destroy((CapsuleCollider) (CapsuleCollider) base.GetComponent(typeof(CapsuleCollider)));
-			UnityEngine.Object.Destroy((SphereCollider) (SphereCollider) base.GetComponent(typeof(SphereCollider)));
-			UnityEngine.Object.Destroy((Rigidbody) (Rigidbody) base.GetComponent(typeof(Rigidbody)));
+			UnityEngine.Object.Destroy(base.GetComponent<CapsuleCollider>());
+			UnityEngine.Object.Destroy(base.GetComponent<SphereCollider>());
+			UnityEngine.Object.Destroy(base.GetComponent<Rigidbody>());
 			base.gameObject.AddComponent(typeof(fishSavedF));
 			this.spray();
 			this.gui.SendMessage("saved");
@@ -269,11 +269,11 @@ public class fishesMoveF : MonoBehaviour
 		}
 		// The hook collider is removed so the same hook cannot catch a second fish; the fish is
 		// parented to the hook and goes after 2 seconds.
-		if (((UnityEngine.Object) other.gameObject).name == "hook")
+		if (other.gameObject.name == "hook")
 		{
 			this.canSwim = false;
-			UnityEngine.Object.Destroy((Rigidbody) (Rigidbody) base.GetComponent(typeof(Rigidbody)));
-			UnityEngine.Object.Destroy((SphereCollider) (SphereCollider) other.GetComponent(typeof(SphereCollider)));
+			UnityEngine.Object.Destroy(base.GetComponent<Rigidbody>());
+			UnityEngine.Object.Destroy(other.GetComponent<SphereCollider>());
 			base.transform.position = other.gameObject.transform.position;
 			base.transform.parent = other.gameObject.transform;
 			base.GetComponent<Animation>().Play("strive");
@@ -284,9 +284,9 @@ public class fishesMoveF : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider aa)
 	{
-		if (((UnityEngine.Object) aa.gameObject).name == "strive")
+		if (aa.gameObject.name == "strive")
 			this.inDmesh = true;
-		if (((UnityEngine.Object) aa.gameObject).name == "fishSurrender" && this.inDmesh)
+		if (aa.gameObject.name == "fishSurrender" && this.inDmesh)
 		{
 			this.outOfTank = true;
 			// Kinematic stops physics moving the fish while it is carried with the net.
@@ -296,13 +296,13 @@ public class fishesMoveF : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider bb)
 	{
-		if (((UnityEngine.Object) bb.gameObject).name == "strive")
+		if (bb.gameObject.name == "strive")
 			this.inDmesh = false;
-		if (((UnityEngine.Object) bb.gameObject).name == "fishSurrender")
+		if (bb.gameObject.name == "fishSurrender")
 		{
 			this.outOfTank = false;
 			// The Rigidbody may already be gone after a hook or a save, so it is checked first.
-			if ((Rigidbody) base.gameObject.GetComponent(typeof(Rigidbody)) != null)
+			if (base.gameObject.GetComponent<Rigidbody>() != null)
 				base.GetComponent<Rigidbody>().isKinematic = false;
 		}
 	}
@@ -315,9 +315,9 @@ public class fishesMoveF : MonoBehaviour
 			// tank plane.
 			xx = UnityEngine.Random.Range(base.transform.position.y - 0.2f, base.transform.position.y + 0.2f);
 			zz = UnityEngine.Random.Range(base.transform.position.z - 0.2f, base.transform.position.z + 0.2f);
-			GameObject gameObject = (GameObject) (GameObject) UnityEngine.Object.Instantiate(this.coins, new Vector3(-4.5f, xx, zz), Quaternion.Euler(new Vector3(0, 0, 0)));
+			GameObject gameObject = (GameObject) UnityEngine.Object.Instantiate(this.coins, new Vector3(-4.5f, xx, zz), Quaternion.Euler(new Vector3(0, 0, 0)));
 			gameObject.gameObject.SendMessage("blst");
-			((coinsF) gameObject.GetComponent(typeof(coinsF))).gotoTar = true;
+			gameObject.GetComponent<coinsF>().gotoTar = true;
 		}
 	}
 

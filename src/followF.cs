@@ -48,14 +48,14 @@ public class followF : MonoBehaviour
 	{
 		// These match by name, so only spawned clones with the default "(Clone)" suffix make a
 		// sparkle.
-		if (((UnityEngine.Object) aa.gameObject).name == "coin(Clone)")
+		if (aa.gameObject.name == "coin(Clone)")
 		{
-			GameObject gameObject = (GameObject) (GameObject) UnityEngine.Object.Instantiate(this.coinHit, this.myT.position, this.myT.rotation);
+			GameObject gameObject = (GameObject) UnityEngine.Object.Instantiate(this.coinHit, this.myT.position, this.myT.rotation);
 			UnityEngine.Object.Destroy(gameObject, 2);
 		}
-		if (((UnityEngine.Object) aa.gameObject).name == "treasure(Clone)")
+		if (aa.gameObject.name == "treasure(Clone)")
 		{
-			GameObject gameObject2 = (GameObject) (GameObject) UnityEngine.Object.Instantiate(this.tresHit, this.myT.position, this.myT.rotation);
+			GameObject gameObject2 = (GameObject) UnityEngine.Object.Instantiate(this.tresHit, this.myT.position, this.myT.rotation);
 			UnityEngine.Object.Destroy(gameObject2, 2);
 		}
 	}

@@ -44,7 +44,7 @@ public class fungusCreatorF : MonoBehaviour
 	{
 		this.container = GameObject.Find("container");
 		this.interScene = GameObject.Find("interScene");
-		this.scene = ((interSceneF) this.interScene.GetComponent(typeof(interSceneF))).scene;
+		this.scene = this.interScene.GetComponent<interSceneF>().scene;
 		// hp is the current top of the growth band and rises from the bottom edge at -14.
 		this.startH = -14;
 		this.hp = -14;
@@ -93,7 +93,7 @@ public class fungusCreatorF : MonoBehaviour
 				float num = UnityEngine.Random.Range(3, 6);
 				// The float Range swaps its bounds, so x ends up between -5.5 and -5.3, on the
 				// glass.
-				GameObject gameObject = (GameObject) (GameObject) UnityEngine.Object.Instantiate(this.fungus, new Vector3(UnityEngine.Random.Range(-5.3f, -5.5f), this.rdmH, this.rdmW), Quaternion.Euler(0, -90, UnityEngine.Random.Range(0, 360)));
+				GameObject gameObject = (GameObject) UnityEngine.Object.Instantiate(this.fungus, new Vector3(UnityEngine.Random.Range(-5.3f, -5.5f), this.rdmH, this.rdmW), Quaternion.Euler(0, -90, UnityEngine.Random.Range(0, 360)));
 				gameObject.transform.localScale = new Vector3(num, num, num);
 				gameObject.transform.parent = this.container.transform;
 			}

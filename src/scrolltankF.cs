@@ -34,7 +34,7 @@ public class scrolltankF : MonoBehaviour {
 		interScene =GameObject.Find("interScene");
 		// Reads the shared interSceneF holder once at start; this throws if no object named
 		// "interScene" exists in the scene.
-		scene = ((interSceneF)interScene.GetComponent(typeof(interSceneF))).scene;		
+		scene = interScene.GetComponent<interSceneF>().scene;		
 		Rect bgInset = bg.pixelInset;
 		// The background strip is eight screens wide so the whole row of tanks can be dragged
 		// across it.
@@ -74,7 +74,7 @@ public class scrolltankF : MonoBehaviour {
 		inset = this.t1.pixelInset;
 		inset.height = inset.width = size;
 		this.t1.pixelInset = inset;
-		this.gap = (float)size;
+		this.gap = size;
 		// Division here is done in double, so a 1080-pixel screen puts the row at about 308.6
 		// pixels.
 		float top = (float)(Screen.height / 3.5);
@@ -181,50 +181,50 @@ public class scrolltankF : MonoBehaviour {
 	/// </summary>
 	public virtual void tF1(){
 		StartCoroutine(snd());
-		((interSceneF)interScene.GetComponent(typeof(interSceneF))).scene = 1;
-		((interSceneF)interScene.GetComponent(typeof(interSceneF))).bgNo = 1;
+		interScene.GetComponent<interSceneF>().scene = 1;
+		interScene.GetComponent<interSceneF>().bgNo = 1;
 	}
 	
 	public virtual void tF2(){
 		StartCoroutine(snd());
-		((interSceneF)interScene.GetComponent(typeof(interSceneF))).scene = 2;
-		((interSceneF)interScene.GetComponent(typeof(interSceneF))).bgNo = 2;
+		interScene.GetComponent<interSceneF>().scene = 2;
+		interScene.GetComponent<interSceneF>().bgNo = 2;
 	}
 	
 	public virtual void tF3(){
 		StartCoroutine(snd());
-		((interSceneF)interScene.GetComponent(typeof(interSceneF))).scene = 3;
-		((interSceneF)interScene.GetComponent(typeof(interSceneF))).bgNo = 3;
+		interScene.GetComponent<interSceneF>().scene = 3;
+		interScene.GetComponent<interSceneF>().bgNo = 3;
 	}
 	
 	public virtual void tF4(){
 		StartCoroutine(snd());
-		((interSceneF)interScene.GetComponent(typeof(interSceneF))).scene = 4;
-		((interSceneF)interScene.GetComponent(typeof(interSceneF))).bgNo = 4;
+		interScene.GetComponent<interSceneF>().scene = 4;
+		interScene.GetComponent<interSceneF>().bgNo = 4;
 	}
 	
 	public virtual void tF5(){
 		StartCoroutine(snd());
-		((interSceneF)interScene.GetComponent(typeof(interSceneF))).scene = 5;
-		((interSceneF)interScene.GetComponent(typeof(interSceneF))).bgNo = 5;
+		interScene.GetComponent<interSceneF>().scene = 5;
+		interScene.GetComponent<interSceneF>().bgNo = 5;
 	}
 	
 	public virtual void tF6(){
 		StartCoroutine(snd());
-		((interSceneF)interScene.GetComponent(typeof(interSceneF))).scene = 6;
-		((interSceneF)interScene.GetComponent(typeof(interSceneF))).bgNo = 6;
+		interScene.GetComponent<interSceneF>().scene = 6;
+		interScene.GetComponent<interSceneF>().bgNo = 6;
 	}
 	
 	public virtual void tF7(){
 		StartCoroutine(snd());
-		((interSceneF)interScene.GetComponent(typeof(interSceneF))).scene = 7;
-		((interSceneF)interScene.GetComponent(typeof(interSceneF))).bgNo = 7;
+		interScene.GetComponent<interSceneF>().scene = 7;
+		interScene.GetComponent<interSceneF>().bgNo = 7;
 	}
 	
 	public virtual void tF8(){
 		StartCoroutine(snd());
-		((interSceneF)interScene.GetComponent(typeof(interSceneF))).scene = 8;
-		((interSceneF)interScene.GetComponent(typeof(interSceneF))).bgNo = 8;
+		interScene.GetComponent<interSceneF>().scene = 8;
+		interScene.GetComponent<interSceneF>().bgNo = 8;
 	}
 	
 	/// <summary>

@@ -42,7 +42,7 @@ public class sharkF : MonoBehaviour {
 		myT = transform;
 		fishnet = GameObject.Find ("fishnet");
 		interScene =GameObject.Find("interScene");
-		scene = ((interSceneF)interScene.GetComponent(typeof(interSceneF))).scene;		
+		scene = interScene.GetComponent<interSceneF>().scene;		
 		// Higher tanks swim faster; any number 8 or above uses the fastest speed, and 0 leaves spd
 		// at its inspector value.
 		if(scene == 1 || scene == 2)spd = 10;

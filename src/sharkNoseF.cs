@@ -25,7 +25,7 @@ public class sharkNoseF : MonoBehaviour {
 	
 	public virtual void Start () {
 		interScene =GameObject.Find("interScene");
-		scene = ((interSceneF)interScene.GetComponent(typeof(interSceneF))).scene;	
+		scene = interScene.GetComponent<interSceneF>().scene;	
 		fishnet = GameObject.Find("fishnet");
 		shark = GameObject.Find("shark");				
 		eatingInterval = true;
@@ -56,11 +56,11 @@ public class sharkNoseF : MonoBehaviour {
 		if (other.gameObject.name == "strive") {            
 			shark.SendMessage("striveFun");            
 			fishnet.GetComponent<Animation>().Play("tear");
-			((netF)fishnet.GetComponent(typeof(netF))).teared = true;
+			fishnet.GetComponent<netF>().teared = true;
 			GameObject spawnNetTear = (GameObject)Instantiate(netTear, myT.position, myT.rotation);
 			Destroy(spawnNetTear, 2);
 			yield return new WaitForSeconds(1);
-			((netF)fishnet.GetComponent(typeof(netF))).teared = false;
+			fishnet.GetComponent<netF>().teared = false;
 			fishnet.GetComponent<Animation>().Play("stichedNet");
 		}        
 		// eatingInterval lets only one fish be eaten until the brk wait has passed.
@@ -68,12 +68,12 @@ public class sharkNoseF : MonoBehaviour {
 			eatingInterval = false;                                
 			GameObject spawnSoundF = (GameObject)Instantiate(gulpSnd, myT.position, myT.rotation);
 			Destroy(spawnSoundF, 2);                
-			((sharkF)shark.GetComponent(typeof(sharkF))).food = true;                
+			shark.GetComponent<sharkF>().food = true;                
 			shark.GetComponent<Animation>().Play("food");
 			Instantiate(blood4mfishes, transform.position, transform.rotation);            
 			yield return new WaitForSeconds(0.25f);            
 			Instantiate(bub, myT.position, myT.rotation);           
-			((sharkF)shark.GetComponent(typeof(sharkF))).food = false;                
+			shark.GetComponent<sharkF>().food = false;                
 			shark.GetComponent<Animation>().Play("swim");                
 			yield return new WaitForSeconds(brk);
 			eatingInterval = true;
