@@ -140,11 +140,9 @@ public class fishesMoveF : MonoBehaviour
 		this.rdm = UnityEngine.Random.Range(1, 3);
 		if (this.rdm == 1)
 		{
-			int num = UnityEngine.Random.Range(-45, 45);
 			Vector3 localEulerAngles = this.myT.localEulerAngles;
-			localEulerAngles.x = (float) num;
-			Vector3 vector2;
-			this.myT.localEulerAngles = vector2 = localEulerAngles;
+			localEulerAngles.x = UnityEngine.Random.Range(-45, 45);
+			this.myT.localEulerAngles = localEulerAngles;
 
 		}
 		// Resetting the timer means Update tries a new tilt roughly every 3 seconds, and also 3
@@ -181,20 +179,16 @@ public class fishesMoveF : MonoBehaviour
 		{
 			Vector3 localEulerAngles2 = this.myT.localEulerAngles;
 			localEulerAngles2.z = 0;
-			Vector3 vector2;
-			this.myT.localEulerAngles = vector2 = localEulerAngles2;
+			this.myT.localEulerAngles = localEulerAngles2;
 
 			Vector3 rotation2 = this.myT.eulerAngles;
 			// The roll is zeroed in world angles too; the tilt and the heading stay.
 			rotation2.z = 0;
-			Vector3 vector3;
-			this.myT.eulerAngles = vector3 = rotation2;
+			this.myT.eulerAngles = rotation2;
 
-			int num2 = -4;
 			Vector3 position = this.myT.position;
-			position.x = (float) num2;
-			Vector3 vector5;
-			this.myT.position = vector5 = position;
+			position.x = -4;
+			this.myT.position = position;
 		}
 	}
 
@@ -203,19 +197,16 @@ public class fishesMoveF : MonoBehaviour
 		if (other.gameObject.name == "betweenerFish" || other.gameObject.name == "wallL" || other.gameObject.name == "wallR" || other.gameObject.name == "backNet")
 			if (!(this.myT.localEulerAngles.y >= 180))
 			{
-				int num2 = 180;
 				Vector3 vector = this.myT.localEulerAngles;
-				vector.y = (float) num2;
-				Vector3 vector2;
-				this.myT.localEulerAngles = vector2 = vector;
+				vector.y = 180;
+				this.myT.localEulerAngles = vector;
 
 			}
 			else
 			{
 				Vector3 vector = this.myT.localEulerAngles;
 				vector.y = 0;
-				Vector3 vector2;
-				this.myT.localEulerAngles = vector2 = vector;
+				this.myT.localEulerAngles = vector;
 
 			}
 		if (other.gameObject.name == "wallD" || other.gameObject.name == "wallU")
@@ -236,19 +227,16 @@ public class fishesMoveF : MonoBehaviour
 			this.mySpeed += 2;
 			if (!(this.myT.localEulerAngles.y >= 180))
 			{
-				int num2 = 180;
 				Vector3 vector = this.myT.localEulerAngles;
-				vector.y = (float) num2;
-				Vector3 vector3;
-				this.myT.localEulerAngles = vector3 = vector;
+				vector.y = 180;
+				this.myT.localEulerAngles = vector;
 
 			}
 			else
 			{
 				Vector3 vector = this.myT.localEulerAngles;
 				vector.y = 0;
-				Vector3 vector3;
-				this.myT.localEulerAngles = vector3 = vector;
+				this.myT.localEulerAngles = vector;
 
 			}
 			yield return new WaitForSeconds(1);

@@ -36,11 +36,9 @@ public class followF : MonoBehaviour
 	{
 		// Keeps the cursor on the same x plane as the fish, so triggers with coins and treasure
 		// line up.
-		int num = -4;
 		Vector3 position = this.myT.position;
-		position.x = (float) num;
-		Vector3 vector;
-		this.myT.position = vector = position;
+		position.x = -4;
+		this.myT.position = position;
 
 	}
 

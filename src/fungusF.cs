@@ -15,8 +15,7 @@ public class fungusF : MonoBehaviour
 		Color color = base.GetComponent<Renderer>().material.color;
 		// Starts fully transparent and fades in.
 		color.a = 0;
-		Color color2;
-		base.GetComponent<Renderer>().material.color = color2 = color;
+		base.GetComponent<Renderer>().material.color = color;
 
 	}
 
@@ -26,11 +25,9 @@ public class fungusF : MonoBehaviour
 		{
 			// A full fade-in takes about 10 seconds.
 			this.aa += 0.1f * Time.deltaTime;
-			float a = (float) this.aa;
 			Color color = base.GetComponent<Renderer>().material.color;
-			color.a = (float) a;
-			Color color2;
-			base.GetComponent<Renderer>().material.color = color2 = color;
+			color.a = this.aa;
+			base.GetComponent<Renderer>().material.color = color;
 
 		}
 		// When opaque, only this script is removed, so the fungus stays on the glass.

@@ -20,11 +20,9 @@ public class fungusVanishF : MonoBehaviour
 	public virtual void Update()
 	{
 		this.aa -= 0.5f * Time.deltaTime;
-		float a = (float) this.aa;
 		Color color = base.GetComponent<Renderer>().material.color;
-		color.a = (float) a;
-		Color color2;
-		base.GetComponent<Renderer>().material.color = color2 = color;
+		color.a = this.aa;
+		base.GetComponent<Renderer>().material.color = color;
 
 		if (!(this.aa > 0))
 			UnityEngine.Object.Destroy(base.gameObject);

@@ -81,7 +81,7 @@ public void Update(){ // recalulatino and modify heath bar
 	ww = Screen.width /4;
 	// Redrawn every frame from health, so the widths set in saved and savedNot only matter until
 	// the next frame.
-	float zz = health;		Rect box = healthIn.pixelInset; box.width = zz; healthIn.pixelInset = box;
+	Rect box = healthIn.pixelInset; box.width = health; healthIn.pixelInset = box;
 	andr();
 }
 
