@@ -39,8 +39,7 @@ public class coinsT : MonoBehaviour {
 	}
 	// Update is called once per frame
 	public virtual void Update () {
-	bool tt = true;
-	if(freefall == tt && gotoTar == tt)
+	if(freefall && gotoTar)
 	{
 	myT.LookAt(dollarTar.transform);
 	// Speed 80 units per second straight at the target; the coin is removed if it falls below y =

@@ -27,7 +27,6 @@ public class controllerT : MonoBehaviour {
 	void Awake () {
 	}
 	void Start () {
-	bool tt = true;
 	cb = GameObject.Find("ChartboostExample");
 	myT = transform;
 	cu = GameObject.Find("currentUser");
@@ -43,7 +42,7 @@ public class controllerT : MonoBehaviour {
 	retBtn.SetActive(false);
 	resBtn.SetActive(false);
 	btnBg.SetActive(false);
-	if(titleBG == tt && scene == 1)
+	if(titleBG && scene == 1)
 	{
 	btnBg.SetActive(true);
 	playBtn.SetActive(true);
@@ -106,10 +105,9 @@ public class controllerT : MonoBehaviour {
 		upDateUserPoints();
 	}
 	public virtual void upDateUserPoints () {
-	bool tt = true;
 	// With a user store, the score is saved to the profile and the ad menus are skipped; otherwise
 	// a win or loss ad menu is shown.
-	if(wegotDB == tt)
+	if(wegotDB)
 	{
 	userInputs.GetComponent<Canvas>().enabled = true;
 	// A user who is not logged in gets a new record; a logged-in user updates the existing one.

@@ -11,32 +11,29 @@ public class enamyMissileT : MonoBehaviour {
 	public Transform myT;
 	public AudioClip missDrop;
 	void Start () {
-		bool tt = true;
 		tar = GameObject.Find("enemyMissileTar");
 		myT = transform;
 		// Every missile is removed after 2 s whether or not it hit anything.
 		Destroy(gameObject,2.0f);
 		// Tank missiles move kinematically in a straight line toward the target's position at
 		// launch, 55 units per second.
-		if(byTanks == tt)
+		if(byTanks)
 		{
 			GetComponent<Rigidbody>().isKinematic = true;
 		myT.LookAt(tar.transform.position);
 		}
-		if(byPlanes == tt)
+		if(byPlanes)
 		AudioSource.PlayClipAtPoint(missDrop,myT.position);
 	}
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		bool tt = true;
-		if(byTanks == tt)
+		if(byTanks)
 		myT.Translate(0,0,55*Time.deltaTime);
 	}
 	public virtual void FixedUpdate () {
-		bool tt = true;
 	// Plane bombs fall under physics and get a steady sideways push along x every physics step.
-	if(byPlanes == tt)GetComponent<Rigidbody>().AddForce (new Vector3 (3, 0,0));
+	if(byPlanes)GetComponent<Rigidbody>().AddForce (new Vector3 (3, 0,0));
 	}
 	public virtual void OnTriggerEnter (Collider dd) {
 		if(dd.gameObject.name == "hero" || dd.gameObject.name == "land")

@@ -53,16 +53,14 @@ public class heroMoveT : MonoBehaviour
         vector_3.y = yPos;
         transform.position = vector_3;
 
-        int xRot = 0;
         // Writes raw quaternion components rather than Euler angles, so the rotation left on the
         // camera is not normalised.
         Quaternion tempQ = cam.transform.rotation;
-        tempQ.x = xRot;
+        tempQ.x = 0;
         cam.transform.rotation = tempQ;
 
-        int zRot = 0;
         Quaternion tempQ1 = cam.transform.rotation;
-        tempQ1.z = zRot;
+        tempQ1.z = 0;
         cam.transform.rotation = tempQ1;
 
         transform.rotation = Quaternion.Euler(0,0,0);

@@ -30,7 +30,6 @@ public class tankT : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start ()
 	{
-		bool YEY = true;
 		gui = GameObject.Find("gui");
 		hero = GameObject.Find("hero");
 		controller = GameObject.Find("controller");
@@ -42,7 +41,7 @@ public class tankT : MonoBehaviour
 		// Single mode fires every 3 s; burst mode ticks every 0.6 s and is limited by the shoots
 		// counter.
 		if(!multi)InvokeRepeating("hitSingle",3, 3);
-		if(multi==YEY)InvokeRepeating("hitMulti",3, 0.6f);
+		if(multi)InvokeRepeating("hitMulti",3, 0.6f);
 		InvokeRepeating("distfun", 1, 1);
 	}
 	
