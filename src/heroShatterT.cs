@@ -10,7 +10,7 @@ public class heroShatterT : MonoBehaviour
     {
         gameObject.AddComponent(typeof(Rigidbody));
         gameObject.AddComponent(typeof(MeshCollider));
-        ((MeshCollider)(gameObject.GetComponent(typeof(MeshCollider)))).convex = true;
+        gameObject.GetComponent<MeshCollider>().convex = true;
         GetComponent<Rigidbody>().velocity = new Vector3(0,5,0);
     }
 

@@ -91,7 +91,7 @@ public class heroT : MonoBehaviour
         if( Input.touches.Length <= 0 ) return;
         for( int fingerCount = 0; fingerCount < Input.touchCount; fingerCount++ ) {
             if(Input.GetTouch (fingerCount).phase == TouchPhase.Began ) {
-                Ray ray = Camera.main.ScreenPointToRay((Vector3)(Input.GetTouch(fingerCount).position));
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(fingerCount).position);
                 Physics.Raycast(ray, out hit);
                 Vector3 pos = hit.point;
                 target.transform.position = pos;
@@ -159,7 +159,7 @@ public class heroT : MonoBehaviour
             // The 2 second wait lets the pieces fly before the controller is told the level is
             // lost.
             yield return new WaitForSeconds (2);
-            ((controllerT)(controller.GetComponent(typeof(controllerT)))).winOrlose = 2;
+            controller.GetComponent<controllerT>().winOrlose = 2;
         }
     }
 

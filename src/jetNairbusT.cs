@@ -87,7 +87,7 @@ public class jetNairbusT : MonoBehaviour
     public virtual void  spurnMissile (){
         missilePoint.transform.LookAt(hero.transform.position);
         GameObject bullet=(GameObject)Instantiate(missile,missilePoint.transform.position,missilePoint.transform.rotation);
-        ((enamyMissileT)(bullet.GetComponent(typeof(enamyMissileT)))).byPlanes=true;
+        bullet.GetComponent<enamyMissileT>().byPlanes=true;
         GameObject snd=(GameObject)Instantiate(firAirSnd,transform.position,transform.rotation);
         Destroy(snd,4);
     }
@@ -115,7 +115,7 @@ public class jetNairbusT : MonoBehaviour
         if( other.gameObject.name=="heroMissile(Clone)"){
             if((other.transform.parent)!=null)
                 other.transform.parent=null;
-            Destroy((CapsuleCollider)GetComponent(typeof(CapsuleCollider)));
+            Destroy(GetComponent<CapsuleCollider>());
             StartCoroutine(shatter());
         }
         // The plane bounces between stoppoint and startpoint until it reaches heroTail.

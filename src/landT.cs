@@ -23,8 +23,8 @@ public class landT : MonoBehaviour
         // The cast truncates, so 250.9 counts as 250 and stays visible.
         dist =(int)Vector3.Distance(hero.transform.position, transform.position);
         if(dist>250)
-            ((MeshRenderer)(gameObject.GetComponent(typeof(MeshRenderer)))).enabled=  false;
+            gameObject.GetComponent<MeshRenderer>().enabled=  false;
         else
-            ((MeshRenderer)(gameObject.GetComponent(typeof(MeshRenderer)))).enabled=  true;
+            gameObject.GetComponent<MeshRenderer>().enabled=  true;
     }
 }

@@ -18,7 +18,7 @@ public class particleObjT : MonoBehaviour
         myT = this.transform;
         controller = GameObject.Find("controller");
         interScene = GameObject.Find("interScene");
-        scene = ((interSceneT)(interScene.GetComponent(typeof(interSceneT)))).scene;
+        scene = interScene.GetComponent<interSceneT>().scene;
         if(scene == 1)
         {
             int zOffset = 300;

@@ -17,7 +17,7 @@ public class planesShatterT : MonoBehaviour
         gameObject.AddComponent(typeof(Rigidbody));
         gameObject.GetComponent<Rigidbody>().mass =1;
         gameObject.AddComponent(typeof(MeshCollider));
-        ((MeshCollider)(gameObject.GetComponent(typeof(MeshCollider)))).convex = true;
+        gameObject.GetComponent<MeshCollider>().convex = true;
     }
 
     public virtual void OnTriggerEnter ( Collider dd  ){

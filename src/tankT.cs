@@ -51,7 +51,7 @@ public class tankT : MonoBehaviour
 		// first runs at 1 s.
 		if(dist<35){
 			GameObject ben = (GameObject) Instantiate(missile, missilePoint.transform.position, missilePoint.transform.rotation);
-			((enamyMissileT)ben.GetComponent(typeof(enamyMissileT))).byTanks=true;
+			ben.GetComponent<enamyMissileT>().byTanks=true;
 			GameObject slb = (GameObject) Instantiate(mussle, missilePoint.transform.position, missilePoint.transform.rotation);
 			slb.transform.parent=ben.transform;
 			GameObject live = (GameObject) Instantiate(fireSnd, transform.position, transform.rotation);
@@ -67,7 +67,7 @@ public class tankT : MonoBehaviour
 		if(dist<35 && shoots<=3)
 		{
 			GameObject ben = (GameObject) Instantiate(missile, missilePoint.transform.position, missilePoint.transform.rotation);
-			((enamyMissileT)ben.GetComponent(typeof(enamyMissileT))).byTanks=true;
+			ben.GetComponent<enamyMissileT>().byTanks=true;
 			GameObject slb = (GameObject) Instantiate(mussle, missilePoint.transform.position, missilePoint.transform.rotation);
 			slb.transform.parent=ben.transform;
 			GameObject live = (GameObject) Instantiate(fireSnd, transform.position, transform.rotation);
@@ -132,8 +132,8 @@ public class tankT : MonoBehaviour
 		// settled.
 		if(dd.gameObject.name=="land"){
 			yield return new WaitForSeconds(2);
-			Destroy((Rigidbody)GetComponent(typeof(Rigidbody)));
-			Destroy((SphereCollider)GetComponent(typeof(SphereCollider)));
+			Destroy(GetComponent<Rigidbody>());
+			Destroy(GetComponent<SphereCollider>());
 		}
 		
 	}
