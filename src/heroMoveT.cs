@@ -48,10 +48,9 @@ public class heroMoveT : MonoBehaviour
         pos.x = 7;
         transform.position = pos;
 
-        float yPos = 1.35f;
-        Vector3 vector_3 = transform.position;
-        vector_3.y = yPos;
-        transform.position = vector_3;
+        pos = transform.position;
+        pos.y = 1.35f;
+        transform.position = pos;
 
         // Writes raw quaternion components rather than Euler angles, so the rotation left on the
         // camera is not normalised.

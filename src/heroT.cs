@@ -47,10 +47,9 @@ public class heroT : MonoBehaviour
         if(!(barrel.transform.localEulerAngles.x <= 5))
             if(!(barrel.transform.localEulerAngles.x >= 100))
                 {
-                    int xAngle = 4;
-                    Vector3 vector_3 = barrel.transform.localEulerAngles;
-                    vector_3.x = xAngle;
-                    barrel.transform.localEulerAngles = vector_3;
+                    Vector3 angles = barrel.transform.localEulerAngles;
+                    angles.x = 4;
+                    barrel.transform.localEulerAngles = angles;
                 }
         // The hero always advances 4 units per second along its own forward axis.
         myTransform.Translate(0,0,4*Time.deltaTime);

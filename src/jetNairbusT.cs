@@ -77,10 +77,9 @@ public class jetNairbusT : MonoBehaviour
         myTransform.rotation = Quaternion.Slerp(myTransform.rotation, targetRot, Time.deltaTime*25);
         if(iamAirbus==true)
             {
-                int yOffset = 14;
-                Vector3 vector_3 = myTransform.position;
-                vector_3.y = yOffset;
-                myTransform.position = vector_3;
+                Vector3 pos = myTransform.position;
+                pos.y = 14;
+                myTransform.position = pos;
             }
     }
 

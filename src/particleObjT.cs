@@ -21,31 +21,27 @@ public class particleObjT : MonoBehaviour
         scene = interScene.GetComponent<interSceneT>().scene;
         if(scene == 1)
         {
-            int zOffset = 300;
-            Vector3 vector_3 = myT.position;
-            vector_3.z = zOffset;
-            myT.position = vector_3;
+            Vector3 pos = myT.position;
+            pos.z = 300;
+            myT.position = pos;
         }
         if(scene == 2)
         {
-            int zOffset1 = 600;
-            Vector3 vector_31 = myT.position;
-            vector_31.z = zOffset1;
-            myT.position = vector_31;
+            Vector3 pos = myT.position;
+            pos.z = 600;
+            myT.position = pos;
         }
         if(scene == 3)
         {
-            int zOffset2 = 900;
-            Vector3 vector_32 = myT.position;
-            vector_32.z = zOffset2;
-            myT.position = vector_32;
+            Vector3 pos = myT.position;
+            pos.z = 900;
+            myT.position = pos;
         }
         if(scene >= 4)
         {
-            int zOffset3 = 1200;
-            Vector3 vector_33 = myT.position;
-            vector_33.z = zOffset3;
-            myT.position = vector_33;
+            Vector3 pos = myT.position;
+            pos.z = 1200;
+            myT.position = pos;
         }
         GetComponent<Rigidbody>().velocity=new Vector3(0,0,-100);
     }
@@ -65,31 +61,27 @@ public class particleObjT : MonoBehaviour
         {
             if(scene == 1)
             {
-                int zOffset = 300;
-                Vector3 vector_3 = myT.position;
-                vector_3.z = zOffset;
-                myT.position = vector_3;
+                Vector3 pos = myT.position;
+                pos.z = 300;
+                myT.position = pos;
             }
             if(scene == 2)
             {
-                int zOffset1 = 600;
-                Vector3 vector_31 = myT.position;
-                vector_31.z = zOffset1;
-                myT.position = vector_31;
+                Vector3 pos = myT.position;
+                pos.z = 600;
+                myT.position = pos;
             }
             if(scene == 3)
             {
-                int zOffset2 = 900;
-                Vector3 vector_32 = myT.position;
-                vector_32.z = zOffset2;
-                myT.position = vector_32;
+                Vector3 pos = myT.position;
+                pos.z = 900;
+                myT.position = pos;
             }
             if(scene >= 4)
             {
-                int zOffset3 = 1200;
-                Vector3 vector_33 = myT.position;
-                vector_33.z = zOffset3;
-                myT.position = vector_33;
+                Vector3 pos = myT.position;
+                pos.z = 1200;
+                myT.position = pos;
             }
         }
     }

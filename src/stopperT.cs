@@ -16,12 +16,9 @@ public class stopperT : MonoBehaviour
 	{
 		 InvokeRepeating("follow", 1, 0.25f);
 		 MyTransform = transform;
-		 float ap = tar.transform.position.z-9;
-		 Vector3 hj = MyTransform.position;
-		 float bw;
-		 hj.z= bw=ap;
-		 Vector3 gi;
-		 MyTransform.position=gi=hj;
+		 Vector3 pos = MyTransform.position;
+		 pos.z = tar.transform.position.z-9;
+		 MyTransform.position = pos;
 	}
 	
 	public virtual void follow ()
@@ -30,12 +27,9 @@ public class stopperT : MonoBehaviour
 		// Pulls back to 9 behind the target only while Right Arrow is held and the gap is over 8,
 		// so it never closes in on its own.
 		if(Input.GetKey(KeyCode.RightArrow)&&dist>8){
-		float bp = tar.transform.position.z-9;
-		Vector3 kf = MyTransform.position;
-		float bl;
-		kf.z= bl=bp;
-		Vector3 ao;
-		MyTransform.position=ao=kf;
+		Vector3 pos = MyTransform.position;
+		pos.z = tar.transform.position.z-9;
+		MyTransform.position = pos;
 		}
 	}
 	

@@ -11,12 +11,9 @@ public class treasureT : MonoBehaviour
 		myT = transform;
 		// Turns the treasure to a y angle of 180 degrees.
 		a=2;
-		int d = 180;
-		Vector3 e = myT.eulerAngles;
-		float f;
-		e.y= f=d;
-		Vector3 g;
-		myT.eulerAngles=g=e;
+		Vector3 rot = myT.eulerAngles;
+		rot.y = 180;
+		myT.eulerAngles = rot;
 	}
 	
 	public virtual void OnTriggerEnter ( Collider other)
