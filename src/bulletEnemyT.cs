@@ -11,10 +11,10 @@ public class bulletEnemyT : MonoBehaviour {
 	GetComponent<Rigidbody>().velocity = transform.forward * 20;
 	}
 	
-	public virtual IEnumerator OnTriggerEnter (Collider dd) {
+	public virtual IEnumerator OnTriggerEnter (Collider other) {
 
 		
-		if(dd.gameObject.name == "land" || dd.gameObject.name == "hero")
+		if(other.gameObject.name == "land" || other.gameObject.name == "hero")
 		{
 		
 		// The bullet lives 0.1 s after touching land or the hero before being removed.

@@ -82,8 +82,8 @@ public class controllerT : MonoBehaviour {
 	}
 	public virtual void retryF () {
 	// The current score goes to interScene before reloading, so it outlasts the scene load.
-	int qx = pointsNo.GetComponent<points>().gz;
-	interScene.GetComponent<interSceneT>().points = qx;
+	int score = pointsNo.GetComponent<points>().gz;
+	interScene.GetComponent<interSceneT>().points = score;
 		Application.LoadLevel("tankvelrodex");
 		btn();
 	}
@@ -91,8 +91,8 @@ public class controllerT : MonoBehaviour {
 	// Raises the level number before the reload, so the new scene's spawner and checkpoints read
 	// the next level.
 	interScene.GetComponent<interSceneT>().scene = interScene.GetComponent<interSceneT>().scene + 1;
-		int qx = pointsNo.GetComponent<points>().gz;
-	interScene.GetComponent<interSceneT>().points = qx;
+		int score = pointsNo.GetComponent<points>().gz;
+	interScene.GetComponent<interSceneT>().points = score;
 		Application.LoadLevel("tankvelrodex");
 		btn();
 	}

@@ -35,8 +35,8 @@ public class enamyMissileT : MonoBehaviour {
 	// Plane bombs fall under physics and get a steady sideways push along x every physics step.
 	if(byPlanes)GetComponent<Rigidbody>().AddForce (new Vector3 (3, 0,0));
 	}
-	public virtual void OnTriggerEnter (Collider dd) {
-		if(dd.gameObject.name == "hero" || dd.gameObject.name == "land")
+	public virtual void OnTriggerEnter (Collider other) {
+		if(other.gameObject.name == "hero" || other.gameObject.name == "land")
 		{
 		Instantiate(explosionTank,myT.position, Quaternion.Euler(0,Random.Range(-100,100),0));
 		AudioSource.PlayClipAtPoint(explodeSND, myT.position);

@@ -12,9 +12,9 @@ public Transform myT;
 	// Update is called once per frame
 	public virtual void Update ()
 	{
-	Vector3 up = Input.mousePosition;
+	Vector3 mousePos = Input.mousePosition;
 	// depth sets how far from the camera the mouse point is placed in the world.
-	Vector3 wposMouse = Camera.main.ScreenToWorldPoint(new Vector3(up.x,up.y,depth));
+	Vector3 wposMouse = Camera.main.ScreenToWorldPoint(new Vector3(mousePos.x,mousePos.y,depth));
 	myT.position = wposMouse;
 	}
 	public virtual void Main () {}

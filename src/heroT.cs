@@ -102,42 +102,42 @@ public class heroT : MonoBehaviour
     /// Triggers are matched by object name, so renaming a prefab or a scene marker silently
     /// disables its case.
     /// </summary>
-    public virtual void OnTriggerEnter ( Collider dd  ){
-        if(dd.gameObject.name == "missileEnemy(Clone)")
+    public virtual void OnTriggerEnter ( Collider other  ){
+        if(other.gameObject.name == "missileEnemy(Clone)")
         {
             GameObject missileHitF=(GameObject)Instantiate(missileHit,transform.position,transform.rotation);
             Destroy(missileHitF,2);
             gui.SendMessage("minus10");
             cam.SendMessage("Shake");
         }
-        if(dd.gameObject.name == "bulletEnemy(Clone)")
+        if(other.gameObject.name == "bulletEnemy(Clone)")
         {
             GameObject bulletHitF=(GameObject)Instantiate(bulletHit,transform.position,transform.rotation);
             Destroy(bulletHitF,2);
             gui.SendMessage("minus2");
         }
-        if(dd.gameObject.name == "checkPostEnd"){
+        if(other.gameObject.name == "checkPostEnd"){
             controller.SendMessage("winF");
         }
         // Wave markers are destroyed after they fire so that each wave spawns only once.
-        if(dd.gameObject.name == "100" || dd.gameObject.name == "200" || dd.gameObject.name == "300"){
+        if(other.gameObject.name == "100" || other.gameObject.name == "200" || other.gameObject.name == "300"){
             controller.SendMessage("jetInstan");
-            Destroy(dd.gameObject);
+            Destroy(other.gameObject);
         }
-        if(dd.gameObject.name == "400" || dd.gameObject.name == "500" || dd.gameObject.name == "600"){
+        if(other.gameObject.name == "400" || other.gameObject.name == "500" || other.gameObject.name == "600"){
             controller.SendMessage("jetMultiHitsInstan");
-            Destroy(dd.gameObject);
+            Destroy(other.gameObject);
         }
-        if(dd.gameObject.name == "700" || dd.gameObject.name == "800" || dd.gameObject.name == "900"){
+        if(other.gameObject.name == "700" || other.gameObject.name == "800" || other.gameObject.name == "900"){
             controller.SendMessage("jetPatternInstan");
-            Destroy(dd.gameObject);
+            Destroy(other.gameObject);
         }
-        if(dd.gameObject.name == "1000" || dd.gameObject.name == "1100" || dd.gameObject.name == "1200"){
+        if(other.gameObject.name == "1000" || other.gameObject.name == "1100" || other.gameObject.name == "1200"){
             controller.SendMessage("airbusInstan");
-            Destroy(dd.gameObject);
+            Destroy(other.gameObject);
         }
-        if(dd.gameObject.name == "healthCube")
-            Destroy(dd.gameObject);
+        if(other.gameObject.name == "healthCube")
+            Destroy(other.gameObject);
     }
 
     /// <summary>

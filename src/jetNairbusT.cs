@@ -135,8 +135,8 @@ public class jetNairbusT : MonoBehaviour
         while (i<(3)) {
             yy = UnityEngine.Random.Range((transform.position.y-1),(transform.position.y+1));
             zz = UnityEngine.Random.Range((transform.position.z-1),(transform.position.z+1));
-            GameObject go_3=(GameObject)Instantiate(co,new Vector3(-4.5f,yy,zz),transform.rotation);
-            go_3.gameObject.SendMessage("blst");
+            GameObject coin=(GameObject)Instantiate(co,new Vector3(-4.5f,yy,zz),transform.rotation);
+            coin.gameObject.SendMessage("blst");
             if(i==(3-1))
             {
                 Destroy(gameObject);

@@ -31,14 +31,14 @@ public class missileT : MonoBehaviour
     /// <summary>
     /// Only spawns effects; the missile itself is not destroyed here.
     /// </summary>
-    public virtual void OnTriggerEnter ( Collider dd  ){
-        if(dd.gameObject.name == "tank(Clone)" || dd.gameObject.name == "bofors(Clone)")
+    public virtual void OnTriggerEnter ( Collider other  ){
+        if(other.gameObject.name == "tank(Clone)" || other.gameObject.name == "bofors(Clone)")
         {
             Instantiate(explosion,transform.position,transform.rotation);
             GameObject snd2=(GameObject)Instantiate(explodeSND,transform.position,transform.rotation);
             Destroy(snd2,3);
         }
-        if(dd.gameObject.name == "jet(Clone)" || dd.gameObject.name == "airbus(Clone)")
+        if(other.gameObject.name == "jet(Clone)" || other.gameObject.name == "airbus(Clone)")
         {
             Instantiate(explosion,transform.position,transform.rotation);
             GameObject snd4=(GameObject)Instantiate(explodeSND,transform.position,transform.rotation);

@@ -20,8 +20,8 @@ public class planesShatterT : MonoBehaviour
         gameObject.GetComponent<MeshCollider>().convex = true;
     }
 
-    public virtual void OnTriggerEnter ( Collider dd  ){
-        if(dd.gameObject.name == "heroTail")
+    public virtual void OnTriggerEnter ( Collider other  ){
+        if(other.gameObject.name == "heroTail")
             Destroy(this.gameObject);
     }
 }

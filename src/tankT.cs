@@ -50,12 +50,12 @@ public class tankT : MonoBehaviour
 		// Fires only when the last distance sample is under 35; dist starts at 0 until distfun
 		// first runs at 1 s.
 		if(dist<35){
-			GameObject ben = (GameObject) Instantiate(missile, missilePoint.transform.position, missilePoint.transform.rotation);
-			ben.GetComponent<enamyMissileT>().byTanks=true;
-			GameObject slb = (GameObject) Instantiate(mussle, missilePoint.transform.position, missilePoint.transform.rotation);
-			slb.transform.parent=ben.transform;
-			GameObject live = (GameObject) Instantiate(fireSnd, transform.position, transform.rotation);
-			Destroy(live,2);
+			GameObject missileClone = (GameObject) Instantiate(missile, missilePoint.transform.position, missilePoint.transform.rotation);
+			missileClone.GetComponent<enamyMissileT>().byTanks=true;
+			GameObject muzzleClone = (GameObject) Instantiate(mussle, missilePoint.transform.position, missilePoint.transform.rotation);
+			muzzleClone.transform.parent=missileClone.transform;
+			GameObject snd = (GameObject) Instantiate(fireSnd, transform.position, transform.rotation);
+			Destroy(snd,2);
 			GetComponent<Animation>().Play("shoot");
 		}
 	}
@@ -66,12 +66,12 @@ public class tankT : MonoBehaviour
 		// cooldown.
 		if(dist<35 && shoots<=3)
 		{
-			GameObject ben = (GameObject) Instantiate(missile, missilePoint.transform.position, missilePoint.transform.rotation);
-			ben.GetComponent<enamyMissileT>().byTanks=true;
-			GameObject slb = (GameObject) Instantiate(mussle, missilePoint.transform.position, missilePoint.transform.rotation);
-			slb.transform.parent=ben.transform;
-			GameObject live = (GameObject) Instantiate(fireSnd, transform.position, transform.rotation);
-			Destroy(live,2);
+			GameObject missileClone = (GameObject) Instantiate(missile, missilePoint.transform.position, missilePoint.transform.rotation);
+			missileClone.GetComponent<enamyMissileT>().byTanks=true;
+			GameObject muzzleClone = (GameObject) Instantiate(mussle, missilePoint.transform.position, missilePoint.transform.rotation);
+			muzzleClone.transform.parent=missileClone.transform;
+			GameObject snd = (GameObject) Instantiate(fireSnd, transform.position, transform.rotation);
+			Destroy(snd,2);
 			shoots=shoots+1;
 			// Each tick with shoots at 3 starts another reset coroutine, so resets can overlap
 			// before shoots returns to 0.
@@ -100,13 +100,13 @@ public class tankT : MonoBehaviour
 		if(dist<40)body.gameObject.SetActive(true);
 	}
 	
-	public virtual IEnumerator OnTriggerEnter ( Collider dd)
+	public virtual IEnumerator OnTriggerEnter ( Collider other)
 	{
 		// The hit is matched by the instantiated clone's name, so renaming the missile prefab
 		// stops hits from registering.
-		if(dd.gameObject.name=="heroMissile(Clone)"){
-			GameObject bagdad = (GameObject) Instantiate(deadSnd, transform.position, transform.rotation);
-			Destroy(bagdad,3);
+		if(other.gameObject.name=="heroMissile(Clone)"){
+			GameObject deadSNDobj = (GameObject) Instantiate(deadSnd, transform.position, transform.rotation);
+			Destroy(deadSNDobj,3);
 			// Stopping distfun keeps the body from being reactivated during the 1 s before the
 			// tank is destroyed.
 			CancelInvoke("distfun");
@@ -130,7 +130,7 @@ public class tankT : MonoBehaviour
 		
 		// After touching land, physics components are removed 2 s later so the tank stays where it
 		// settled.
-		if(dd.gameObject.name=="land"){
+		if(other.gameObject.name=="land"){
 			yield return new WaitForSeconds(2);
 			Destroy(GetComponent<Rigidbody>());
 			Destroy(GetComponent<SphereCollider>());
