@@ -62,6 +62,6 @@ public class heroMoveT : MonoBehaviour
         tempQ1.z = 0;
         cam.transform.rotation = tempQ1;
 
-        transform.rotation = Quaternion.Euler(0,0,0);
+        transform.rotation = Quaternion.identity;
     }
 }
