@@ -164,10 +164,6 @@ public class DistrubuterB : MonoBehaviour
 	public void createAllBalls()
 	{	
 		
-		bool a;
-		
-		a = true;
-		
 		((ballsB)ballsP.GetComponent		        (typeof(ballsB))).enabled = true;
 		
 		// Rows below z 5 get empty grid cells; rows from z 5 up get coloured balls. Rows above z
@@ -211,7 +207,7 @@ public class DistrubuterB : MonoBehaviour
 				}
 				else
 				{
-					if(t == a)
+					if(t)
 					{
 						XX   = 0;
 						

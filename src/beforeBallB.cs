@@ -25,13 +25,9 @@ public class beforeBallB : MonoBehaviour
 	
 	public void Update()
 	{
-		bool a;
-		
-		a = true;
-		
 		// While trig is set, the preview glides toward the shooter ball. The coroutine is started
 		// again every frame it moves.
-		if(trig == a && initialBall != null)
+		if(trig && initialBall != null)
 		{
 			transform.position 	= 	Vector3.Lerp 	(transform.position ,initialBall.transform.position , Time.deltaTime * 3);
 			

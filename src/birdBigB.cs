@@ -41,10 +41,6 @@ public class birdBigB : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		bool c;
-		
-		c = true;
-		
 		SetSpriteAnimation(colCount,rowCount,rowNumber,colNumber,totalCells, fps);
 		
 		if(Input.GetKeyDown (KeyCode.LeftArrow))
@@ -88,7 +84,7 @@ public class birdBigB : MonoBehaviour
 			rdm = 0;
 		}
 		
-		if(fly == c )
+		if(fly)
 		{
 		}
 	}

@@ -63,14 +63,10 @@ public class birdFly2SceneNoB : MonoBehaviour
 	
 	public void Update()
 	{
-	  bool rr;
-	  
-	  rr         =  true;
-
 		
 	  SetSpriteAnimation(colCount,rowCount,rowNumber,colNumber,totalCells, fps);
 	  
-	  if(gotoLevelNo == rr)
+	  if(gotoLevelNo)
 	  {
 	      transform.localPosition  =  Vector3.Lerp(transform.localPosition , newPosition , Time.deltaTime * 1);
 		  

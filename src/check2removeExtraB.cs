@@ -42,10 +42,6 @@ public class check2removeExtraB : MonoBehaviour
 	/// </summary>
 	public IEnumerator Start()
 	{
-		   	 bool c;
-				
-				c = true;
-				
 				myT 		   = 	   transform;
 		  
 				p1     		   =       GameObject.Find           	  		("p1");
@@ -77,7 +73,7 @@ public class check2removeExtraB : MonoBehaviour
 				 
 				}
 				
-				if(GetComponent<Rigidbody>().isKinematic == c)
+				if(GetComponent<Rigidbody>().isKinematic)
 				{
 					trc = true;
 				}
@@ -91,11 +87,7 @@ public class check2removeExtraB : MonoBehaviour
 	
 	public void FixedUpdate()
 	{
-		  bool d;
-		  
-		  d = true;
-		  
-		  if(trc == d)
+		  if(trc)
 		  {
 		      Debug.DrawRay(myT.position, dirUL * 2, Color.yellow);
 			  
@@ -184,7 +176,7 @@ public class check2removeExtraB : MonoBehaviour
 			  }
 			  
 			  // With neither upper neighbour holding it, the ball is dropped.
-			  if(a == d && b == d)
+			  if(a && b)
 			  {
 				  dd();
 			  }

@@ -54,10 +54,6 @@ public class clockBirdB : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		bool c;
-		
-		c = true;
-		
 		SetSpriteAnimation(colCount,rowCount,rowNumber,colNumber,totalCells, fps);
 		
 		if(Input.GetKeyDown (KeyCode.LeftArrow))
@@ -65,7 +61,7 @@ public class clockBirdB : MonoBehaviour
 			clockBirdF();
 		}
 		
-		if(fly == c )
+		if(fly)
 		{
 
 			transform.Translate(Vector3.forward * Time.deltaTime * 5);

@@ -44,11 +44,10 @@ public class coinsB : MonoBehaviour
     // -----------------------------------------------------------
     public virtual void Update()
     {
-        var yeah  = true;
         // The coin faces the collector every frame, so moving along its own forward axis heads it
         // at the target.
         myT.LookAt(tar.transform);
-        if (gotoTar == yeah)
+        if (gotoTar)
             myT.Translate(Vector3.forward  * Time.deltaTime * 25);
     }
 

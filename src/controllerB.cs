@@ -50,7 +50,7 @@ public class controllerB : MonoBehaviour
     // ===========================================================
 
 	public virtual  void Start ()
-	{   var yeah = true;
+	{
 		cb = GameObject.Find("ChartboostExample");
 		myT = this.transform;
         Time.timeScale = 1;
@@ -69,7 +69,7 @@ public class controllerB : MonoBehaviour
         
         // Only the first level with the title background waits for Play. Every later load starts
         // at once.
-        if (titleBG == yeah && scene == 1) playBtn.SetActive(true);
+        if (titleBG && scene == 1) playBtn.SetActive(true);
         else
         {
             playF();
@@ -167,11 +167,10 @@ public class controllerB : MonoBehaviour
 
     public virtual void upDateUserPoints()
     {
-        var yeah = true;
         // Freezes the game while the user input form or the ad buttons are shown.
         Time.timeScale = 0;
 
-        if (wegotDB == yeah)
+        if (wegotDB)
         {
             userInputs.GetComponent<Canvas>().enabled = true;//shos user input
             loggedIn = (cu.GetComponent(typeof(currentUserS)) as currentUserS).loggedIn;

@@ -31,11 +31,10 @@ public class eraserB : MonoBehaviour
 	// -----------------------------------------------------------
 	public virtual void FixedUpdate ()
 	{   
-		bool yeah = true;
 
 		
 		// Force is applied every physics step once era has fired. It is never switched off here.
-		if (trig == yeah)
+		if (trig)
 		GetComponent<Rigidbody>().AddForce(new Vector3(0, 0, spd)) ;
 	}
 

@@ -26,7 +26,6 @@ public class fallB : MonoBehaviour
 	// ===========================================================
 	 public    IEnumerator Start ()
 	{   
-		bool yeah = true;
 		// Reset here. A caller that sets givePoints true within the next 0.1 s still gets a coin,
 		// as firstHitB does.
 		givePoints = false;
@@ -45,7 +44,7 @@ public class fallB : MonoBehaviour
 		GetComponent<Rigidbody>().isKinematic = false;
 		
 
-		if (givePoints == yeah)
+		if (givePoints)
 		{
 		var cc = Instantiate(coins,transform.position,Quaternion.Euler(0, 180, 0) ) as GameObject;
 		var hp = (cc.GetComponent(typeof(coinsB)) as coinsB);

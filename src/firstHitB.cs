@@ -20,7 +20,6 @@ public class firstHitB : MonoBehaviour
 
 	public virtual void Start () 
 	{ 
-		var yea = true;
 
 		myT = this.transform;
 		// The trigger collider is removed so the ball cannot start another hit chain.
@@ -38,7 +37,7 @@ public class firstHitB : MonoBehaviour
 		ballsP = GameObject.Find("ballsP");
 
 		// Only balls frozen into the grid spread the match. A moving ball is destroyed.
-		if (GetComponent<Rigidbody>().isKinematic == yea)
+		if (GetComponent<Rigidbody>().isKinematic)
 		StartCoroutine(aa() );
 		else Destroy(gameObject);
 
