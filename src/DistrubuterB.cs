@@ -108,7 +108,7 @@ public class DistrubuterB : MonoBehaviour
 
 		initBall = GameObject.Find("initialBall");
 		
-		((beforeBallB)beforeBall.GetComponent(typeof(beforeBallB))).initialBall = initBall;
+		beforeBall.GetComponent<beforeBallB>().initialBall = initBall;
 		
 		// Untagged, so the colour raycasts that check for tags r, g, b and y ignore the preview
 		// until it becomes the shooter ball.
@@ -138,14 +138,14 @@ public class DistrubuterB : MonoBehaviour
 		// Needs an object named "beforeBall" to exist, or the next line fails.
 		nextball = GameObject.Find("beforeBall");
 		
-		((beforeBallB)nextball.GetComponent(typeof(beforeBallB))).initialBall = newB;
+		nextball.GetComponent<beforeBallB>().initialBall = newB;
 		
 		
 		newB.gameObject.AddComponent<initialBallB>();
 		
-		((heroB)hero.GetComponent		(typeof(heroB))).initialBall = newB;
+		hero.GetComponent<heroB>().initialBall = newB;
 
-		((heroB)hero.GetComponent		(typeof(heroB))).canPress = true;
+		hero.GetComponent<heroB>().canPress = true;
 		
 		newB.gameObject.name    		=  "initialBall";
 
@@ -164,7 +164,7 @@ public class DistrubuterB : MonoBehaviour
 	public void createAllBalls()
 	{	
 		
-		((ballsB)ballsP.GetComponent		        (typeof(ballsB))).enabled = true;
+		ballsP.GetComponent<ballsB>().enabled = true;
 		
 		// Rows below z 5 get empty grid cells; rows from z 5 up get coloured balls. Rows above z
 		// 11 are non-kinematic, so physics moves them.

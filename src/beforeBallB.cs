@@ -102,7 +102,7 @@ public class beforeBallB : MonoBehaviour
 			
 
 			
-			((heroB)hero.GetComponent		    (typeof(heroB))).initialBall = transform.gameObject;
+			hero.GetComponent<heroB>().initialBall = transform.gameObject;
 
 			
 			controller.SendMessage("newBeforeBall");

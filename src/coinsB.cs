@@ -63,10 +63,10 @@ public class coinsB : MonoBehaviour
        yield return new WaitForSeconds(Random.Range(0.3f, 0.7f));
        // The trigger collider is turned on only now, so the coin cannot reach the collector while
        // it is still scattering.
-       var sphereCollider = GetComponent(typeof(SphereCollider)) as SphereCollider;
+       var sphereCollider = GetComponent<SphereCollider>();
       sphereCollider.enabled = true;
           // The Rigidbody is removed so its velocity stops adding to the Translate movement.
-          Destroy((Rigidbody) GetComponent(typeof(Rigidbody)));
+          Destroy(GetComponent<Rigidbody>());
       gotoTar = true;
 
     }

@@ -16,7 +16,7 @@ public class colliderApplierBtmB : MonoBehaviour
             GameObject eraser = GameObject.Find("eraser");
             eraser.SendMessage("era");
             GameObject bp = GameObject.Find("ballsP");
-            var ba = bp.GetComponent(typeof(ballsB)) as ballsB;
+            var ba = bp.GetComponent<ballsB>();
             // Removing ballsB from the grid parent stops its behaviour while the eraser sweeps.
             Destroy(ba);
         }

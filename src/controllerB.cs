@@ -59,7 +59,7 @@ public class controllerB : MonoBehaviour
         pointsNo = GameObject.Find("pointsNo");
         interScene = GameObject.Find("interScene");
         // interScene holds the level counter and score across level loads.
-        scene = (interScene.GetComponent(typeof(interSceneB)) as interSceneB).scene;
+        scene = interScene.GetComponent<interSceneB>().scene;
         bgRnd[Random.Range(0, bgRnd.Length)].SetActive(true);
         playBtn.SetActive(false);
         nxtBtn.SetActive(false);
@@ -118,10 +118,10 @@ public class controllerB : MonoBehaviour
 
     public virtual void retryF()
     {
-        (interScene.GetComponent(typeof(interSceneB)) as interSceneB).scene += 1;
-        int pointsTemp = (pointsNo.GetComponent(typeof(points)) as points).gz;
+        interScene.GetComponent<interSceneB>().scene += 1;
+        int pointsTemp = pointsNo.GetComponent<points>().gz;
 
-        (interScene.GetComponent(typeof(interSceneB)) as interSceneB).points = pointsTemp;
+        interScene.GetComponent<interSceneB>().points = pointsTemp;
         // btn runs after LoadLevel is requested. The load takes effect at the end of the frame, so
         // the sound still spawns.
         Application.LoadLevel("shootingball");
@@ -130,10 +130,10 @@ public class controllerB : MonoBehaviour
 
     public virtual void nextF()
     {
-        (interScene.GetComponent(typeof(interSceneB)) as interSceneB).scene += 1;
-        int pointsTemp = (pointsNo.GetComponent(typeof(points)) as points).gz;
+        interScene.GetComponent<interSceneB>().scene += 1;
+        int pointsTemp = pointsNo.GetComponent<points>().gz;
 
-        (interScene.GetComponent(typeof(interSceneB)) as interSceneB).points = pointsTemp;
+        interScene.GetComponent<interSceneB>().points = pointsTemp;
         Application.LoadLevel("shootingball");
         btn();
     }
@@ -141,13 +141,13 @@ public class controllerB : MonoBehaviour
     {
         pointsNo.SendMessage("plus1000");
         var win100_ = (GameObject.Find("win100"));
-        var win100 = win100_.GetComponent(typeof(win100)) as win100;
+        var win100 = win100_.GetComponent<win100>();
         win100.enabled = true;
         // WaitForEndOfFrame ignores the time scale, so the score is still copied after the bonus
         // even while paused.
         yield return new WaitForEndOfFrame();
-        int pointsTemp = (pointsNo.GetComponent(typeof(points)) as points).gz;
-        (interScene.GetComponent(typeof(interSceneB)) as interSceneB).points = pointsTemp;
+        int pointsTemp = pointsNo.GetComponent<points>().gz;
+        interScene.GetComponent<interSceneB>().points = pointsTemp;
         GetComponent<AudioSource>().volume = 0.3f;
     }
 
@@ -173,14 +173,14 @@ public class controllerB : MonoBehaviour
         if (wegotDB)
         {
             userInputs.GetComponent<Canvas>().enabled = true;//shos user input
-            loggedIn = (cu.GetComponent(typeof(currentUserS)) as currentUserS).loggedIn;
+            loggedIn = cu.GetComponent<currentUserS>().loggedIn;
             // A user who is not logged in is saved as new, and a logged-in user updates an
             // existing record.
             if (!loggedIn)
                 cu.SendMessage("saveBGnew");
             else
                 cu.SendMessage("saveBGold");
-            (cu.GetComponent(typeof(currentUserS)) as currentUserS).points4mG = (pointsNo.GetComponent(typeof(points)) as points).gz;
+            cu.GetComponent<currentUserS>().points4mG = pointsNo.GetComponent<points>().gz;
         }
 
         else 
@@ -228,10 +228,10 @@ public class controllerB : MonoBehaviour
 
      public virtual void eraseGamePoints()
    {
-       (pointsNo.GetComponent<UnityEngine.UI.Text>() as UnityEngine.UI.Text).text = "0";
-       (interScene.GetComponent(typeof(interSceneB)) as interSceneB).points = 0;
+       pointsNo.GetComponent<UnityEngine.UI.Text>().text = "0";
+       interScene.GetComponent<interSceneB>().points = 0;
 
-       (pointsNo.GetComponent(typeof(points)) as points).gz = 0;
+       pointsNo.GetComponent<points>().gz = 0;
    }
 
    public virtual void sndF()
@@ -289,7 +289,7 @@ public class controllerB : MonoBehaviour
         yield return new WaitForSeconds(1.5f);
 
 
-        (interScene.GetComponent(typeof(interSceneB)) as interSceneB).scene += 1;
+        interScene.GetComponent<interSceneB>().scene += 1;
          StartCoroutine(  winF() );// till anim is finished
         
     }

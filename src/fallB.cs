@@ -33,9 +33,9 @@ public class fallB : MonoBehaviour
 		coins = GameObject.Find("coins");
         // The removal check is dropped so it cannot act on a ball that is already falling.
         if (gameObject.GetComponent("check2removeExtraB") != null) 
-            Destroy(gameObject.GetComponent(typeof(check2removeExtraB)) as check2removeExtraB);
+            Destroy(gameObject.GetComponent<check2removeExtraB>());
 		// Without its collider, the falling ball can no longer trigger grid hits.
-		Destroy(GetComponent(typeof(SphereCollider)) as SphereCollider);
+		Destroy(GetComponent<SphereCollider>());
 		
  		yield return new WaitForSeconds(0.1f);
 		
@@ -47,7 +47,7 @@ public class fallB : MonoBehaviour
 		if (givePoints)
 		{
 		var cc = Instantiate(coins,transform.position,Quaternion.Euler(0, 180, 0) ) as GameObject;
-		var hp = (cc.GetComponent(typeof(coinsB)) as coinsB);
+		var hp = cc.GetComponent<coinsB>();
 		hp.enabled = true;
 		cc.name = "con";
 		}

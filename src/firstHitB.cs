@@ -23,7 +23,7 @@ public class firstHitB : MonoBehaviour
 
 		myT = this.transform;
 		// The trigger collider is removed so the ball cannot start another hit chain.
-		Destroy(GetComponent(typeof(SphereCollider)) as SphereCollider);
+		Destroy(GetComponent<SphereCollider>());
 		grid = GameObject.Find("gridDef");
 		defPos = myT.position;
 		// Six directions cover the hex neighbours at 337.5°, 22.5°, 155° and 210° from forward,
@@ -56,23 +56,23 @@ public class firstHitB : MonoBehaviour
 
 				// Rays are 1 unit long and the mask 256 limits them to layer 8. Only untouched
 				// neighbours of this ball's own colour get this component, so the flood fill never revisits a ball.
-				if (Physics.Raycast(myT.position, dirUL, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
+				if (Physics.Raycast(myT.position, dirUL, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && hit.collider.GetComponent<firstHitB>() == null)
                 hit.collider.gameObject.AddComponent(typeof(firstHitB));
 		
 		
-				if (Physics.Raycast(myT.position, dirUR, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
+				if (Physics.Raycast(myT.position, dirUR, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && hit.collider.GetComponent<firstHitB>() == null)
                 hit.collider.gameObject.AddComponent(typeof(firstHitB));
 
-				if (Physics.Raycast(myT.position, dirDL, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
+				if (Physics.Raycast(myT.position, dirDL, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && hit.collider.GetComponent<firstHitB>() == null)
                 hit.collider.gameObject.AddComponent(typeof(firstHitB));
 
-				if (Physics.Raycast(myT.position, dirDR, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
+				if (Physics.Raycast(myT.position, dirDR, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && hit.collider.GetComponent<firstHitB>() == null)
                 hit.collider.gameObject.AddComponent(typeof(firstHitB));
 
-				if (Physics.Raycast(myT.position, dirL, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
+				if (Physics.Raycast(myT.position, dirL, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && hit.collider.GetComponent<firstHitB>() == null)
                 hit.collider.gameObject.AddComponent(typeof(firstHitB));
 
-				if (Physics.Raycast(myT.position, dirR, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && (hit.collider.GetComponent(typeof(firstHitB)) as firstHitB) == null)
+				if (Physics.Raycast(myT.position, dirR, out hit, 1,256) && hit.collider.gameObject.tag == gameObject.tag && hit.collider.GetComponent<firstHitB>() == null)
                 hit.collider.gameObject.AddComponent(typeof(firstHitB));
 
 		
@@ -94,7 +94,7 @@ public class firstHitB : MonoBehaviour
             // ends.
             yield return new WaitForEndOfFrame();
             
-			var ff = gameObject.GetComponent(typeof(fallB)) as fallB;
+			var ff = gameObject.GetComponent<fallB>();
 			ff.givePoints = true;
 			// This component is removed after the hand-off. fallB now owns the ball.
 			Destroy(this);
