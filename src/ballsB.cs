@@ -18,7 +18,7 @@ public class ballsB : MonoBehaviour
 	{
 		// Runs in FixedUpdate, so the whole ball field moves toward the shooter at 0.1 units per
 		// second at a steady physics rate.
-		myT.Translate (Vector3.forward * Time.deltaTime * -(0.1f));
+		myT.Translate (Vector3.forward * Time.deltaTime * -0.1f);
 	}
 	
 	public void oneUnitDown()

@@ -185,7 +185,7 @@ public class check2removeExtraB : MonoBehaviour
 
 		  }
 
-		  if(transform.position.z < -(2))
+		  if(transform.position.z < -2)
 		  {
 			  Destroy(gameObject);
 		  }
@@ -229,13 +229,13 @@ public class check2removeExtraB : MonoBehaviour
 		
 		// Drops the ball to y -3 and sends it backward at 12 units per second. Past z -2 it is
 		// destroyed in FixedUpdate, or after 2 seconds if this check has removed itself first.
-		myT.position = new Vector3(myT.position.x , -(3) , myT.position.z);
+		myT.position = new Vector3(myT.position.x , -3 , myT.position.z);
 		
 		
 		
 		GetComponent<Rigidbody>().isKinematic = false;
 		
-		GetComponent<Rigidbody>().velocity    = new Vector3(0 ,0 ,-(12));
+		GetComponent<Rigidbody>().velocity    = new Vector3(0 ,0 ,-12);
 		
 		Destroy(gameObject, 2);
 		
