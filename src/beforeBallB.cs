@@ -55,9 +55,9 @@ public class beforeBallB : MonoBehaviour
 	/// When the preview reaches the shooter ball it takes that ball's place: same name, full scale,
 	/// a colour tag from its mesh name, and a new preview is asked for.
 	/// </summary>
-	public void OnTriggerEnter(Collider aa)
+	public void OnTriggerEnter(Collider other)
 	{
-		if(aa.name == "initialBall")
+		if(other.name == "initialBall")
 		{
 			trig = false;
 			
@@ -69,27 +69,27 @@ public class beforeBallB : MonoBehaviour
 
 			transform.localScale =  new Vector3(1,1,1);
 			
-			Mesh Nam;
+			Mesh mesh;
 			
-			Nam =  GetComponent<MeshFilter>().sharedMesh;
+			mesh =  GetComponent<MeshFilter>().sharedMesh;
 			
 			
-			if(Nam.name == "redP")
+			if(mesh.name == "redP")
 			{
 				this.gameObject.tag     =  "r";
 			}
 			
-			if(Nam.name == "greenP")
+			if(mesh.name == "greenP")
 			{
 				this.gameObject.tag     =  "g";
 			}
 			
-			if(Nam.name == "blueP")
+			if(mesh.name == "blueP")
 			{
 				this.gameObject.tag     =  "b";
 			}
 			
-			if(Nam.name == "yellowP")
+			if(mesh.name == "yellowP")
 			{
 				this.gameObject.tag     =  "y";
 			}

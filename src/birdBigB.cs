@@ -62,21 +62,21 @@ public class birdBigB : MonoBehaviour
 		
 		if(rdm > 10)
 		{
-			int rr;
+			int pick;
 			
-			rr = Random.Range (0 ,3);
+			pick = Random.Range (0 ,3);
 			
-			if(rr == 0)
+			if(pick == 0)
 			{
 				StartCoroutine("eye");
 			}
 			
-			if(rr == 1)
+			if(pick == 1)
 			{
 				StartCoroutine("head");
 			}
 			
-			if(rr == 2)
+			if(pick == 2)
 			{
 				StartCoroutine("body");
 			}

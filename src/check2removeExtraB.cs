@@ -239,8 +239,8 @@ public class check2removeExtraB : MonoBehaviour
 		
 		Destroy(gameObject, 2);
 		
-		// tri makes sure a falling bird is reported to the hero only once.
-		if(gameObject.tag == "k" && !tri)
+		// birdReported makes sure a falling bird is reported to the hero only once.
+		if(gameObject.tag == "k" && !birdReported)
 		{
 		GameObject hero;
 		
@@ -248,12 +248,12 @@ public class check2removeExtraB : MonoBehaviour
 		
 		hero.SendMessage("fallenBirdsF");
 		
-		tri = true;
+		birdReported = true;
 		}
 		
 	}
 	
-	private bool tri;
+	private bool birdReported;
 
 	public void Main(){}
 }

@@ -71,10 +71,10 @@ public class coinsB : MonoBehaviour
 
     }
 
-    public virtual  void OnTriggerEnter  (Collider aa ) 
+    public virtual  void OnTriggerEnter  (Collider other ) 
     {
        // Matches by object name, so the collector must be named exactly "coinsCollector".
-       if (aa.gameObject.name == "coinsCollector")
+       if (other.gameObject.name == "coinsCollector")
 
         {
             GameObject snd = (GameObject)Instantiate(coin2poinstSnd, transform.position, transform.rotation);

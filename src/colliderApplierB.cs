@@ -7,10 +7,10 @@ public class colliderApplierB : MonoBehaviour
 	// Public Methods
 	// ===========================================================
 
-	public virtual  void OnTriggerEnter  (Collider aa ) 
+	public virtual  void OnTriggerEnter  (Collider other ) 
 	{
 		// Any ball with one of the five colour tags freezes in place when it enters this trigger.
-		if (aa.gameObject.tag == "r" || aa.gameObject.tag == "g" || aa.gameObject.tag == "b" || aa.gameObject.tag == "k" || aa.gameObject.tag == "y")
-		aa.gameObject.GetComponent<Rigidbody>().isKinematic = true;
+		if (other.gameObject.tag == "r" || other.gameObject.tag == "g" || other.gameObject.tag == "b" || other.gameObject.tag == "k" || other.gameObject.tag == "y")
+		other.gameObject.GetComponent<Rigidbody>().isKinematic = true;
 	}
 }

@@ -7,11 +7,11 @@ public class colliderApplierBtmB : MonoBehaviour
 	// Public Methods
 	// ===========================================================
 
-	public virtual  void OnTriggerEnter  (Collider aa ) 
+	public virtual  void OnTriggerEnter  (Collider other ) 
 	{
         // Only children of "ballsP" count. This is the losing condition: a ball attached to the
         // grid has reached the bottom.
-        if (aa.transform.parent != null && aa.transform.parent.name == "ballsP"  )
+        if (other.transform.parent != null && other.transform.parent.name == "ballsP"  )
         { 
             GameObject eraser = GameObject.Find("eraser");
             eraser.SendMessage("era");

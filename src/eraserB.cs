@@ -46,17 +46,17 @@ public class eraserB : MonoBehaviour
         Destroy(snd, 3);
 	}
 
-	public virtual  void OnTriggerEnter  (Collider aa ) 
+	public virtual  void OnTriggerEnter  (Collider other ) 
 	{
 		// Every coloured ball the eraser sweeps over gets the eraser material.
-		if (aa.gameObject.tag == "r" || aa.gameObject.tag == "g" || aa.gameObject.tag == "b" || aa.gameObject.tag == "y" || aa.gameObject.tag == "k")
-		aa.gameObject.GetComponent<Renderer>().material = mat;
+		if (other.gameObject.tag == "r" || other.gameObject.tag == "g" || other.gameObject.tag == "b" || other.gameObject.tag == "y" || other.gameObject.tag == "k")
+		other.gameObject.GetComponent<Renderer>().material = mat;
 
-		if (aa.gameObject.name == "colliderApplier")
+		if (other.gameObject.name == "colliderApplier")
 		{
         	// Reaching "colliderApplier" ends the sweep. It is destroyed so this trigger cannot
         	// fire a second time.
-        	Destroy(aa.gameObject);
+        	Destroy(other.gameObject);
             GameObject snd = (GameObject)Instantiate(loseSnd, transform.position, transform.rotation);
             Destroy(snd, 4);
             

@@ -46,10 +46,10 @@ public class fallB : MonoBehaviour
 
 		if (givePoints)
 		{
-		var cc = Instantiate(coins,transform.position,Quaternion.Euler(0, 180, 0) ) as GameObject;
-		var hp = cc.GetComponent<coinsB>();
-		hp.enabled = true;
-		cc.name = "con";
+		var coin = Instantiate(coins,transform.position,Quaternion.Euler(0, 180, 0) ) as GameObject;
+		var coinScript = coin.GetComponent<coinsB>();
+		coinScript.enabled = true;
+		coin.name = "con";
 		}
 		// Initial z velocity of 10 to 14 against the -40 force in FixedUpdate throws the ball up
 		// and back before it drops.

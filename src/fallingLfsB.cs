@@ -42,8 +42,8 @@ public class fallingLfsB : MonoBehaviour
 		// per leaf.
 		if (gameObject.name == "fallingLfsL_Trig")
 		{
-		var yy = GameObject.Find("controller");
-		yy.SendMessage ("BeginGame");
+		var controller = GameObject.Find("controller");
+		controller.SendMessage ("BeginGame");
 		}
 	}
 

@@ -78,8 +78,8 @@ public class firstHitB : MonoBehaviour
 		
 
 			// A new empty grid slot takes this ball's place under ballsP.
-			GameObject obb = (GameObject)Instantiate(grid, myT.position, myT.rotation);
-			obb.transform.parent = ballsP.transform ;
+			GameObject cell = (GameObject)Instantiate(grid, myT.position, myT.rotation);
+			cell.transform.parent = ballsP.transform ;
 			myT.parent = null;
 			
 			GetComponent<Rigidbody>().isKinematic = false;
@@ -94,8 +94,8 @@ public class firstHitB : MonoBehaviour
             // ends.
             yield return new WaitForEndOfFrame();
             
-			var ff = gameObject.GetComponent<fallB>();
-			ff.givePoints = true;
+			var fall = gameObject.GetComponent<fallB>();
+			fall.givePoints = true;
 			// This component is removed after the hand-off. fallB now owns the ball.
 			Destroy(this);
         

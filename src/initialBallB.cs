@@ -46,9 +46,9 @@ public class initialBallB : MonoBehaviour
 		}
 	}
 
-	public void OnTriggerEnter(Collider aa)
+	public void OnTriggerEnter(Collider other)
 	{
-		if (fired && aa.gameObject.name == "colliderApplier") meet(aa.gameObject);
+		if (fired && other.gameObject.name == "colliderApplier") meet(other.gameObject);
 	}
 
 	public void meet(GameObject ball)
