@@ -87,7 +87,7 @@ public class DistrubuterB : MonoBehaviour
 	public IEnumerator newBeforeBall()
 	{
 		GameObject beforeBall;
-		beforeBall = (GameObject)  Instantiate(ballsNew[Random.Range (0,ballsNew.Length)] ,beforeBallPos.transform.position, Quaternion.Euler(0,0,0));
+		beforeBall = (GameObject)  Instantiate(ballsNew[Random.Range (0,ballsNew.Length)] ,beforeBallPos.transform.position, Quaternion.identity);
 		
 		beforeBall.gameObject.AddComponent<beforeBallB>();
 		
@@ -126,7 +126,7 @@ public class DistrubuterB : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.3f);
 		
-		newB = (GameObject)  Instantiate(ballsNew[Random.Range (0,ballsNew.Length)] ,initialBallPos.transform.position, Quaternion.Euler(0,0,0));
+		newB = (GameObject)  Instantiate(ballsNew[Random.Range (0,ballsNew.Length)] ,initialBallPos.transform.position, Quaternion.identity);
 		
 		newB.gameObject.GetComponent<SphereCollider>().radius = 0.4f;
 		
@@ -156,7 +156,7 @@ public class DistrubuterB : MonoBehaviour
 
 		GameObject stars;
 	
-		stars = (GameObject)  Instantiate (star,new Vector3 (starStartPos.x ,-5 , starStartPos.z) , Quaternion.Euler(0, 0, 0));
+		stars = (GameObject)  Instantiate (star,new Vector3 (starStartPos.x ,-5 , starStartPos.z) , Quaternion.identity);
 		
 		
 	}
@@ -172,7 +172,7 @@ public class DistrubuterB : MonoBehaviour
 		{
 			if(ZZ >= 5 )
 			{
-				b1 = (GameObject)  Instantiate(balls[Random.Range (0,balls.Length)],new Vector3(XX ,-6 , ZZ), Quaternion.Euler(0,0,0));
+				b1 = (GameObject)  Instantiate(balls[Random.Range (0,balls.Length)],new Vector3(XX ,-6 , ZZ), Quaternion.identity);
 				
 				b1.transform.parent = ballsP.transform;
 				
@@ -185,7 +185,7 @@ public class DistrubuterB : MonoBehaviour
 			}
 			else
 			{
-				b2 = (GameObject)  Instantiate(grid,new Vector3(XX ,-6 , ZZ), Quaternion.Euler(0,0,0));
+				b2 = (GameObject)  Instantiate(grid,new Vector3(XX ,-6 , ZZ), Quaternion.identity);
 				
 				b2.transform.parent = ballsP.transform;
 			}

@@ -67,7 +67,7 @@ public class beforeBallB : MonoBehaviour
 			
 			transform.gameObject.name    	 =  "initialBall";
 
-			transform.localScale =  new Vector3(1,1,1);
+			transform.localScale =  Vector3.one;
 			
 			Mesh mesh;
 			
