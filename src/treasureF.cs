@@ -27,7 +27,7 @@ public class treasureF : MonoBehaviour
 	{
 		// Falls 2 units per second in world space, so the spin applied below never bends the fall
 		// path.
-		myT.Translate(Vector3.up * Time.deltaTime * -(2), Space.World);
+		myT.Translate(Vector3.up * Time.deltaTime * -2, Space.World);
 		incre += a * Time.deltaTime;
 		// incre rises 2 per second and resets past 6: about one second tilting one way, then two
 		// seconds the other way.
@@ -44,7 +44,7 @@ public class treasureF : MonoBehaviour
 			incre = 0;
 		}
 		// Below y -14 the treasure is off screen and is removed.
-		if(myT.position.y < -(14))
+		if(myT.position.y < -14)
 		{
 			Destroy(gameObject);
 		}
@@ -67,7 +67,7 @@ public class treasureF : MonoBehaviour
 			yy = Random.Range(myT.position.y - 1,myT.position.y + 1);
 			zz = Random.Range(myT.position.z - 1,myT.position.z + 1);
 			GameObject spawned;
-			spawned = (GameObject)Instantiate(co,new Vector3(-(4.5f),yy,zz),myT.rotation);
+			spawned = (GameObject)Instantiate(co,new Vector3(-4.5f,yy,zz),myT.rotation);
 			spawned.gameObject.SendMessage("blst");
 			if(j == 4)
 			{
