@@ -86,7 +86,7 @@ public class distributerF : MonoBehaviour
 	public void tre()
 	{
 		GameObject hh22 = (GameObject)Instantiate(tres, new Vector3(-5f,1,Random.Range(-30 , 4)), 
-												Quaternion.Euler(0,0, 0));
+												Quaternion.identity);
 			hh22.transform.parent = container.transform;
 	}
 	

@@ -303,7 +303,7 @@ public class fishesMoveF : MonoBehaviour
 			// tank plane.
 			xx = UnityEngine.Random.Range(base.transform.position.y - 0.2f, base.transform.position.y + 0.2f);
 			zz = UnityEngine.Random.Range(base.transform.position.z - 0.2f, base.transform.position.z + 0.2f);
-			GameObject gameObject = (GameObject) UnityEngine.Object.Instantiate(this.coins, new Vector3(-4.5f, xx, zz), Quaternion.Euler(new Vector3(0, 0, 0)));
+			GameObject gameObject = (GameObject) UnityEngine.Object.Instantiate(this.coins, new Vector3(-4.5f, xx, zz), Quaternion.identity);
 			gameObject.gameObject.SendMessage("blst");
 			gameObject.GetComponent<coinsF>().gotoTar = true;
 		}

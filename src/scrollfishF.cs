@@ -133,6 +133,6 @@ public IEnumerator  ss(){
 	GUITexture icon = cur;
 	cur.transform.localScale = new Vector3(0.1f,0.1f,0.1f);
 	yield return new WaitForSeconds(0.3f);
-	icon.transform.localScale = new Vector3(0,0,0);
+	icon.transform.localScale = Vector3.zero;
 }
 }
