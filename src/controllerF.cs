@@ -202,9 +202,9 @@ public class controllerF : MonoBehaviour
 	
 	public void retryF()
 	{
-		int t = interScene.GetComponent<interSceneF>().scene;
+		int sceneNo = interScene.GetComponent<interSceneF>().scene;
 		// Retry on scene 1 still advances scene to 2, so the title screen is not shown again.
-		if(t==1)
+		if(sceneNo==1)
 		{
 			interScene.GetComponent<interSceneF>().scene = interScene.GetComponent<interSceneF>().scene+1;
 		}
@@ -212,9 +212,9 @@ public class controllerF : MonoBehaviour
 		
 		// Points are copied to interScene before the reload so the score survives the scene
 		// change.
-		int ptss = pointsNo.GetComponent<points>().gz;
+		int score = pointsNo.GetComponent<points>().gz;
 		
-		interScene.GetComponent<interSceneF>().points = ptss;
+		interScene.GetComponent<interSceneF>().points = score;
 		
 		Application.LoadLevel("letfishlive");
 		btn();
@@ -227,9 +227,9 @@ public class controllerF : MonoBehaviour
 		interScene.GetComponent<interSceneF>().scene = interScene.GetComponent<interSceneF>().scene+1;
 		interScene.GetComponent<interSceneF>().bgNo = interScene.GetComponent<interSceneF>().bgNo+1;
 		
-		int ptss = pointsNo.GetComponent<points>().gz;
+		int score = pointsNo.GetComponent<points>().gz;
 		
-		interScene.GetComponent<interSceneF>().points = ptss;
+		interScene.GetComponent<interSceneF>().points = score;
 		
 		// btn() runs after LoadLevel is requested; the load happens at the end of the frame, so
 		// the effect may not be seen.
@@ -245,9 +245,9 @@ public class controllerF : MonoBehaviour
 			
 		GetComponent<AudioSource>().volume = 0.3f;
 		
-		GameObject win100ss = GameObject.Find("win100");
+		GameObject win100Obj = GameObject.Find("win100");
 		
-		win100ss.GetComponent<win100>().enabled = true;
+		win100Obj.GetComponent<win100>().enabled = true;
 	}
 	
 	public void winFF()
@@ -286,10 +286,10 @@ public class controllerF : MonoBehaviour
 	public void btn()
 	{
 		// Spawns the button feedback object at the controller and removes it after 2 s.
-		GameObject btn11 = (GameObject)Instantiate(button, myT.position, 
+		GameObject clone = (GameObject)Instantiate(button, myT.position, 
 										myT.rotation);
 		
-		Destroy(btn11,2);
+		Destroy(clone,2);
 	}
 	
 	public void OnGUI()

@@ -59,42 +59,42 @@ public class distributerF : MonoBehaviour
 	public void rodd()
 	{
 		// Int Range(0,2) gives 0 or 1, a coin flip between facing 0 and 180 degrees.
-		int buu = Random.Range(0,2);
-		if(buu == 0)
+		int side = Random.Range(0,2);
+		if(side == 0)
 		{
 		// Range(-8,-12) with max below min still yields -8 to -11.
-		GameObject hh22 = (GameObject)Instantiate(rod, new Vector3(-5.45f,Random.Range(9 ,18),Random.Range(-8,-12)), 
+		GameObject clone = (GameObject)Instantiate(rod, new Vector3(-5.45f,Random.Range(9 ,18),Random.Range(-8,-12)), 
 												Quaternion.Euler(Random.Range(0, -40), 0, 0));
-			hh22.transform.parent = container.transform;
+			clone.transform.parent = container.transform;
 		}
 		else
 		{
-		GameObject hh22 = (GameObject)Instantiate(rod, new Vector3(-5.45f,Random.Range(9 ,18),Random.Range(-8,-12)), 
+		GameObject clone = (GameObject)Instantiate(rod, new Vector3(-5.45f,Random.Range(9 ,18),Random.Range(-8,-12)), 
 												Quaternion.Euler(Random.Range(0, -40), 180, 0));
-			hh22.transform.parent = container.transform;
+			clone.transform.parent = container.transform;
 		}
 	}
 	
 	public void con()
 	{
-		GameObject hh22 = (GameObject)Instantiate(coins, new Vector3(-4.5f,1,Random.Range(-30 , 4)), 
+		GameObject clone = (GameObject)Instantiate(coins, new Vector3(-4.5f,1,Random.Range(-30 , 4)), 
 												myT.rotation);
-			hh22.transform.parent = container.transform;
+			clone.transform.parent = container.transform;
 	}
 	
 	
 	public void tre()
 	{
-		GameObject hh22 = (GameObject)Instantiate(tres, new Vector3(-5f,1,Random.Range(-30 , 4)), 
+		GameObject clone = (GameObject)Instantiate(tres, new Vector3(-5f,1,Random.Range(-30 , 4)), 
 												Quaternion.identity);
-			hh22.transform.parent = container.transform;
+			clone.transform.parent = container.transform;
 	}
 	
 	
 	
 	public void ff()
 		{  	
-			GameObject hh2 = (GameObject)Instantiate(fishes[f], new Vector3(-4,Random.Range(-10 , 0),Random.Range(-25 , 0)), 
+			GameObject clone = (GameObject)Instantiate(fishes[f], new Vector3(-4,Random.Range(-10 , 0),Random.Range(-25 , 0)), 
 												myT.rotation);
 			
 		}

@@ -270,11 +270,11 @@ public class fishesMoveF : MonoBehaviour
 		}
 	}
 
-	public virtual void OnTriggerStay(Collider aa)
+	public virtual void OnTriggerStay(Collider other)
 	{
-		if (aa.gameObject.name == "strive")
+		if (other.gameObject.name == "strive")
 			this.inDmesh = true;
-		if (aa.gameObject.name == "fishSurrender" && this.inDmesh)
+		if (other.gameObject.name == "fishSurrender" && this.inDmesh)
 		{
 			this.outOfTank = true;
 			// Kinematic stops physics moving the fish while it is carried with the net.
@@ -282,11 +282,11 @@ public class fishesMoveF : MonoBehaviour
 		}
 	}
 
-	public virtual void OnTriggerExit(Collider bb)
+	public virtual void OnTriggerExit(Collider other)
 	{
-		if (bb.gameObject.name == "strive")
+		if (other.gameObject.name == "strive")
 			this.inDmesh = false;
-		if (bb.gameObject.name == "fishSurrender")
+		if (other.gameObject.name == "fishSurrender")
 		{
 			this.outOfTank = false;
 			// The Rigidbody may already be gone after a hook or a save, so it is checked first.
@@ -303,9 +303,9 @@ public class fishesMoveF : MonoBehaviour
 			// tank plane.
 			xx = UnityEngine.Random.Range(base.transform.position.y - 0.2f, base.transform.position.y + 0.2f);
 			zz = UnityEngine.Random.Range(base.transform.position.z - 0.2f, base.transform.position.z + 0.2f);
-			GameObject gameObject = (GameObject) UnityEngine.Object.Instantiate(this.coins, new Vector3(-4.5f, xx, zz), Quaternion.identity);
-			gameObject.gameObject.SendMessage("blst");
-			gameObject.GetComponent<coinsF>().gotoTar = true;
+			GameObject coin = (GameObject) UnityEngine.Object.Instantiate(this.coins, new Vector3(-4.5f, xx, zz), Quaternion.identity);
+			coin.gameObject.SendMessage("blst");
+			coin.GetComponent<coinsF>().gotoTar = true;
 		}
 	}
 

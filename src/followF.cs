@@ -42,19 +42,19 @@ public class followF : MonoBehaviour
 
 	}
 
-	public virtual void OnTriggerEnter(Collider aa)
+	public virtual void OnTriggerEnter(Collider other)
 	{
 		// These match by name, so only spawned clones with the default "(Clone)" suffix make a
 		// sparkle.
-		if (aa.gameObject.name == "coin(Clone)")
+		if (other.gameObject.name == "coin(Clone)")
 		{
-			GameObject gameObject = (GameObject) UnityEngine.Object.Instantiate(this.coinHit, this.myT.position, this.myT.rotation);
-			UnityEngine.Object.Destroy(gameObject, 2);
+			GameObject coinSparkle = (GameObject) UnityEngine.Object.Instantiate(this.coinHit, this.myT.position, this.myT.rotation);
+			UnityEngine.Object.Destroy(coinSparkle, 2);
 		}
-		if (aa.gameObject.name == "treasure(Clone)")
+		if (other.gameObject.name == "treasure(Clone)")
 		{
-			GameObject gameObject2 = (GameObject) UnityEngine.Object.Instantiate(this.tresHit, this.myT.position, this.myT.rotation);
-			UnityEngine.Object.Destroy(gameObject2, 2);
+			GameObject treasureSparkle = (GameObject) UnityEngine.Object.Instantiate(this.tresHit, this.myT.position, this.myT.rotation);
+			UnityEngine.Object.Destroy(treasureSparkle, 2);
 		}
 	}
 

@@ -93,9 +93,9 @@ public class fungusCreatorF : MonoBehaviour
 				float num = UnityEngine.Random.Range(3, 6);
 				// The float Range swaps its bounds, so x ends up between -5.5 and -5.3, on the
 				// glass.
-				GameObject gameObject = (GameObject) UnityEngine.Object.Instantiate(this.fungus, new Vector3(UnityEngine.Random.Range(-5.3f, -5.5f), this.rdmH, this.rdmW), Quaternion.Euler(0, -90, UnityEngine.Random.Range(0, 360)));
-				gameObject.transform.localScale = new Vector3(num, num, num);
-				gameObject.transform.parent = this.container.transform;
+				GameObject clone = (GameObject) UnityEngine.Object.Instantiate(this.fungus, new Vector3(UnityEngine.Random.Range(-5.3f, -5.5f), this.rdmH, this.rdmW), Quaternion.Euler(0, -90, UnityEngine.Random.Range(0, 360)));
+				clone.transform.localScale = new Vector3(num, num, num);
+				clone.transform.parent = this.container.transform;
 			}
 			this.incre = 0;
 		}
