@@ -64,17 +64,16 @@ public void Start(){ // as soon as game starts create things
 	health = ww = Screen.width / 4;
 	// health outer bounding box set up
 	Rect box;
-	int aa = Screen.width / 2;
-	box = healthOut.pixelInset; box.width = aa;	healthOut.pixelInset = box;
+	box = healthOut.pixelInset; box.width = Screen.width / 2;	healthOut.pixelInset = box;
 	int barH=Screen.height/25; box = healthOut.pixelInset; box.height =barH; healthOut.pixelInset = box;
-	int cc=Screen.width/4; box = healthOut.pixelInset; box.x = cc; healthOut.pixelInset = box;
-	float dd=Screen.height/1.2f; box = healthOut.pixelInset; box.y = dd; healthOut.pixelInset = box;
+	box = healthOut.pixelInset; box.x = Screen.width/4; healthOut.pixelInset = box;
+	box = healthOut.pixelInset; box.y = Screen.height/1.2f; healthOut.pixelInset = box;
 	// health inner bounding box setup
-	health=Screen.width/4; healthPercent = health/4; float ee=health;
-	box = healthIn.pixelInset; box.width = ee; healthIn.pixelInset = box;
-	int ff=Screen.height/25;	box = healthIn.pixelInset; box.height =ff; healthIn.pixelInset = box;
-	int gg=Screen.width/4; box = healthIn.pixelInset; box.x =gg; healthIn.pixelInset = box;
-	float hh=Screen.height/1.2f;	box = healthIn.pixelInset; box.y = hh; healthIn.pixelInset = box;
+	health=Screen.width/4; healthPercent = health/4;
+	box = healthIn.pixelInset; box.width = health; healthIn.pixelInset = box;
+	box = healthIn.pixelInset; box.height =Screen.height/25; healthIn.pixelInset = box;
+	box = healthIn.pixelInset; box.x =Screen.width/4; healthIn.pixelInset = box;
+	box = healthIn.pixelInset; box.y = Screen.height/1.2f; healthIn.pixelInset = box;
 }
 
 public void Update(){ // recalulatino and modify heath bar
@@ -224,8 +223,7 @@ public IEnumerator  bubbleBtn(){ // stop cam move, so can scroll
 	spongBubVis = false;
 	shark.GetComponent<sharkF>().sharkSwim =false;
 	yield return new WaitForSeconds(0.1f);
-	int aa = -6;
-	Vector3 dd = camm.transform.position; dd.y = aa; camm.transform.position = dd;
+	Vector3 pos = camm.transform.position; pos.y = -6; camm.transform.position = pos;
 }
 
 

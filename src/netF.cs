@@ -44,10 +44,9 @@ public void tearing2normal(){
 /// Runs after Update's movement and pins x to xx, so the net only moves in y and z.
 /// </summary>
 public void LateUpdate(){
-	float aa = xx;
-	Vector3 dd = myT.position;
-	dd.x = aa;
-	myT.position = dd;
+	Vector3 pos = myT.position;
+	pos.x = xx;
+	myT.position = pos;
 }
 
 public IEnumerator releaseSomeBubbles(){

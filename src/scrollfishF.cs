@@ -23,11 +23,10 @@ public void  Start(){
 	myT = transform;
 	Rect rc;
 	// The background strip is 8 screen widths wide, so the view can be dragged across it.
-	int aa = Screen.width*8;
-	rc = bg.pixelInset; rc.width = aa; bg.pixelInset = rc;
-	int bb=Screen.height/4;   rc = bg.pixelInset; rc.height =bb; bg.pixelInset = rc;
+	rc = bg.pixelInset; rc.width = Screen.width*8; bg.pixelInset = rc;
+	rc = bg.pixelInset; rc.height =Screen.height/4; bg.pixelInset = rc;
 	rc = bg.pixelInset; rc.x = 0; bg.pixelInset = rc;
-	int dd=Screen.height/4;  rc = bg.pixelInset; rc.y = dd; bg.pixelInset = rc;
+	rc = bg.pixelInset; rc.y = Screen.height/4; bg.pixelInset = rc;
 	// Icons are squares with side Screen.height/5, and gap takes that same size.
 	int size=Screen.height/5;  rc = a7.pixelInset; rc.height =size; a7.pixelInset = rc;
 	rc = a7.pixelInset; rc.width = size; a7.pixelInset = rc;
@@ -44,22 +43,22 @@ public void  Start(){
 	rc = a1.pixelInset; rc.height =size; a1.pixelInset = rc;
 	rc = a1.pixelInset; rc.width = size; a1.pixelInset = rc;
 	gap = size;
-	float ss=Screen.height/3.7f;  rc = a7.pixelInset; rc.y = ss; a7.pixelInset = rc;
-	float tt=ss;  rc = a6.pixelInset; rc.y = tt; a6.pixelInset = rc;
-	float uu=tt;  rc = a5.pixelInset; rc.y = uu; a5.pixelInset = rc;
-	float vv=uu;  rc = a4.pixelInset; rc.y = vv; a4.pixelInset = rc;
-	float ww=vv;  rc = a3.pixelInset; rc.y = ww; a3.pixelInset = rc;
-	float xx=ww;  rc = a2.pixelInset; rc.y = xx; a2.pixelInset = rc;
-	float yy=xx;  rc = a1.pixelInset; rc.y = yy; a1.pixelInset = rc;
+	float top=Screen.height/3.7f;  rc = a7.pixelInset; rc.y = top; a7.pixelInset = rc;
+	rc = a6.pixelInset; rc.y = top; a6.pixelInset = rc;
+	rc = a5.pixelInset; rc.y = top; a5.pixelInset = rc;
+	rc = a4.pixelInset; rc.y = top; a4.pixelInset = rc;
+	rc = a3.pixelInset; rc.y = top; a3.pixelInset = rc;
+	rc = a2.pixelInset; rc.y = top; a2.pixelInset = rc;
+	rc = a1.pixelInset; rc.y = top; a1.pixelInset = rc;
 	// Icon k is placed at x = gap/2*(2k-1). At 600 px high, gap is 120, giving 60, 180, 300…, so
 	// icons sit edge to edge after a half-icon margin.
-	float zz=gap/2;  rc = a1.pixelInset; rc.x = zz; a1.pixelInset = rc;
-	float aaa=gap/2*3;  rc = a2.pixelInset; rc.x = aaa; a2.pixelInset = rc;
-	float bbb=gap/2*5;  rc = a3.pixelInset; rc.x = bbb; a3.pixelInset = rc;
-	float ccc=gap/2*7;  rc = a4.pixelInset; rc.x = ccc; a4.pixelInset = rc;
-	float ddd=gap/2*9;  rc = a5.pixelInset; rc.x = ddd; a5.pixelInset = rc;
-	float eee=gap/2*11;  rc = a6.pixelInset; rc.x = eee; a6.pixelInset = rc;
-	float fff=gap/2*13;  rc = a7.pixelInset; rc.x = fff; a7.pixelInset = rc;
+	rc = a1.pixelInset; rc.x = gap/2; a1.pixelInset = rc;
+	rc = a2.pixelInset; rc.x = gap/2*3; a2.pixelInset = rc;
+	rc = a3.pixelInset; rc.x = gap/2*5; a3.pixelInset = rc;
+	rc = a4.pixelInset; rc.x = gap/2*7; a4.pixelInset = rc;
+	rc = a5.pixelInset; rc.x = gap/2*9; a5.pixelInset = rc;
+	rc = a6.pixelInset; rc.x = gap/2*11; a6.pixelInset = rc;
+	rc = a7.pixelInset; rc.x = gap/2*13; a7.pixelInset = rc;
 }
 
 public void Update(){

@@ -118,9 +118,8 @@ public class sharkF : MonoBehaviour {
 
 	public virtual void LateUpdate () {
 		// Pinning local x keeps the shark in a single vertical plane behind the net.
-		int sSX = -5;
 		Vector3 localPos = myT.localPosition;
-		localPos.x = sSX;
+		localPos.x = -5;
 		myT.localPosition = localPos;
 		Vector3 pos;
 		if(sharkSwim)	{

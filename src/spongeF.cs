@@ -26,9 +26,8 @@ public class spongeF : MonoBehaviour {
 		// Scaling by spd * deltaTime closes about 15 percent of the gap per frame at 100 frames
 		// per second; a long frame over 1/15 second overshoots the target.
 		myT.position = Vector3.Lerp(myT.position, follow.transform.position, Time.deltaTime * spd);	
-		float num = -5.5f;
 		Vector3 position = myT.position;
-		position.x = num;
+		position.x = -5.5f;
 		myT.position = position;
 	}
 	
