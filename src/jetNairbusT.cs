@@ -45,7 +45,7 @@ public class jetNairbusT : MonoBehaviour
         turn =false;
         // The child count is cached here because shatter unparents children, which would shrink
         // childCount while the loop runs.
-        noofChild = (transform.childCount);
+        noofChild = transform.childCount;
         if(iamAirbus==true)
             InvokeRepeating("spurnMissile",1.0f,2);
         if(iamJet==true)
@@ -132,12 +132,12 @@ public class jetNairbusT : MonoBehaviour
 
     public virtual void  spray (){
         int i = 0;
-        while (i<(3)) {
+        while (i<3) {
             yy = UnityEngine.Random.Range((transform.position.y-1),(transform.position.y+1));
             zz = UnityEngine.Random.Range((transform.position.z-1),(transform.position.z+1));
             GameObject coin=(GameObject)Instantiate(co,new Vector3(-4.5f,yy,zz),transform.rotation);
             coin.gameObject.SendMessage("blst");
-            if(i==(3-1))
+            if(i==2)
             {
                 Destroy(gameObject);
             }

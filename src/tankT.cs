@@ -105,8 +105,8 @@ public class tankT : MonoBehaviour
 		// The hit is matched by the instantiated clone's name, so renaming the missile prefab
 		// stops hits from registering.
 		if(other.gameObject.name=="heroMissile(Clone)"){
-			GameObject deadSNDobj = (GameObject) Instantiate(deadSnd, transform.position, transform.rotation);
-			Destroy(deadSNDobj,3);
+			GameObject deadSound = (GameObject) Instantiate(deadSnd, transform.position, transform.rotation);
+			Destroy(deadSound,3);
 			// Stopping distfun keeps the body from being reactivated during the 1 s before the
 			// tank is destroyed.
 			CancelInvoke("distfun");
